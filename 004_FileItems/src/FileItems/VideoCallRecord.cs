@@ -1,0 +1,10 @@
+namespace FileItems
+{
+    /// <summary>
+    /// Empty class; it declares no members, so it holds no video call data.
+    /// </summary>
+    class VideoCallRecord
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace SQLiteForensicExplorer.Presenter
+{
+    /// <summary>
+    /// Empty placeholder class with no members.
+    /// </summary>
+    class SysTabView_partial
+    {
+    }
+}
