@@ -1,5 +1,5 @@
 using Forensic.FileReader;
-using IDatabaseFile.FileItems;
+using FileItems;
 using Forensic.FileCommon;
 
 namespace IDatabaseFile

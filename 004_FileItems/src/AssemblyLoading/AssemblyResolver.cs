@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Reflection;
 using System.Resources;
 using System.Runtime.CompilerServices;
 
@@ -33,6 +34,27 @@ namespace AssemblyLoading
                 nz0 = nz0.Substring(0, nz1);
             }
             return nz0;
+        }
+
+        /// <summary>
+        /// Answers a failed load with an assembly of the same short name that this AppDomain
+        /// already holds, and remembers it in loadedAssemblies; null when there is none.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Assembly eLpbFPjjUT(object sender, ResolveEventArgs args) {
+            string nz0 = GetShortAssemblyName(args.Name);
+            lock (loadedAssemblies) {
+                if (loadedAssemblies.ContainsKey(nz0)) {
+                    return (Assembly)loadedAssemblies[nz0];
+                }
+                foreach (Assembly fa0 in AppDomain.CurrentDomain.GetAssemblies()) {
+                    if (GetShortAssemblyName(fa0.FullName) == nz0) {
+                        loadedAssemblies[nz0] = fa0;
+                        return fa0;
+                    }
+                }
+            }
+            return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -10,6 +10,9 @@ namespace FileItems
         /// </summary>
         EMAIL,
         MOBILE,
-        LANDPHONE
+        LANDPHONE,
+        PARTICIPANT_CONTACT,
+        ACCOUNT_HOLDER,
+        SEARCH_CONTACT
     }
 }

@@ -2,12 +2,6 @@ using System;
 
 namespace FileItems
 {
-    public enum DatabaseRecordTypes
-    {
-        SQLITE,
-        SQLITE_JOURNAL
-    };
-
     /// <summary>
     /// These values are explicit and have gaps, so do not renumber them.
     /// </summary>
@@ -21,6 +15,14 @@ namespace FileItems
         TASK        = 0x06,
         CONTACT     = 0x07,
         CONTACTGROUP= 0x08,
-        OTHERS      = 0x09
+        OTHERS      = 0x09,
+        TABLE       = 0x0A,
+        DELETED     = 0x0B,
+        INBOX       = 0x0C,
+        OUTBOX      = 0x0D,
+        SENT        = 0x0E,
+        DRAFTS      = 0x0F,
+        ARCHIVEDROOT= 0x10,
+        ARCHIVED    = 0x11
     }
 }

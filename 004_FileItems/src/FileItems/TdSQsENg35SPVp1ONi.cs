@@ -14,17 +14,11 @@ namespace FileItems
         /// <summary>
         /// Database journal file.
         /// </summary>
-        SQLITE_JOURNAL
-    }
-
-    /// <summary>
-    /// Contact Item Type.
-    /// </summary>
-    public enum ContactType
-    {
-        PARTICIPANT_CONTACT,
-        ACCOUNT_HOLDER,
-        SEARCH_CONTACT
+        SQLITE_JOURNAL,
+        /// <summary>
+        /// The database's companion log; pages of this type are read through the journal.
+        /// </summary>
+        SQLITEWAL = SQLITE_JOURNAL
     }
 
     /// <summary>
@@ -47,6 +41,19 @@ namespace FileItems
         /// <summary>
         /// Records from access controlled profiles.
         /// </summary>
-        SECURRED = 0x03
+        SECURRED = 0x03,
+        // The readers and the host name the same four values under their own words.
+        BOTH = ALL,
+        TABLE_RECORD = NORMAL,
+        ALLOCATED = NORMAL,
+        ACTIVE = NORMAL,
+        Active = NORMAL,
+        TABLERECORD = NORMAL,
+        DATABASE_RECORD = NORMAL,
+        DELETED_RECORD = DELETED,
+        SECURED = SECURRED,
+        SECURED_DELETED_RECORD = SECURRED,
+        RECOVERED = SECURRED,
+        CARVED_RECORD = SECURRED
     };
 }
