@@ -14,6 +14,15 @@ namespace IDatabaseFile
         ROWID = 1,
         NO_OF_COLUMNS = 2,
         FIRST_COLUMN_LENGTH = 3,
+        // The journal reader's and the database reader's names for the same fields.
+        PayloadOnly = PAYLOAD_SIZE,
+        RowidOnly = ROWID,
+        ColumnCount = NO_OF_COLUMNS,
+        FirstColumnLen = FIRST_COLUMN_LENGTH,
+        PAYLOAD_RECORD = PAYLOAD_SIZE,
+        ROWID_RECORD = ROWID,
+        COLUMNCOUNT_RECORD = NO_OF_COLUMNS,
+        FIRSTCOLUMN_RECORD = FIRST_COLUMN_LENGTH,
     }
 
     public enum ObjectTypes
@@ -34,7 +43,25 @@ namespace IDatabaseFile
         TABLE_DATA_PAGE = 13,
         INDEX_DATA_PAGE = 10,
         INDEX_INTERIOR_PAGE = 2,
-
+        // The readers' names for the same flag bytes.
+        TABLE_LEAF = TABLE_DATA_PAGE,
+        TABLE_INTERIOR = TABLE_INTERIOR_PAGE,
+        INDEX_LEAF = INDEX_DATA_PAGE,
+        INDEX_INTERIOR = INDEX_INTERIOR_PAGE,
+        LEAF_TABLE = TABLE_DATA_PAGE,
+        INTERIOR_TABLE = TABLE_INTERIOR_PAGE,
+        LEAF_INDEX = INDEX_DATA_PAGE,
+        INTERIOR_INDEX = INDEX_INTERIOR_PAGE,
+        TableLeaf = TABLE_DATA_PAGE,
+        TableInterior = TABLE_INTERIOR_PAGE,
+        IndexLeaf = INDEX_DATA_PAGE,
+        IndexInterior = INDEX_INTERIOR_PAGE,
+        Interior_index_page = INDEX_INTERIOR_PAGE,
+        // The journal reader calls the pages that hold the cells "internal".
+        internalTable = TABLE_DATA_PAGE,
+        internalIndex = INDEX_DATA_PAGE,
+        leafTable = TABLE_INTERIOR_PAGE,
+        interiorIndex = INDEX_INTERIOR_PAGE,
     }
 
     public interface IDatabaseReader : ISysFileReader

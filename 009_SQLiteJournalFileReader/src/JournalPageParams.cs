@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using IDatabaseFile;
-using IFile;
+using SQLiteReader;
 using FileItems;
-using FileCommon;
-using Logger;
 
 namespace SQLite_JournalFileReader
 {
@@ -15,7 +13,7 @@ namespace SQLite_JournalFileReader
   public class JournalPageParams
   {
     public int m_PageNo;
-    public JournalPageHeader m_objPageHeader;
+    public PageHeader m_objPageHeader;
     public byte[] m_objPageData;
     public byte[] m_objCellOffsets;
     public int m_intPageSize;

@@ -6,6 +6,7 @@ using System.Text;
 using System.Data;
 using System.IO;
 using FileItems;
+using SQLiteReader;
 using System.Runtime.InteropServices;
 
 namespace SQLite_JournalFileReader
@@ -87,7 +88,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "readRecord()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "readRecord()", ex);
             }
         }
         #endregion
@@ -164,7 +165,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {             
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "getColumnLength()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "getColumnLength()", ex);
             }
             return lc;
         }
@@ -193,7 +194,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "GetRange()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "GetRange()", ex);
             }
             return newByteArray;
         }
@@ -226,7 +227,7 @@ namespace SQLite_JournalFileReader
         /// </summary>
         public DeleteRecord_Header ReadFreeBlockHeader(byte[] f_objFreeBlockData)
         {
-            SQLiteJournalLog.Instance.LogDebug("\nIN: Fun ReadHeader\n");
+            SQLiteLog.Instance.LogDebug("\nIN: Fun ReadHeader\n");
             byte[] databytes = null;
             DeleteRecord_Header theStructure;
             theStructure = new DeleteRecord_Header();
@@ -246,7 +247,7 @@ namespace SQLite_JournalFileReader
                 }
                 catch (Exception ex)
                 {
-                    SQLiteJournalLog.Instance.LogError("SQLiteRecord", "ReadHeader()", ex);                    
+                    SQLiteLog.Instance.LogError("SQLiteRecord", "ReadHeader()", ex);                    
                 }
 
                 pinnedPacket.Free();
@@ -291,7 +292,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "getOverFlowPageData()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "getOverFlowPageData()", ex);
             }            
             return PageNumber;
         }
@@ -388,7 +389,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "getOverFlowData()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "getOverFlowData()", ex);
             }            
         }
 #endregion
@@ -459,7 +460,7 @@ namespace SQLite_JournalFileReader
                         }
                         catch (Exception ex)
                         {
-                            SQLiteJournalLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
+                            SQLiteLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
                         }
                         data = Convert.ToInt32(bitString, 2).ToString();
                         break;
@@ -487,7 +488,7 @@ namespace SQLite_JournalFileReader
                         }
                         catch (Exception ex)
                         {
-                            SQLiteJournalLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
+                            SQLiteLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
                         }
                         data = Convert.ToInt64(bitString, 2).ToString();
                         break;
@@ -557,7 +558,7 @@ namespace SQLite_JournalFileReader
                         }
                         catch (Exception ex)
                         {
-                            SQLiteJournalLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
+                            SQLiteLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
                         }
                         // Trailing or leading NUL characters can come from padding in recovered
                         // pages or from UTF-16 decoding, and they are removed.
@@ -570,7 +571,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
             }
         }
         #endregion
@@ -655,7 +656,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "readTableRecords()" , ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "readTableRecords()" , ex);
             }
         }
         #endregion
@@ -706,7 +707,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "CheckGivenPayloadIsOverFlow()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "CheckGivenPayloadIsOverFlow()", ex);
             }
             return CheckPayloadOveFlow;
         }
@@ -757,7 +758,7 @@ namespace SQLite_JournalFileReader
                 }
                 catch (Exception ex)
                 {
-                    SQLiteJournalLog.Instance.LogError("SQLiteRecord", "GetPayloadStoreAndOverFlowPageNo()", ex);
+                    SQLiteLog.Instance.LogError("SQLiteRecord", "GetPayloadStoreAndOverFlowPageNo()", ex);
                 }
                 // The overflow page number is big-endian like all page numbers in the file.
                 Array.Reverse(PageNumber);
@@ -765,7 +766,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "GetPayloadStoreAndOverFlowPageNo()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "GetPayloadStoreAndOverFlowPageNo()", ex);
             }
             return intOverFlowPageNo;
         }
@@ -930,7 +931,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "GetRecordMetadata()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "GetRecordMetadata()", ex);
             }
         }
         #endregion
@@ -948,7 +949,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "CalculatePageStartOffset()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "CalculatePageStartOffset()", ex);
             }
             return intPageStartOffset;
         }
@@ -1152,7 +1153,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "ReadRecordData()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "ReadRecordData()", ex);
             }
         }
         #endregion
@@ -1182,7 +1183,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "getVarint()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "getVarint()", ex);
             }
             return PageNo;
         }
@@ -1242,7 +1243,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "getVarintValue()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "getVarintValue()", ex);
             }
         }
         #endregion
@@ -1269,7 +1270,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "readData()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "readData()", ex);
             }
             finally
             {
@@ -1305,7 +1306,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError("SQLiteRecord", "shiftArray()", ex);
+                SQLiteLog.Instance.LogError("SQLiteRecord", "shiftArray()", ex);
             }
             return newByteArray;
         }

@@ -5,7 +5,6 @@ using SQLiteReader;
 using IDatabaseFile;
 using FileItems;
 using System.Text;
-using Logger;
 using System.Globalization;
 using Forensic.FileCommon;
 using Forensic.FileReader;
@@ -55,7 +54,7 @@ namespace SQLite_JournalFileReader
         {
             FileItems.PageInfo p_ObjPageLocationInfo = null;
             ulong offset = 0;
-            JournalPageHeader objPageHeader = new JournalPageHeader();
+            PageHeader objPageHeader = new PageHeader();
             try
             {
 
@@ -73,7 +72,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(CLASS_NAME, "getPageInfo()", ex);
+                SQLiteLog.Instance.LogError(CLASS_NAME, "getPageInfo()", ex);
             }
             return p_ObjPageLocationInfo;
         }
@@ -84,7 +83,7 @@ namespace SQLite_JournalFileReader
         /// <param name="p_objPageHeader"></param>
         /// <param name="p_iPageStartOffset"></param>
         /// <returns></returns>
-        internal FileItems.PageInfo getUnAllocatedPageOffsets(JournalPageHeader p_objPageHeader, ulong p_iPageStartOffset)
+        internal FileItems.PageInfo getUnAllocatedPageOffsets(PageHeader p_objPageHeader, ulong p_iPageStartOffset)
         {
             FileItems.PageInfo p_objPageInfo = new FileItems.PageInfo();
             uint iPageHeaderEnd = 0;
@@ -105,7 +104,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(CLASS_NAME, "getPageInfo()", ex);
+                SQLiteLog.Instance.LogError(CLASS_NAME, "getPageInfo()", ex);
             }
             return p_objPageInfo;
         }
@@ -221,7 +220,7 @@ namespace SQLite_JournalFileReader
             {                
                 p_objTbl = (SQLiteJournalTable)p_objTable;
                 ResetCounter(p_objTbl, p_ObjRecordParams.m_RecordType);
-                JournalPageHeader PageHeader = new JournalPageHeader();
+                PageHeader PageHeader = new PageHeader();
                 JournalPageParams pageParams = new JournalPageParams();
                 m_iPageSize = (int)(p_objTbl.TableEndOffset - p_objTbl.TableStartOffset);
                 byte[] pageData = readData(p_objTbl.TableStartOffset, m_iPageSize);
@@ -302,7 +301,7 @@ namespace SQLite_JournalFileReader
 
         bool Forensic.FileReader.ISysFileReader.StopScan(Forensic.FileCommon.StopParam p_StopParams)
         {
-            throw new NotSupportedException();
+            return StopScan(p_StopParams);
         }
 
         Guid Forensic.FileReader.ISysFileReader.m_ReaderGuid
@@ -326,7 +325,7 @@ namespace SQLite_JournalFileReader
         #region "Journal Reading"
         byte[] readData(ulong p_intStartOffset, int p_intNumBytes)
         {
-            SQLiteJournalLog.Instance.LogDebug("IN: Fun readData() ");
+            SQLiteLog.Instance.LogDebug("IN: Fun readData() ");
             FileStream fsrSourceFile = null;
             BinaryReader brFileReader = null;
             byte[] objData = null;
@@ -345,7 +344,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "readData()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "readData()", ex);
             }
             finally
             {
@@ -354,13 +353,13 @@ namespace SQLite_JournalFileReader
                 if (fsrSourceFile != null)
                     fsrSourceFile.Close();
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun readData()");
+            SQLiteLog.Instance.LogDebug("OUT: Fun readData()");
             return objData;
         }
 
         byte[] readData(string p_strFilePath, int p_intStartOffset, int p_intNumBytes)
         {
-            SQLiteJournalLog.Instance.LogDebug("IN: Fun readData() ");
+            SQLiteLog.Instance.LogDebug("IN: Fun readData() ");
 
             FileStream fsrSourceFile = null;
             BinaryReader brFileReader = null;
@@ -380,7 +379,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "readData()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "readData()", ex);
             }
             finally
             {
@@ -389,7 +388,7 @@ namespace SQLite_JournalFileReader
                 if (fsrSourceFile != null)
                     fsrSourceFile.Close();
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun readData()");
+            SQLiteLog.Instance.LogDebug("OUT: Fun readData()");
             return objData;
         }
 
@@ -397,7 +396,7 @@ namespace SQLite_JournalFileReader
 
         bool CheckForValidSQLiteFile(string p_strFilePath)
         {
-            SQLiteJournalLog.Instance.LogDebug("IN: Fun CheckForValidSQLiteFile() ");
+            SQLiteLog.Instance.LogDebug("IN: Fun CheckForValidSQLiteFile() ");
             bool p_blnIsValidSQLite = false;
             byte[] objSQLiteFileHeader = null;
             string iValidString = string.Empty;
@@ -416,9 +415,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "CheckForValidSQLiteFile()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "CheckForValidSQLiteFile()", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun CheckForValidSQLiteFile()");
+            SQLiteLog.Instance.LogDebug("OUT: Fun CheckForValidSQLiteFile()");
             return p_blnIsValidSQLite;
         }
 
@@ -472,10 +471,9 @@ namespace SQLite_JournalFileReader
                     objJournalDbFileHdr.readDBHeader(objJournalHdrBytes);
                     this.m_objJournalDB_Header = objJournalDbFileHdr.m_objJournalDB_Header;
                     blnValidJournalHdr = CheckValidationOfJournalHeader(m_objJournalDB_Header);
-                    if (!blnValidJournalHdr)
-                    {
-                        iStartOffset = this.CheckMasterPointerExist();
-                    }
+                    // A valid header only confirms the page and sector size: the records are read
+                    // back from the end of the journal either way.
+                    iStartOffset = this.CheckMasterPointerExist();
                     blnIsContentFound = this.ReadJournalRecords(iStartOffset);
                     if (!blnIsContentFound)
                     {
@@ -502,7 +500,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "Scan()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "Scan()", ex);
             }
             return flag;
         }
@@ -524,7 +522,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "getNextPageSize()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "getNextPageSize()", ex);
             }
             return p_iNextPageSize;
         }
@@ -577,7 +575,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ReadJournalRecords()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadJournalRecords()", ex);
             }
             return blnIsContentFound;
         }
@@ -592,7 +590,7 @@ namespace SQLite_JournalFileReader
         private bool readPageData(byte[] p_objPageData, ulong p_iPageStartIndex, int p_iPageNo)
         {
             SQLiteJournalTable objTbl = null;
-            JournalPageHeader objPageHeader = null;
+            PageHeader objPageHeader = null;
             JournalPageParams objPageParams = null;
             SQLiteJournalRecord objSQLiteJournalRecord = null;
             ulong iStartOffset = p_iPageStartIndex;
@@ -603,7 +601,7 @@ namespace SQLite_JournalFileReader
             try
             {
                 objPageParams = new JournalPageParams();
-                objPageHeader = new JournalPageHeader();
+                objPageHeader = new PageHeader();
                 objPageHeader.ReadHeader(p_objPageData);
                 IDatabaseFile.pageType currentPageType = (IDatabaseFile.pageType)Enum.Parse(typeof(IDatabaseFile.pageType), Convert.ToString(objPageHeader.m_objPageHeader.m_Page_Type));
                 if (currentPageType.Equals(IDatabaseFile.pageType.leafTable) || currentPageType.Equals(IDatabaseFile.pageType.internalIndex) || currentPageType.Equals(IDatabaseFile.pageType.internalTable) || currentPageType.Equals(IDatabaseFile.pageType.interiorIndex))
@@ -677,7 +675,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "readPageData()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "readPageData()", ex);
             }
             return blnIsContentFound;
         }
@@ -689,10 +687,10 @@ namespace SQLite_JournalFileReader
         /// <param name="p_iPageStartOffest">Stores the Page start offset</param>
         /// <param name="f_objPageHeader">Stores the page header</param>
         /// <param name="p_objTable">Stores the table object</param>
-        private void GetDeletedRecord(ulong p_iPageStartOffest, JournalPageHeader f_objPageHeader, DatabaseTable p_objTable,int p_iColumnCount)
+        private void GetDeletedRecord(ulong p_iPageStartOffest, PageHeader f_objPageHeader, DatabaseTable p_objTable,int p_iColumnCount)
         {
             #region "Local Variables"
-            SQLiteJournalLog.Instance.LogDebug("IN: Fun GetDeletedRecord() ");
+            SQLiteLog.Instance.LogDebug("IN: Fun GetDeletedRecord() ");
             byte[] FreeBlockSize = null;
             int freeBlockOffset = 0;
             #endregion "Local Variables"
@@ -724,9 +722,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "GetDeletedRecord", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "GetDeletedRecord", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun GetDeletedRecord() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun GetDeletedRecord() ");
         }
 
         /// <summary>
@@ -735,9 +733,9 @@ namespace SQLite_JournalFileReader
         /// <param name="p_objPageHeader">Stores page header</param>
         /// <param name="p_iPageStartOffset">Stores page start offset</param>
         /// <param name="p_objSQLiteTable">Stores the table object</param>
-        private void GetUnallocatedRegion(JournalPageHeader p_objPageHeader, ulong p_iPageStartOffset, DatabaseTable p_objSQLiteTable,int p_iColumnCount)
+        private void GetUnallocatedRegion(PageHeader p_objPageHeader, ulong p_iPageStartOffset, DatabaseTable p_objSQLiteTable,int p_iColumnCount)
         {
-            SQLiteJournalLog.Instance.LogDebug("IN: Fun GetUnallocatedRegion()");
+            SQLiteLog.Instance.LogDebug("IN: Fun GetUnallocatedRegion()");
             int iPageHeaderEnd = 0;
             int p_iUnAllocatedRegionSize = 0;
             int p_iCellCount = 0;
@@ -763,7 +761,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "GetUnallocatedRegion()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "GetUnallocatedRegion()", ex);
             }
 
         }
@@ -790,9 +788,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ReadDeletedRecords", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadDeletedRecords", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun ReadDeletedRecords() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun ReadDeletedRecords() ");
         }
 
         private ArrayList GetValidateOffset(ArrayList OffsetList, ulong p_intStartOffset, byte[] FreeBlockData, ulong p_intPageStartOffset)
@@ -865,9 +863,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception exp)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ValidateOffset", exp);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ValidateOffset", exp);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun ValidateOffset() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun ValidateOffset() ");
             return PageOffsetList;
         }
 
@@ -895,9 +893,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "GetCombinationLength", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "GetCombinationLength", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun GetCombinationLength() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun GetCombinationLength() ");
         }
 
 
@@ -956,9 +954,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ReadValidOffset", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadValidOffset", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun ReadValidOffset() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun ReadValidOffset() ");
 
         }
 
@@ -1084,9 +1082,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ParseRecordData", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ParseRecordData", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun ParseRecordData() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun ParseRecordData() ");
             return (flag);
         }
 
@@ -1156,9 +1154,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "Fun ReadRecordFrmColumnCount()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "Fun ReadRecordFrmColumnCount()", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun ReadRecordFrmColumnCount() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun ReadRecordFrmColumnCount() ");
             return (flag);
         }
 
@@ -1192,9 +1190,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "Fun ReadRecordFromPayload()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "Fun ReadRecordFromPayload()", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun ReadRecordFromPayload() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun ReadRecordFromPayload() ");
             return objColumns.Count;
         }
 
@@ -1223,9 +1221,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "Fun ReadRecordFromRowID()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "Fun ReadRecordFromRowID()", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun ReadRecordFromRowID() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun ReadRecordFromRowID() ");
             return flag;
         }
 
@@ -1256,7 +1254,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "Fun ReadRecordFromPayload()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "Fun ReadRecordFromPayload()", ex);
             }
             return (flag);
         }
@@ -1309,9 +1307,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "CheckCellType", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "CheckCellType", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun CheckCellType() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun CheckCellType() ");
         }
 
         private bool ReadColumnMetaData(JournalPageParams p_objPageParams, VarintJournalRecordDataInfo p_objVarRecordDataInfo)
@@ -1444,9 +1442,9 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ParseRecordData", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ParseRecordData", ex);
             }
-            SQLiteJournalLog.Instance.LogDebug("OUT: Fun ReadColumnMetaData() ");
+            SQLiteLog.Instance.LogDebug("OUT: Fun ReadColumnMetaData() ");
             return (flag);
 
         }
@@ -1703,7 +1701,7 @@ namespace SQLite_JournalFileReader
                             }
                             catch (Exception ex)
                             {
-                                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
+                                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
                             }
                             actualValue = Convert.ToInt32(valerr, 2).ToString();
                             break;
@@ -1735,7 +1733,7 @@ namespace SQLite_JournalFileReader
                             }
                             catch (Exception ex)
                             {
-                                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
+                                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
                             }
                             actualValue = Convert.ToInt64(valerr, 2).ToString();
                             break;
@@ -1817,7 +1815,7 @@ namespace SQLite_JournalFileReader
                         }
                         catch (Exception ex)
                         {
-                            SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
+                            SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
                         }
                         actualValue = actualValue.Trim(new char[] { '\0' });
                     }
@@ -1826,7 +1824,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
             }
             return actualValue;
         }
@@ -1880,7 +1878,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "SearchOffsetInFreeBlock", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "SearchOffsetInFreeBlock", ex);
             }
         }
 
@@ -1901,7 +1899,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "IsValidDifferenceBetOffset", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "IsValidDifferenceBetOffset", ex);
             }
             return flag;
         }
@@ -1923,7 +1921,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "ParseRecordData", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "ParseRecordData", ex);
             }
             return flag;
         }
@@ -1964,7 +1962,7 @@ namespace SQLite_JournalFileReader
                                     }
                                     catch (Exception ex)
                                     {
-                                        SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "AssignColumnDataToRecord", ex);
+                                        SQLiteLog.Instance.LogError(this.CLASS_NAME, "AssignColumnDataToRecord", ex);
                                     }
                                     int Integer = (int)Math.Round(res);
                                     f_objRecord.m_ColumnList[ct].m_strColumnValue = Integer.ToString();
@@ -1975,7 +1973,7 @@ namespace SQLite_JournalFileReader
                     }
                     catch (Exception ex)
                     {
-                        SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "AssignColumnDataToRecord", ex);
+                        SQLiteLog.Instance.LogError(this.CLASS_NAME, "AssignColumnDataToRecord", ex);
                     }
                 }
                 if ((f_objRecord.m_RecordType .Equals(FileItems.RECORD_TYPE.DELETED_RECORD)))
@@ -2001,7 +1999,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(this.CLASS_NAME, "readTblRecords", ex);
+                SQLiteLog.Instance.LogError(this.CLASS_NAME, "readTblRecords", ex);
             }
             return count;
         }
@@ -2019,12 +2017,12 @@ namespace SQLite_JournalFileReader
             try
             {
                 fileEndPointer = Convert.ToUInt64(Convert.ToInt64(m_iFileSize - 8));
-                intcheckBytes = readData(fileEndPointer, -8);
-                if (intcheckBytes != null && intcheckBytes.ToString().Equals("0xd9 0xd5 0x05 0xf9 0x20 0xa1 0x63 0xd7"))
+                intcheckBytes = readData(fileEndPointer, 8);
+                if (intcheckBytes != null && BitConverter.ToString(intcheckBytes).Equals("D9-D5-05-F9-20-A1-63-D7"))
                 {
                     pagingSizestartIdx = 16;
                     pagingSizestartIdx = Convert.ToInt32(m_iFileSize - Convert.ToUInt64(pagingSizestartIdx));
-                    intcheckBytes = readData(Convert.ToUInt64(pagingSizestartIdx), -4);
+                    intcheckBytes = readData(Convert.ToUInt64(pagingSizestartIdx), 4);
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(intcheckBytes);
                     startIndex = pagingSizestartIdx + BitConverter.ToInt32(intcheckBytes, 0);
@@ -2037,7 +2035,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(CLASS_NAME, "CheckMasterPointerExist()", ex);
+                SQLiteLog.Instance.LogError(CLASS_NAME, "CheckMasterPointerExist()", ex);
             }
             return startIndex;
         }
@@ -2048,7 +2046,7 @@ namespace SQLite_JournalFileReader
             bool result = false;
             try
             {
-                if (m_objJournalDB_Header.m_iJournal_Magic == Convert.ToInt64("0xd9 0xd5 0x05 0xf9 0x20 0xa1 0x63 0xd7"))
+                if (m_objJournalDB_Header.m_iJournal_Magic == unchecked((long)0xd9d505f920a163d7))
                 {
                     result = true;
                 }
@@ -2063,7 +2061,7 @@ namespace SQLite_JournalFileReader
             }
             catch (Exception ex)
             {
-                SQLiteJournalLog.Instance.LogError(CLASS_NAME, "CheckValidationOfJournalHeader()", ex);
+                SQLiteLog.Instance.LogError(CLASS_NAME, "CheckValidationOfJournalHeader()", ex);
             }
             return result;
         }

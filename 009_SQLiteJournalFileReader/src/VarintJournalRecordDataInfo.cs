@@ -1,9 +1,6 @@
 using System.Collections;
 using IDatabaseFile;
-using IFile;
 using FileItems;
-using FileCommon;
-using Logger;
 
 namespace SQLite_JournalFileReader
 {

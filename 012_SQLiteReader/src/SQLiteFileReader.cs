@@ -6,10 +6,8 @@ using System.Data;
 using System.Collections;
 using System.Threading;
 using System.Globalization;
-using Forensic.Utility;
 using System.Resources;
 using Forensic.FileCommon;
-using Forensic.Manager;
 namespace SQLiteReader
 {
     public class SQLiteFileReader : IDatabaseFile.IDatabaseReader, Forensic.FileReader.ISysFileReader

@@ -1,8 +1,6 @@
 using System;
-using Forensic.Utility;
 using IDatabaseFile;
 using Forensic.FileCommon;
-using Forensic.FileItems;
 
 namespace SQLiteReader
 {

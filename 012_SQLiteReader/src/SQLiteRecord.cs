@@ -6,20 +6,10 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
-using SQLiteChecksum;
 using SQLiteReader;
-using SQLiteLogger;
-using SQLiteDeleteStructHandler;
-using SQLiteBTreeHandler;
-using SQLiteFileHandler;
-using SQLiteOverFlowPageHandler;
 
 using FileItems;
-using IFile;
 using IDatabaseFile;
-using BinaryHelper;
-using SQLiteHeaderInfo;
-using SQLiteDBHeaderHandler;
 namespace SQLiteReader
 {
     [Serializable]

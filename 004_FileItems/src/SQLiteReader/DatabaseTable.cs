@@ -14,7 +14,30 @@ namespace SQLiteReader
         public enum DatabaseTableTypes
         {
             SQLITE,
-            SQLITE_JOURNAL
+            SQLITE_JOURNAL,
+            // The readers' and the views' names for a table, node or page of the database file.
+            Database = SQLITE,
+            Db = SQLITE,
+            PRIMARY = SQLITE,
+            TABLE = SQLITE,
+            Table = SQLITE,
+            FILEPLAN = SQLITE,
+            LOCAL = SQLITE,
+            SQLITE_TABLES = SQLITE,
+            ACTIVE = SQLITE,
+            FileBased = SQLITE,
+            // Their names for one of the journal.
+            Journal = SQLITE_JOURNAL,
+            UserTable = SQLITE_JOURNAL,
+            WAL = SQLITE_JOURNAL,
+            WalFile = SQLITE_JOURNAL,
+            JOURNAL = SQLITE_JOURNAL,
+            JOURNAL_TABLES = SQLITE_JOURNAL,
+            REMOTE = SQLITE_JOURNAL,
+            INDEX_TABLE = SQLITE_JOURNAL,
+            Index = SQLITE_JOURNAL,
+            DELETED = SQLITE_JOURNAL,
+            Temporary = SQLITE_JOURNAL
         }
 
         public String PrimaryKey_Clmn_name;

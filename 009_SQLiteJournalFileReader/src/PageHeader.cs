@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Collections;
-using Forensic.Utility;
 
 namespace SQLiteReader
 {
@@ -116,10 +115,11 @@ namespace SQLiteReader
                 // The type byte is parsed by its decimal text, so a value with no enum member
                 // throws and the outer catch logs it, leaving no cell offsets.
                 IDatabaseFile.pageType pagetype = (IDatabaseFile.pageType)Enum.Parse(typeof(IDatabaseFile.pageType), objPGHeader.m_Page_Type.ToString());
-                if (pagetype.Equals(IDatabaseFile.pageType.Interior_index_page))
+                if (pagetype.Equals(IDatabaseFile.pageType.Interior_index_page) || pagetype.Equals(IDatabaseFile.pageType.TABLE_INTERIOR_PAGE))
                 {
-                    // Interior index pages carry a 4-byte right-child pointer after the 8 header
-                    // bytes, so their cell pointer array starts at 12 instead of 8.
+                    // Interior pages, index and table alike, carry a 4-byte right-child pointer
+                    // after the 8 header bytes, so their cell pointer array starts at 12 instead
+                    // of 8.
                     m_RightPointer = new Byte[4];
                     Array.Copy(f_objPageData, 8, m_RightPointer, 0, 4);
                     // Each cell pointer is 2 bytes, e.g. 5 cells give a 10-byte array.

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using Forensic.FileCommon;
+using IDatabaseFile;
+
+namespace SQLiteForensicExplorer.Tests
+{
+    /// <summary>
+    /// Makes databases with the sqlite3 program in a temporary folder, and loads a reader
+    /// plug-in from the built output the way the host does.
+    /// </summary>
+    internal static class TestDatabase
+    {
+        internal static string NewFolder()
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "sfe-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_strFolder);
+            return l_strFolder;
+        }
+
+        /// <summary> Runs SQL on a database file with the sqlite3 program. </summary>
+        internal static void Run(string p_strDbPath, string p_strSql)
+        {
+            ProcessStartInfo l_objInfo = new ProcessStartInfo("sqlite3", "\"" + p_strDbPath + "\"")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false
+            };
+            using (Process l_objProcess = Process.Start(l_objInfo))
+            {
+                l_objProcess.StandardInput.Write(p_strSql);
+                l_objProcess.StandardInput.Close();
+                l_objProcess.StandardOutput.ReadToEnd();
+                string l_strError = l_objProcess.StandardError.ReadToEnd();
+                l_objProcess.WaitForExit();
+                if (l_objProcess.ExitCode != 0)
+                    throw new InvalidOperationException(l_strError);
+            }
+        }
+
+        /// <summary>
+        /// Loads the DLL beside the tests, takes the class whose abstract base is
+        /// IDatabaseReaderFactory and calls CreateInstance(CreateDatabaseParams, string).
+        /// </summary>
+        internal static IDatabaseReader CreateReader(string p_strDllName, string p_strSourcePath)
+        {
+            string l_strDll = Path.Combine(Path.GetDirectoryName(typeof(TestDatabase).Assembly.Location), p_strDllName);
+            foreach (Type l_objType in Assembly.LoadFrom(l_strDll).GetTypes())
+            {
+                if (l_objType.IsClass && l_objType.BaseType != null && l_objType.BaseType.IsAbstract && l_objType.BaseType.Name == "IDatabaseReaderFactory")
+                {
+                    CreateDatabaseParams l_objParams = new CreateDatabaseParams { m_strSourcePath = p_strSourcePath, m_strEncoding = EncodingTypes.UTF8 };
+                    object l_objFactory = Activator.CreateInstance(l_objType);
+                    MethodInfo l_objMethod = l_objType.GetMethod("CreateInstance", new[] { typeof(CreateDatabaseParams), typeof(string) });
+                    return (IDatabaseReader)l_objMethod.Invoke(l_objFactory, new object[] { l_objParams, "SQLITE-JOURNAL" });
+                }
+            }
+            return null;
+        }
+    }
+}
