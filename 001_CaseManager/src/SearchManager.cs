@@ -2,7 +2,7 @@ using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
 using Lucene.Net.Index;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
 using Lucene.Net.Store;
 using Lucene.Net.Util;
@@ -15,7 +15,7 @@ using ISearch;
 using FileItems;
 using System.Collections;
 using Directory = Lucene.Net.Store.Directory;
-using Version = Lucene.Net.Util.Version;
+using Version = Lucene.Net.Util.LuceneVersion;
 
 namespace CaseManager
 {
@@ -36,6 +36,8 @@ namespace CaseManager
             FileID = 0,
             RecordID = 1,
             TableID = 2,
+            // The host's name for the table field.
+            TABLENAME = TableID,
         }
 
         static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("CaseManager");
@@ -44,12 +46,12 @@ namespace CaseManager
         {
             // An index writer can only be made after InitializeIndexWriter, which every BuildIndex
             // call needs.
-            m_ObjAnalyzer = new StandardAnalyzer(Version.LUCENE_29);
+            m_ObjAnalyzer = new StandardAnalyzer(Version.LUCENE_48);
         }
 
         public SearchManager(string p_strIndexDirPath)
         {
-            m_ObjAnalyzer = new StandardAnalyzer(Version.LUCENE_29);
+            m_ObjAnalyzer = new StandardAnalyzer(Version.LUCENE_48);
             m_strIndexDirPath = p_strIndexDirPath;
         }
 
@@ -61,9 +63,8 @@ namespace CaseManager
             try
             {
                 m_Indexdirectory = FSDirectory.Open(new DirectoryInfo(p_strDirPath));
-                // UNLIMITED keeps every token of long column values instead of truncating each
-                // field.
-                m_ObjWriter = new IndexWriter(m_Indexdirectory, m_ObjAnalyzer, IndexWriter.MaxFieldLength.UNLIMITED);
+                // Every token of long column values is kept: the writer does not truncate fields.
+                m_ObjWriter = new IndexWriter(m_Indexdirectory, new IndexWriterConfig(Version.LUCENE_48, m_ObjAnalyzer));
             }
             catch (Exception ex)
             {
@@ -83,6 +84,7 @@ namespace CaseManager
                 if (System.IO.Directory.Exists(strIndexPath))
                 {
                     AddDocumentsToIndex(p_objIndexParams);
+                    bRetVal = true;
                 }
                 else
                 {
@@ -159,7 +161,7 @@ namespace CaseManager
                         AddKeyValue(strColumnName, strColumnValue, ref ObjDoc);
                     }
                     // Records without custom properties add no empty document.
-                    if(ObjDoc.GetFields().Count != 0)m_ObjWriter.AddDocument(ObjDoc);
+                    if(ObjDoc.Fields.Count != 0)m_ObjWriter.AddDocument(ObjDoc);
                 }
             }
             catch (Exception ex)
@@ -187,7 +189,7 @@ namespace CaseManager
                     AddKeyValue(strColumnName, strColumnValue, ref ObjDoc);
                 }
 
-                if(ObjDoc.GetFields().Count != 0)m_ObjWriter.AddDocument(ObjDoc);
+                if(ObjDoc.Fields.Count != 0)m_ObjWriter.AddDocument(ObjDoc);
                 // Commits after every record, so a reader opened afterwards sees it. The
                 // custom-property document is added after this commit and becomes visible only at
                 // the next commit or CloseIndex.
@@ -221,10 +223,10 @@ namespace CaseManager
         {
             if (m_ObjWriter != null && m_Indexdirectory != null)
             {
-                // Optimize(false) returns without waiting for the merge; the commit and the
+                // ForceMerge(1, false) returns without waiting for the merge; the commit and the
                 // writer's Dispose follow, and the directory is released last because the writer
                 // uses it.
-                m_ObjWriter.Optimize(false);
+                m_ObjWriter.ForceMerge(1, false);
                 m_ObjWriter.Commit();
                 m_ObjWriter.Dispose();
                 m_Indexdirectory.Dispose();
@@ -240,17 +242,9 @@ namespace CaseManager
                 Directory objDirForIndex = FSDirectory.Open(new DirectoryInfo(strIndexDirPath));
 
                 // Opened read-only; searching never takes the index write lock.
-                IndexReader indexReader = IndexReader.Open(objDirForIndex, true);
-                // The same analyzer version as the writer, so query terms are tokenized the way
-                // the indexed values were.
-                Analyzer analyzer = new StandardAnalyzer(Version.LUCENE_29);
-
-                // Every field name in the index becomes a default search field, so custom-property
-                // names that differ between records are searched without listing them here.
-                QueryParser queryParser = new MultiFieldQueryParser(Version.LUCENE_29, indexReader.GetFieldNames(IndexReader.FieldOption.ALL).ToArray(), analyzer);
-
-                Query strQuery = queryParser.Parse(p_objSearchParams.m_strSearchItem);
-                Searcher searcher = new IndexSearcher(indexReader);
+                IndexReader indexReader = DirectoryReader.Open(objDirForIndex);
+                Query strQuery = BuildQuery(p_objSearchParams, indexReader);
+                IndexSearcher searcher = new IndexSearcher(indexReader);
 
                 // TotalHits counts every match in the index, not just the ten returned, so it is
                 // the value Search reports.
@@ -261,23 +255,23 @@ namespace CaseManager
                 TopScoreDocCollector collector = TopScoreDocCollector.Create(100, true);
                 searcher.Search(strQuery, collector);
 
-                ScoreDoc[] hits = collector.TopDocs().ScoreDocs;
+                ScoreDoc[] hits = collector.GetTopDocs().ScoreDocs;
                 iTotalDocsFound = topDocs.TotalHits;
 
                 for (int i = 0; i < hits.Length; i++)
                 {
                     int docId = hits[i].Doc;
                     Document dDocument = searcher.Doc(docId);
-                    IList<IFieldable> lstField = dDocument.GetFields();
+                    IList<IIndexableField> lstField = dDocument.Fields;
                     // Stored fields keep the order they were added in, so the rebuilt columns
                     // follow the indexed order.
-                    Column[] column = new Column[dDocument.fields_ForNUnit.Count];
+                    Column[] column = new Column[lstField.Count];
                     Record objRecord = new Record();
-                    for (int fields = 0; fields < dDocument.fields_ForNUnit.Count; fields++)
+                    for (int fields = 0; fields < lstField.Count; fields++)
                     {
                         column[fields] = new Column();
                         column[fields].m_strColumnName = lstField[fields].Name;
-                        column[fields].m_strColumnValue = lstField[fields].StringValue;
+                        column[fields].m_strColumnValue = lstField[fields].GetStringValue();
                     }
                     objRecord.m_ColumnList = column;
 
@@ -300,12 +294,12 @@ namespace CaseManager
             try
             {
                 Directory objDirForIndex = FSDirectory.Open(new DirectoryInfo(p_objSearchParams.m_strIndexFilePath));
-                Searcher searcher = new IndexSearcher(IndexReader.Open(objDirForIndex, true));
+                IndexSearcher searcher = new IndexSearcher(DirectoryReader.Open(objDirForIndex));
 
                 TopScoreDocCollector collector = TopScoreDocCollector.Create(100, true);
                 searcher.Search(p_objQuery, collector);
 
-                int hitCount = collector.TopDocs().TotalHits;
+                int hitCount = collector.GetTopDocs().TotalHits;
             }
             catch (Exception ex)
             {
@@ -314,13 +308,20 @@ namespace CaseManager
             }
         }
 
-        private Query BuildQuery(SearchParams p_objSearchParams)
+        private Query BuildQuery(SearchParams p_objSearchParams, IndexReader p_objIndexReader)
         {
             Query objQuery = null;
             try
             {
+                // The same analyzer version as the writer, so query terms are tokenized the way
+                // the indexed values were.
+                Analyzer analyzer = new StandardAnalyzer(Version.LUCENE_48);
 
+                // Every field name in the index becomes a default search field, so custom-property
+                // names that differ between records are searched without listing them here.
+                QueryParser queryParser = new MultiFieldQueryParser(Version.LUCENE_48, MultiFields.GetIndexedFields(p_objIndexReader).ToArray(), analyzer);
 
+                objQuery = queryParser.Parse(p_objSearchParams.m_strSearchItem);
             }
             catch (Exception)
             {

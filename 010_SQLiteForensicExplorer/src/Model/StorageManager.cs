@@ -583,7 +583,7 @@ namespace SQLiteForensicExplorer.Model
             {
                 // Storage-layer errors are returned through p_strErrorMsg. Exceptions are only
                 // logged, and the message stays empty for them.
-                objDataSet = m_objStorageBusiness.ReadEntriesFromDB(p_strDBPath, p_strQuery, ref strErrorMessage);
+                objDataSet = m_objStorageBusiness.ReadEntriesFromDB(p_strDBPath, p_strQuery, out strErrorMessage);
             }
             catch (System.Exception ex)
             {

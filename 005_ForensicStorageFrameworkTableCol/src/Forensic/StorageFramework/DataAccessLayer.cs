@@ -11,7 +11,7 @@ using System.Text;
 using System.IO;
 using System.Runtime.Serialization;
 using log4net;
-using Finisar.SQLite;
+using System.Data.SQLite;
 
 namespace Forensic.StorageFramework
 {

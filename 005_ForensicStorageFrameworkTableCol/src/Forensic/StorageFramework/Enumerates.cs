@@ -21,6 +21,10 @@ namespace Forensic.StorageFramework
         ReaderWise,
         Duplicate,
         Review,
+        // The host's names for the same stores.
+        MASTER_DB = Global,
+        CASE_DB = CaseWise,
+        READER_DB = ReaderWise,
     }
 
     public enum TableType
@@ -42,6 +46,20 @@ namespace Forensic.StorageFramework
         RecordInfoProperty,
         TableInfoProperty,
         CustodianInfo,
+        // The host's names for the same tables.
+        Cases = Case,
+        CASE_PROPERTY_INFO = Case,
+        USER_HISTORY_FILE_INFO = SourceFiles,
+        Custodian = CustodianInfo,
+        SourceFilesProperties = SourceFileProperty,
+        TablesItemsList = RecordInfo,
+        RECORD_INFO = RecordInfo,
+        RecordsInfoProperties = RecordInfoProperty,
+        RECORD_PROPERTY_INFO = RecordInfoProperty,
+        TablesListsItemLLevel = TableInfo,
+        TablesItemsInfoLLevel = TableInfoProperty,
+        COLUMN_INFO = TableInfoProperty,
+        READER_OBJECT_INFO = ReaderArchive,
     }
 
     public enum ValueType
@@ -81,12 +99,25 @@ namespace Forensic.StorageFramework
         /// </summary>
         [Description(" IN ")]
         IN,
+        // The host's names for the same operators. Equals, as a member, hides object.Equals.
+        [Description("=")]
+        Equal_To = EQUALTO,
+        [Description("=")]
+        Equals = EQUALTO,
+        [Description("<=")]
+        EqualsOrLessThan = LESSTHANEQUALTO,
+        [Description(">=")]
+        EqualsOrGreaterThan = GREATERTHANEQUALTO,
+        [Description(" IN ")]
+        In = IN,
     }
 
     public enum Logical_Operator
     {
         AND,
         OR,
+        And = AND,
+        Or = OR,
     }
 
     public enum Conjunction

@@ -1984,7 +1984,7 @@ namespace Forensic.StorageFramework
                 // Tables are looked up by the enum name. This works because AddTables names each
                 // ReaderWise table with getTbNameFrmType, which for those four types returns the
                 // same text as the enum name.
-                objTable = _DataSet.Tables[p_TableType.ToString()];
+                objTable = _DataSet.Tables[getTbNameFrmType(p_TableType)];
 
                 obj = getObjectFromTableType(p_TableType);
                 ColumnDataTypes = getFieldsTypesFromObject(obj);
@@ -2423,7 +2423,7 @@ namespace Forensic.StorageFramework
                 // rows[0] throws and the error is logged. Only the first matching row gets the new
                 // blob.
                 m_DictCMDataset.TryGetValue(p_ReaderMD5, out _DataSet);
-                objTable = _DataSet.Tables[p_TableType.ToString()];
+                objTable = _DataSet.Tables[getTbNameFrmType(p_TableType)];
 
                 obj = getObjectFromTableType(p_TableType);
                 ColumnDataTypes = getFieldsTypesFromObject(obj);
@@ -2798,7 +2798,7 @@ namespace Forensic.StorageFramework
                 m_DictCMDataset.TryGetValue(p_ReaderMD5, out objDataSet);
                 if (objDataSet != null)
                 {
-                    objDataTable = objDataSet.Tables[p_enumTabType.ToString()];
+                    objDataTable = objDataSet.Tables[getTbNameFrmType(p_enumTabType)];
                 }
                 p_dataTable = objDataTable;
             }
