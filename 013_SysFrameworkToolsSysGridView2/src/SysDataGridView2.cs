@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 using SysFramework.Tools.SysGridView2.Enumerators;
 using SysFramework.Tools.SysGridView2.Model;
+using SysFramework.Tools.SysUtils;
 
 namespace SysFramework.Tools.SysGridView2
 {
