@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -9,6 +10,9 @@ namespace SysFramework.Tools.SysGridView2
     /// </summary>
     public class SysSuperGridProgress : Form
     {
+        private bool m_blShown;
+        private bool m_blClosePending;
+
         public SysSuperGridProgress()
         {
             ProgressBar l_objBar = new ProgressBar { Style = ProgressBarStyle.Marquee, Dock = DockStyle.Bottom };
@@ -20,6 +24,25 @@ namespace SysFramework.Tools.SysGridView2
             ClientSize = new Size(240, 60);
             ControlBox = false;
             Text = "Please wait";
+        }
+
+        /// <summary>
+        /// The work can end before the window has shown: the close then waits for it.
+        /// </summary>
+        public new void Close()
+        {
+            if (m_blShown)
+                base.Close();
+            else
+                m_blClosePending = true;
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            m_blShown = true;
+            if (m_blClosePending)
+                base.Close();
         }
     }
 }

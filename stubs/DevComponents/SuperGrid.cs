@@ -198,6 +198,12 @@ namespace DevComponents.DotNetBar.SuperGrid
             get { return m_objGrid.m_objView.RowCount; }
             set
             {
+                // The grid's own workers set the count too: it is changed on the window's thread.
+                if (m_objGrid.InvokeRequired)
+                {
+                    m_objGrid.Invoke((Action)(() => VirtualRowCount = value));
+                    return;
+                }
                 m_objLoaded.Clear();
                 m_objGrid.m_objView.RowCount = value;
                 m_objGrid.m_objView.Invalidate();
@@ -307,6 +313,11 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public void Add(GridColumn p_objColumn)
         {
+            if (m_objGrid.InvokeRequired)
+            {
+                m_objGrid.Invoke((Action)(() => Add(p_objColumn)));
+                return;
+            }
             m_objColumns.Add(p_objColumn);
             m_objGrid.m_objView.Columns.Add(p_objColumn.m_objViewColumn);
             m_objGrid.PrimaryGrid.VirtualRows.Clear();
@@ -315,6 +326,11 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public void Clear()
         {
+            if (m_objGrid.InvokeRequired)
+            {
+                m_objGrid.Invoke((Action)Clear);
+                return;
+            }
             m_objColumns.Clear();
             m_objGrid.m_objView.Columns.Clear();
             m_objGrid.LayoutFilterStrip();

@@ -1,0 +1,4 @@
+using Xunit;
+
+// The window tests share one display and one GDI+; they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
