@@ -40,10 +40,10 @@ namespace SQLiteForensicExplorer.Tests
                 + "CREATE TABLE pet(name TEXT, age INTEGER); CREATE VIEW names AS SELECT name FROM person;"
                 + "CREATE TRIGGER on_pet AFTER INSERT ON pet BEGIN SELECT 1; END; CREATE INDEX pet_age ON pet(age);");
             IDatabaseReader l_objReader = Open("SQLiteReader.dll", l_strDb);
-            var l_objViews = new List<View>();
+            var l_objViews = new List<FileItems.View>();
             var l_objTriggers = new List<Trigger>();
             ScanCompletedParams l_objCompleted = null;
-            l_objReader.eGetView += p_objView => l_objViews.Add((View)p_objView);
+            l_objReader.eGetView += p_objView => l_objViews.Add((FileItems.View)p_objView);
             l_objReader.eGetTrigger += p_objTrigger => l_objTriggers.Add((Trigger)p_objTrigger);
             l_objReader.eScanCompleted += p_objParams => l_objCompleted = (ScanCompletedParams)p_objParams;
 

@@ -10,6 +10,7 @@ using Forensic.FileCommon;
 using FileItems;
 using SQLiteReader;
 using SQLiteForensicExplorer.Common;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using SQLiteForensicExplorer.View;
 using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
@@ -753,7 +754,7 @@ namespace SQLiteForensicExplorer
 
                             // When the tabular box is checked, records are fetched from the file
                             // with the export record context set on the manager.
-                            var objRecordList = m_objManager.GetRecordsForExport(objTable, strFilePath, FileItems.RECORD_TYPE.Active);
+                            m_objManager.GetRecordsForExport(objTable, strFilePath, FileItems.RECORD_TYPE.Active);
                         }
 
                         break;

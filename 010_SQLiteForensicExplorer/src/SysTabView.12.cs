@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Linq;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using SQLFS.Interface;
 using System.Reflection;
 using Microsoft.Win32;
 using SQLiteForensicExplorer.Common;

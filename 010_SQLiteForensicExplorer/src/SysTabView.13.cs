@@ -8,8 +8,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using SQLiteForensicExplorer.Common;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using SQLiteForensicExplorer.Presenter;
-using SQLiteForensicExplorer.Model.Commands;
 
 using FileItems;
 using DevComponents.DotNetBar.SuperGrid;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonUtility;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Presenter;
 using DevComponents.DotNetBar;

@@ -8,7 +8,7 @@ using SQLiteForensicExplorer.View;
 using HexViewer;
 using SQLiteForensicExplorer.Presenter;
 using SQLiteForensicExplorer.Common;
-using ResultsViewer;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using System.Runtime.ExceptionServices;
 using System.Security;
 using FileItems;
@@ -410,7 +410,7 @@ namespace SQLiteForensicExplorer
             try
             {
                 if (dk != null)
-                    dk(Enumerators.ViewNames.PropertyGridView);
+                    dk((int)Enumerators.ViewNames.PropertyGridView);
                 // Set Attribute
                 m_objViewDTO.m_objSysTabViewDTO.IsHexTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsDeletedTabSelected = false;

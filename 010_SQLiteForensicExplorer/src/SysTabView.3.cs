@@ -5,6 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using SQLiteForensicExplorer.View;
 using SQLiteForensicExplorer.Common;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using DevComponents.DotNetBar;
 using HexViewer;
 using DevComponents.DotNetBar.SuperGrid;

@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using SQLiteForensicExplorer.View;
 using SQLiteForensicExplorer.Common;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using System.Data;
 using SQLiteReader;
-using SysDatagridviewDataview;
 using SQLiteForensicExplorer.Presenter;
 using DevComponents.DotNetBar;
 using System.ComponentModel;
@@ -26,7 +26,7 @@ namespace SQLiteForensicExplorer
                 // The FreeSpaceTab is passed to dk, yet SelectedTabName below records
                 // SecuredDeleteTab. The flags are kept so that exactly one of them is true.
                 if (dk != null)
-                    dk(Common.Enumerators.TabNames.FreeSpaceTab);
+                    dk((int)Common.Enumerators.TabNames.FreeSpaceTab);
                 m_objViewDTO.m_objSysTabViewDTO.IsHexTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsDeletedTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsPropertyTabSelected = false;
@@ -296,14 +296,14 @@ namespace SQLiteForensicExplorer
                         // Next is turned off when the new offset equals the database size minus
                         // one page, minus 4 more for index tables. Only an exact match turns it
                         // off.
-                        if ((long)currentHexOffset == (m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize - 4))
+                        if ((long)currentHexOffset == (long)(m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize - 4))
                         {
                             PageNaviagatorHexView.btnNext.Enabled = false;
                         }
                     }
                     else
                     {
-                        if ((long)currentHexOffset == (m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize))
+                        if ((long)currentHexOffset == (long)(m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize))
                         {
                             PageNaviagatorHexView.btnNext.Enabled = false;
                         }

@@ -10,12 +10,11 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using DevComponents.DotNetBar.SuperGrid;
 using System.Timers;
-using Engine.xdp;
 using NReco.PdfGenerator;
 using System.Linq;
 using SQLiteForensicExplorer.Common;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using System.Resources;
-using Common_Utility;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
 using SQLiteForensicExplorer.View;
@@ -192,11 +191,11 @@ namespace SQLiteForensicExplorer
                             {
                                 // An offset exactly one page before the end is the last page. It
                                 // is still read, but Next is disabled.
-                                if (m_iPageOffset == (UInt64)(m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize))
+                                if (m_iPageOffset == (UInt64)(m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize))
                                 {
                                     EnabledNextButton(false);
                                 }
-                                else if (m_iPageOffset > (UInt64)(m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize))
+                                else if (m_iPageOffset > (UInt64)(m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize))
                                 {
                                     // An offset past the last page start is undone by one page
                                     // size, both locally and in the stored previous offset. The

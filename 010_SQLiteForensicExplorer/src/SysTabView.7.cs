@@ -11,34 +11,20 @@ using System.Text;
 using System.Windows.Forms;
 using AxWMPLib;
 using CaseManager;
-using CaseManager.Common.Messages;
-using CaseManager.Managers;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using FileItems;
-using FileItems.SQLite;
 using FileTypeIdentifier;
-using FileWriter;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using NReco.PdfGenerator;
 using SQLiteForensicExplorer.Common;
-using SQLiteForensicExplorer.Common.DeletedInfo;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using SQLiteForensicExplorer.Common.Enumerators;
-using SQLiteForensicExplorer.CommonView;
-using SQLiteForensicExplorer.DataBaseMgt;
-using SQLiteForensicExplorer.LocalSearch;
-using SQLiteForensicExplorer.LocalSearch.Common;
 using SQLiteForensicExplorer.Properties;
-using SQLiteForensicExplorer.ThreadView.CommonView;
 using SQLiteForensicExplorer.View;
 using SQLiteReader;
-using SQLiteReader.PageReaders;
-using SQLiteReader.SuggestedPass;
-using SQLiteReader.Utilities;
-using StorageFramework;
-using WMPLib;
 
 namespace SQLiteForensicExplorer
 {
@@ -223,7 +209,7 @@ namespace SQLiteForensicExplorer
                                         // gives 12288.
                                         m_objPageInfo.PAGE_ENDOFFSET = (pageStartOffset + (ulong)m_intDBPageSize).ToString();
 
-                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (long) pageStartOffset;
+                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (ulong) pageStartOffset;
                                         m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo =
                                             CalculatePageNo(pageStartOffset, m_intDBPageSize);
 
@@ -370,7 +356,7 @@ namespace SQLiteForensicExplorer
                                         m_objPageInfo.PAGE_STARTOFFEST = pageStartOffset.ToString();
                                         m_objPageInfo.PAGE_ENDOFFSET = (pageStartOffset + (ulong)m_intDBPageSize).ToString();
 
-                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (long)pageStartOffset;
+                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (ulong)pageStartOffset;
                                         m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo =
                                             CalculatePageNo(pageStartOffset, m_intDBPageSize);
 
@@ -514,7 +500,7 @@ namespace SQLiteForensicExplorer
                                         m_objPageInfo.PAGE_STARTOFFEST = pageStartOffset.ToString();
                                         m_objPageInfo.PAGE_ENDOFFSET = (pageStartOffset + (ulong)m_intDBPageSize).ToString();
 
-                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (long)pageStartOffset;
+                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (ulong)pageStartOffset;
                                         m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo =
                                             CalculatePageNo(pageStartOffset, m_intDBPageSize);
 
@@ -647,7 +633,7 @@ namespace SQLiteForensicExplorer
                                         m_objPageInfo.PAGE_STARTOFFEST = pageStartOffset.ToString();
                                         m_objPageInfo.PAGE_ENDOFFSET = (pageStartOffset + (ulong)m_intDBPageSize).ToString();
 
-                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (long)pageStartOffset;
+                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (ulong)pageStartOffset;
                                         m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo =
                                             CalculatePageNo(pageStartOffset, m_intDBPageSize);
 
@@ -789,7 +775,7 @@ namespace SQLiteForensicExplorer
                                         m_objPageInfo.PAGE_STARTOFFEST = pageStartOffset.ToString();
                                         m_objPageInfo.PAGE_ENDOFFSET = (pageStartOffset + (ulong)m_intDBPageSize).ToString();
 
-                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (long)pageStartOffset;
+                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (ulong)pageStartOffset;
                                         m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo =
                                             CalculatePageNo(pageStartOffset, m_intDBPageSize);
 
@@ -914,7 +900,7 @@ namespace SQLiteForensicExplorer
                                         m_objPageInfo.PAGE_STARTOFFEST = pageStartOffset.ToString();
                                         m_objPageInfo.PAGE_ENDOFFSET = (pageStartOffset + (ulong)m_intDBPageSize).ToString();
 
-                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (long)pageStartOffset;
+                                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (ulong)pageStartOffset;
                                         m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo =
                                             CalculatePageNo(pageStartOffset, m_intDBPageSize);
 

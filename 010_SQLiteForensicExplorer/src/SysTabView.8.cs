@@ -14,24 +14,19 @@ using System.Security.Cryptography;
 
 using DevComponents.AdvTree; //Namespace Imported for Advtree or Treeview Control
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Metro.ColorTables;
 using DevComponents.DotNetBar.Rendering;
 
 using AxWMPLib;
-using WMPLib;
 using HexViewer;
 
 using Forensic.FileCommon;
-using FileCommon;
 using File = System.IO.File;
 using FileItems;
 using FileTypeIdentifier;
 using CaseManager;
-using FileCommon.Common;
-using FileSearch;
 using SQLiteReader;
-using SQLiteForensicExplorer.Common; 
-using LogHelper; 
+using SQLiteForensicExplorer.Common;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators; 
 
 namespace SQLiteForensicExplorer
 {

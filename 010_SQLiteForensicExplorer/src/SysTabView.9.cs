@@ -1,3 +1,5 @@
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
+
 namespace SQLiteForensicExplorer
 {
     using DevComponents.DotNetBar;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using FileCommon;
 using FileItems;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
@@ -21,7 +20,6 @@ namespace SQLiteForensicExplorer
 {
     partial class SysTabView
     {
-        public delegate void SelectedRecordInfo(RecordLengInfo SelectedArgs);
 
         #region Private Methods
 
@@ -145,7 +143,7 @@ namespace SQLiteForensicExplorer
 
 
                 string l_strNewFile = l_strFilePath + "\\" + Guid.NewGuid() + ".txt";
-                File.WriteAllBytes(l_strNewFile, l_arrColumnValueBuffer);
+                System.IO.File.WriteAllBytes(l_strNewFile, l_arrColumnValueBuffer);
 
                 RecordLengInfo l_objRecordLengInfo = new RecordLengInfo();
                 l_objRecordLengInfo.RecordStartOffset = 0;
@@ -245,7 +243,7 @@ namespace SQLiteForensicExplorer
 
                 l_objMemoryStream.Write(l_arrColumnValueBuffer, 0, l_arrColumnValueBuffer.Length);
                 var arrAllBytes = l_objMemoryStream.ToArray();
-                File.WriteAllBytes(l_strNewFile, arrAllBytes);
+                System.IO.File.WriteAllBytes(l_strNewFile, arrAllBytes);
 
                 if (arrAllBytes.Length > 0)
                 {

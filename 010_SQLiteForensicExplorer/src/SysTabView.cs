@@ -13,7 +13,6 @@ using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Presenter;
 using SQLiteForensicExplorer.View;
 using FileTypeIdentifier;
-using CommonUtility;
 using SQLiteForensicExplorer.Model;
 
 namespace SQLiteForensicExplorer
@@ -23,16 +22,17 @@ namespace SQLiteForensicExplorer
         ArrayList m_CurrentTablePageList = null;
         Dictionary<UInt64, RecordLengInfo> m_recordLengInfoList = null;
         SQLiteForensicExplorer.Presenter.SysTabViewPresenter m_objSysTabViewPresenter = null;
-        public delegate void SelectedTabName(object p_objSender, TabContentsDTO p_objTabContentsDTO);
-        public event SelectedTabName OnSelectedTab;
-        public delegate void SelectedRecordInfo(object p_objSender, SelectedRecordDTO p_objSelectedRecordInfo);
-        public event SelectedRecordInfo OnSelectedRecordInfo;
+        // dk, dl and dm hold the handlers of the three events; the tab code raises them directly.
+        private SelectedTabName dk;
+        private SelectedRecordInfo dl;
+        private HexViewOFPage dm;
+        public event SelectedTabName OnSelectedTab { add { dk += value; } remove { dk -= value; } }
+        public event SelectedRecordInfo OnSelectedRecordInfo { add { dl += value; } remove { dl -= value; } }
         /// <summary>
         /// Raised with the table of a page and its page number, counted from 1; this control's own
         /// handler subtracts one before highlighting.
         /// </summary>
-        public delegate void HexViewOFPage(DataTable p_objDatabaseTable, int p_iPageNo);
-        public event HexViewOFPage OnHexViewOFPage;
+        public event HexViewOFPage OnHexViewOFPage { add { dm += value; } remove { dm -= value; } }
         public CheckBox chBoxTabuler = new CheckBox();
         public CheckBox chBoxSearch = new CheckBox();
         public DataGridViewCheckBoxColumn colCheckBox = null;
@@ -53,16 +53,6 @@ namespace SQLiteForensicExplorer
         Dictionary<string, ArrayList> m_objDicOffestList = null;
         Dictionary<int, List<RecordHighlightInfo>> m_objRecordHighLightInfoList = null;
 
-        /// <summary>
-        /// Values run from 0 in declaration order, so PROPERTY is 0 and NONE is 3.
-        /// </summary>
-        private enum SelectedMenuItem
-        {
-            PROPERTY = 0,
-            HEXVIEW,
-            QUERYEDITOR,
-            NONE
-        }
 
         /// <summary>
         /// Starts on the property item until another menu item is chosen.

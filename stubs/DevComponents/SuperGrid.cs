@@ -10,7 +10,7 @@ using System.Windows.Forms;
 namespace DevComponents.DotNetBar.SuperGrid
 {
     public enum ActiveRowIndicatorStyle { None, Highlight }
-    public enum ColumnAutoSizeMode { None, Fill }
+    public enum ColumnAutoSizeMode { None, Fill, AllCells }
     public enum ColumnResizeMode { None, MoveFollowingElements }
     public enum GridLines { None, Both }
     public enum ImageVisibility { Never, Always }
@@ -298,6 +298,11 @@ namespace DevComponents.DotNetBar.SuperGrid
         public object FilterValue { get; set; }
         public object FilterDisplayValue { get; set; }
         public SortDirection SortDirection { get; set; }
+        public bool ReadOnly { get; set; }
+        public ColumnAutoSizeMode AutoSizeMode { get; set; }
+        public ColumnResizeMode ResizeMode { get; set; }
+        public Style.CellVisualStyles CellStyles { get; } = new Style.CellVisualStyles();
+        public Style.CellVisualStyles HeaderStyles { get; } = new Style.CellVisualStyles();
     }
 
     public class GridColumnCollection : IEnumerable
@@ -389,6 +394,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public object Tag { get; set; }
         public GridRow GridRow { get; internal set; }
         public int RowIndex { get { return GridRow == null ? -1 : GridRow.Index; } }
+        public int ColumnIndex { get { return GridRow == null ? -1 : GridRow.Cells.IndexOf(this); } }
     }
 
     public class FilterPanel
@@ -456,13 +462,23 @@ namespace DevComponents.DotNetBar.SuperGrid
 
 namespace DevComponents.DotNetBar.SuperGrid.Style
 {
-    public enum Alignment { NotSet, MiddleLeft, MiddleCenter }
+    public enum Alignment { NotSet, TopLeft, MiddleLeft, MiddleCenter }
 
     public class VisualStyle
     {
         public VisualStyle() { Background = new Background(); }
         public Background Background { get; private set; }
         public Alignment Alignment { get; set; }
+        public Alignment ImageAlignment { get; set; }
+        public System.Drawing.Image Image { get; set; }
+        public Color TextColor { get; set; }
+    }
+
+    /// <summary> A column's cell or header styles, by state. </summary>
+    public class CellVisualStyles
+    {
+        public VisualStyle Default { get; } = new VisualStyle();
+        public VisualStyle ReadOnly { get; } = new VisualStyle();
     }
 
     public class Background

@@ -1,11 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using Forensic.FileItems;
-using Forensic.Compression;
-using Forensic.SQLite;
-using Forensic.SQLite.Record;
-using Forensic.Utility;
 using Forensic.FileCommon;
 using System.Collections.Concurrent;
 using System.Data.SqlClient;

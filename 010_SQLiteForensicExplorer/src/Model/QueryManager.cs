@@ -1,13 +1,5 @@
-using Forensic.CaseManager;
-using Forensic.FileItems;
 using Forensic.FileReader;
-using Forensic.FileWriter;
-using Forensic.Index.Search;
-using Forensic.InterfaceModel;
-using Forensic.Serializer;
 using Forensic.StorageFramework;
-using Forensic.SQLite;
-using Forensic.Utility;
 using SQLiteForensicExplorer.Common;
 
 namespace SQLiteForensicExplorer.Model

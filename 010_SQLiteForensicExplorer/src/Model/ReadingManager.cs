@@ -241,7 +241,7 @@ namespace SQLiteForensicExplorer.Model
             XmlNodeList l_objXmlChildNodeList = null;
             try
             {
-                if (File.Exists(SQLiteForensicExplorer.Common.Constants.ReaderXMLFilePath))
+                if (System.IO.File.Exists(SQLiteForensicExplorer.Common.Constants.ReaderXMLFilePath))
                 {
                     l_objObject = new SQLiteForensicExplorer.Common.FileProtection();
                     // The reader configuration is stored encrypted and decrypted in memory. An
@@ -326,7 +326,7 @@ namespace SQLiteForensicExplorer.Model
             {
                 // The result is checked with a cast to IDatabaseReader in CreateReaderFile, so
                 // every value this method returns has to be a reader object or null.
-                if (!File.Exists(p_strDLLFullPathToLoad))
+                if (!System.IO.File.Exists(p_strDLLFullPathToLoad))
                 {
                     return false;
                 }

@@ -8,13 +8,10 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
-using Forensic.CommonUtility;
-using Forensic.FileItem;
-using Forensic.FileTypeIdentifier;
 using Forensic.FileCommon;
-using SQLiteForensicExplorer.Forms;
 using SQLiteForensicExplorer.Common;
 using Forensic.StorageFramework;
+using Table_Column = Forensic.StorageFramework.Table_Column;
 
 namespace SQLiteForensicExplorer.Model
 {

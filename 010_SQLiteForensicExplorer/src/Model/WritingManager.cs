@@ -352,7 +352,7 @@ namespace SQLiteForensicExplorer.Model
 
             try
             {
-                if (File.Exists(Constants.WriterXmlFilePath))
+                if (System.IO.File.Exists(Constants.WriterXmlFilePath))
                 {
                     objFileProtect = new FileProtection();
                     string x = objFileProtect.DecryptXMLFile(Constants.WriterXmlFilePath);
@@ -458,7 +458,7 @@ namespace SQLiteForensicExplorer.Model
             Object retResults = null;
             try
             {
-                if (File.Exists(p_strDLLFullPathToLoad) == false)
+                if (System.IO.File.Exists(p_strDLLFullPathToLoad) == false)
                 {
                     return false;
                 }

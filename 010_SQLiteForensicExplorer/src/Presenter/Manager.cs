@@ -19,7 +19,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CaseManager;
-using CommonUtility;
 using ISearch;
 
 namespace SQLiteForensicExplorer.Presenter
@@ -2189,7 +2188,7 @@ namespace SQLiteForensicExplorer.Presenter
 
             try
             {
-                while (File.Exists(strCopyFilePath))
+                while (System.IO.File.Exists(strCopyFilePath))
                 {
                     strCopyFilePath = Path.GetFileNameWithoutExtension(f_strSrcFilepath);
                     strCopyFilePath = strCopyFilePath + "(" + iFileSequenceIndex + ")";

@@ -6,7 +6,7 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar.SuperGrid;
 
 using SQLiteForensicExplorer.Common;
-using SysDataGridView.Model;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using SQLiteForensicExplorer.View;
 
 

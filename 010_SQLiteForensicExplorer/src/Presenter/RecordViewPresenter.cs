@@ -1,7 +1,5 @@
-using SysHexEditor;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.View;
-using SQLite;
 
 namespace SQLiteForensicExplorer.Presenter
 {

@@ -1,6 +1,7 @@
 using System;
 
 using SQLiteForensicExplorer.Common;
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using SQLiteForensicExplorer.View;
 
 namespace SQLiteForensicExplorer.Presenter

@@ -9,7 +9,6 @@ using SQLiteForensicExplorer.View;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Common.Enumerators;
 using FileItems;
-using LocalLibrary;
 using SQLiteReader;
 using FileTypeIdentifier;
 
@@ -52,7 +51,7 @@ namespace SQLiteForensicExplorer.Presenter
         {
             this.m_objViewDTO = p_objViewDTO;
             this.m_objNavigator = p_objNavigator;
-            m_objManager = FileItems.Manager.Instance;
+            m_objManager = Manager.Instance;
             this.m_objSysFrmMainView = p_objSysFrmMainView;
 
             RegisterManagerEvents();
@@ -65,10 +64,10 @@ namespace SQLiteForensicExplorer.Presenter
         {
             try
             {
-                m_objManager.OnShowRecordPanel += new FileItems.Manager.ShowRecordPanel(m_objManager_OnShowRecordPanel);
-                m_objManager.OnRecordReadComplete += new FileItems.Manager.RecordReadComplete(m_objManager_OnRecordReadComplete);
-                m_objManager.OnExportMediaFiles += new FileItems.Manager.ExportMediaFiles(m_objManager_OnExportMediaFiles);
-                m_objManager.OnExportProcessCancel += new FileItems.Manager.ExportProcessCancel(m_objManager_OnExportProcessCancel);
+                m_objManager.OnShowRecordPanel += new Manager.ShowRecordPanel(m_objManager_OnShowRecordPanel);
+                m_objManager.OnRecordReadComplete += new Manager.RecordReadComplete(m_objManager_OnRecordReadComplete);
+                m_objManager.OnExportMediaFiles += new Manager.ExportMediaFiles(m_objManager_OnExportMediaFiles);
+                m_objManager.OnExportProcessCancel += new Manager.ExportProcessCancel(m_objManager_OnExportProcessCancel);
                 
             }
             catch (Exception ex)

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.View;
-using SQLiteForensicExplorer.View.Custom_Controls;
 using SQLiteReader;
 
 namespace SQLiteForensicExplorer.Presenter

@@ -1,3 +1,5 @@
+using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
+
 namespace SQLiteForensicExplorer.Presenter
 {
     #region Using Directives

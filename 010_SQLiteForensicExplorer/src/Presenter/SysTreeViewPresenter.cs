@@ -7,8 +7,6 @@ using System.Data;
 using System.Collections;
 using System.IO;
 
-using Forensic.Manager;
-using Forensic.Utility;
 using Forensic.IFileWriter;
 using Forensic.FileCommon;
 using SQLiteReader;

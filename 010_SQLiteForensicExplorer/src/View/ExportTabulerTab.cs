@@ -5,8 +5,6 @@ using System.Drawing;
 using SQLiteForensicExplorer.Common;
 using DevComponents.DotNetBar.SuperGrid;
 
-using LocalLibrary.HexControl;
-using LocalLibrary.SQLite;
 using Logger;
 
 namespace SQLiteForensicExplorer.View

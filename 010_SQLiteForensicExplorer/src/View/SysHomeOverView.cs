@@ -5,7 +5,6 @@ using System.Collections;
 
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Presenter;
-using SQLiteForensicExplorer.TagTransformer;
 using System.Collections.Generic;
 using System.Drawing;
 

@@ -1,0 +1,139 @@
+using System;
+using System.Windows.Forms;
+using SQLiteForensicExplorer.Common;
+using SQLiteForensicExplorer.Common.Enumerators;
+using SQLiteForensicExplorer.Presenter;
+using SQLiteForensicExplorer.View;
+
+namespace SQLiteForensicExplorer
+{
+    /// <summary>
+    /// The main window: the case tree on the left, the tabs on the right and the record view
+    /// below them. It places the views that Navigator hands to OnUpdateUI, and shows dialogs
+    /// modally.
+    /// </summary>
+    public partial class SysFrmMainView : Form
+    {
+        private readonly ViewDTO m_objViewDTO = null;
+        private readonly Navigator m_objNavigator = null;
+        private readonly SysFrmMainViewPresenter m_objSysFrmMainViewPresenter = null;
+
+        public SysFrmMainView()
+        {
+            InitializeComponent();
+        }
+
+        public SysFrmMainView(ViewDTO p_objViewDTO, Navigator p_objNavigator)
+            : this()
+        {
+            m_objViewDTO = p_objViewDTO;
+            m_objNavigator = p_objNavigator;
+            m_objSysFrmMainViewPresenter = new SysFrmMainViewPresenter(p_objViewDTO, p_objNavigator, this);
+            m_objNavigator.OnUpdateUI += new Navigator.updateUI(m_objNavigator_OnUpdateUI);
+            recordView1.InitializeCommonObjects(p_objViewDTO, p_objNavigator);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            splitContainerMain.SplitterDistance = 280;
+            splitContainerForTabs.SplitterDistance = splitContainerForTabs.Height * 2 / 3;
+            if (m_objSysFrmMainViewPresenter != null)
+            {
+                m_objSysFrmMainViewPresenter.NavigateToSysTreeView();
+                m_objSysFrmMainViewPresenter.NavigateToSysTabView();
+            }
+        }
+
+        #region Views
+
+        /// <summary> Docks a view into a panel, in front of the views already there. </summary>
+        private static void Place(Control p_objPanel, Control p_objView)
+        {
+            p_objView.Dock = DockStyle.Fill;
+            if (!p_objPanel.Controls.Contains(p_objView))
+                p_objPanel.Controls.Add(p_objView);
+            p_objView.Visible = true;
+            p_objView.BringToFront();
+        }
+
+        private void m_objNavigator_OnUpdateUI(ViewNames p_objView, object p_objViewObject)
+        {
+            try
+            {
+                switch (p_objView)
+                {
+                    case ViewNames.SysTreeView:
+                    case ViewNames.SysSearchTreeView:
+                        Place(pnlTree, (Control)p_objViewObject);
+                        break;
+                    case ViewNames.SysTabView:
+                        Place(pnlTabs, (Control)p_objViewObject);
+                        break;
+                    case ViewNames.SysTreeListView:
+                        Place(((SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView)).pnlForTreeListView, (Control)p_objViewObject);
+                        break;
+                    case ViewNames.ExportProgressView:
+                        m_objSysFrmMainViewPresenter.LoadExportProgress(p_objViewObject);
+                        break;
+                    case ViewNames.SysAddFileDirectView:
+                    case ViewNames.SysFrmAddFile:
+                        if (((Form)p_objViewObject).ShowDialog(this) == DialogResult.OK)
+                            m_objSysFrmMainViewPresenter.initReading(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
+                        break;
+                    default:
+                        Form l_objDialog = p_objViewObject as Form;
+                        if (l_objDialog != null)
+                            l_objDialog.ShowDialog(this);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogClass.Instance.LogError("SysFrmMainView", "m_objNavigator_OnUpdateUI", ex);
+            }
+        }
+
+        #endregion
+
+        #region Menu
+
+        private void mnuCreateCase_Click(object sender, EventArgs e)
+        {
+            m_objSysFrmMainViewPresenter.NavigateToCreateCaseView();
+        }
+
+        private void mnuOpenCase_Click(object sender, EventArgs e)
+        {
+            m_objSysFrmMainViewPresenter.NavigateToSysOpenCaseView();
+        }
+
+        private void mnuAddFileToCase_Click(object sender, EventArgs e)
+        {
+            SysTreeView l_objTreeView = (SysTreeView)m_objNavigator.GetViewObject(ViewNames.SysTreeView);
+            l_objTreeView.m_objSysTreeViewPresenter.NavigateToAddFileView();
+        }
+
+        private void mnuAddFile_Click(object sender, EventArgs e)
+        {
+            m_objSysFrmMainViewPresenter.NavigateToAddFileView();
+        }
+
+        private void mnuSearch_Click(object sender, EventArgs e)
+        {
+            if (txtSearch.Text.Trim().Length > 0)
+                m_objSysFrmMainViewPresenter.SearchKeyWord(txtSearch.Text.Trim());
+        }
+
+        private void mnuExportTables_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void mnuExit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using SQLiteForensicExplorer.Common;
+
+namespace SQLiteForensicExplorer.View
+{
+    /// <summary>
+    /// The export options: what to export (the tab's own options), the format and where to.
+    /// </summary>
+    public partial class ContextExport : Form
+    {
+        private readonly ViewDTO m_objViewDTO = null;
+
+        public ContextExport(ViewDTO p_objViewDTO)
+        {
+            InitializeComponent();
+            m_objViewDTO = p_objViewDTO;
+            UserControl l_objOptions;
+            switch (p_objViewDTO.m_objExportViewDTO.m_selectedTabName)
+            {
+                case Common.Enumerators.TabNames.HexTab:
+                    l_objOptions = new ExportHexTab(p_objViewDTO);
+                    break;
+                case Common.Enumerators.TabNames.DeletedTab:
+                case Common.Enumerators.TabNames.SecuredDeleteTab:
+                    l_objOptions = new ExportDeletedTab(p_objViewDTO);
+                    break;
+                default:
+                    l_objOptions = new ExportTabulerTab(p_objViewDTO);
+                    break;
+            }
+            l_objOptions.Dock = DockStyle.Fill;
+            pnlOptions.Controls.Add(l_objOptions);
+            txtDestination.Text = p_objViewDTO.m_objExportViewDTO.m_strDestPath;
+            rdoPDF.Checked = p_objViewDTO.m_objExportViewDTO.m_objExportType == Common.Enumerators.ExportType.PDF;
+        }
+
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            using (FolderBrowserDialog l_objDialog = new FolderBrowserDialog())
+            {
+                if (l_objDialog.ShowDialog(this) == DialogResult.OK)
+                    txtDestination.Text = l_objDialog.SelectedPath;
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (!Directory.Exists(txtDestination.Text.Trim()))
+            {
+                MessageBox.Show(this, "Choose an existing folder.", Text);
+                return;
+            }
+            m_objViewDTO.m_objExportViewDTO.m_strDestPath = txtDestination.Text.Trim();
+            m_objViewDTO.m_objExportViewDTO.m_objExportType = rdoPDF.Checked ? Common.Enumerators.ExportType.PDF : Common.Enumerators.ExportType.CSV;
+            m_objViewDTO.m_objExportViewDTO.IsAllMedia = chkMedia.Checked;
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+}
