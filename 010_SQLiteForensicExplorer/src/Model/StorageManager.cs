@@ -62,7 +62,8 @@ namespace SQLiteForensicExplorer.Model
             MasterDB_DT = null;
             m_PreviousCaseID = string.Empty;
             m_objStorageBusiness = null;
-            IsDataBaseMode = false;
+            // The records go to the case's databases when the storage mode is DataBase.
+            IsDataBaseMode = MessageClass.StorageMode == Common.Enumerators.StorageMode.DataBase.ToString();
             m_objStorageBusiness = new StorageBusiness();
         }
 
@@ -425,7 +426,7 @@ namespace SQLiteForensicExplorer.Model
                         filter.Operator = Operator.Equal_To;
                         filter.Value = p_CaseID;
 
-                        MasterDS = m_objStorageBusiness.GetFilteredTable(m_strMasterDBPath + @"\glb.db", TableType.CASE_PROPERTY_INFO, new Filter[1] { filter });
+                        MasterDS = m_objStorageBusiness.GetFilteredTable(Path.Combine(m_strMasterDBPath, "glb.db"), TableType.CASE_PROPERTY_INFO, new Filter[1] { filter });
 
                         if (MasterDS != null && MasterDS.Tables.Count > 0)
                             MasterDB_DT = MasterDS.Tables[0];
@@ -444,7 +445,7 @@ namespace SQLiteForensicExplorer.Model
                         // Example: CaseDirectoryPath "D:\Cases\C1" and CaseDatabasePath "CM.db"
                         // give "D:\Cases\C1\CM.db". The stored database path is treated as
                         // relative to the case directory.
-                        strDBPath = strCaseDirPath + @"\" + strDBPath;
+                        strDBPath = Path.Combine(strCaseDirPath, strDBPath);
                     }
                 }
                 else if (!string.IsNullOrEmpty(p_ReaderMD5) && !string.IsNullOrEmpty(p_CaseID))
@@ -456,7 +457,7 @@ namespace SQLiteForensicExplorer.Model
                         filter.Operator = Operator.Equal_To;
                         filter.Value = p_CaseID;
 
-                        MasterDS = m_objStorageBusiness.GetFilteredTable(m_strMasterDBPath + @"\glb.db", TableType.CASE_PROPERTY_INFO, new Filter[1] { filter });
+                        MasterDS = m_objStorageBusiness.GetFilteredTable(Path.Combine(m_strMasterDBPath, "glb.db"), TableType.CASE_PROPERTY_INFO, new Filter[1] { filter });
 
                         if (MasterDS != null && MasterDS.Tables.Count > 0)
                             MasterDB_DT = MasterDS.Tables[0];
@@ -510,7 +511,7 @@ namespace SQLiteForensicExplorer.Model
                 }
                 else if (string.IsNullOrEmpty(p_ReaderMD5) && string.IsNullOrEmpty(p_CaseID))
                 {
-                    strDBPath = m_strMasterDBPath + @"\glb.db";
+                    strDBPath = Path.Combine(m_strMasterDBPath, "glb.db");
                 }
             }
             catch (Exception ex)
@@ -616,7 +617,7 @@ namespace SQLiteForensicExplorer.Model
             {
                 // The global database always lives as glb.db directly under the given folder.
                 // GetDatabaseFilePath builds the same name from m_strMasterDBPath.
-                strDBPath = p_strDBPath + @"\glb.db";
+                strDBPath = Path.Combine(p_strDBPath, "glb.db");
                 m_objStorageBusiness.Create_DataBase_Tables(strDBPath, DatabaseType.MASTER_DB);
             }
             catch (System.Exception ex)
@@ -685,7 +686,7 @@ namespace SQLiteForensicExplorer.Model
                 m_strCasePath = p_strDBPath;
                 // The case database is always CM.db in the case folder. The folder is remembered
                 // in m_strCasePath.
-                m_strCaseDBPath = strDBPath = p_strDBPath + @"\CM.db";
+                m_strCaseDBPath = strDBPath = Path.Combine(p_strDBPath, "CM.db");
                 m_objStorageBusiness.Create_DataBase_Tables(strDBPath, DatabaseType.CASE_DB);
             }
             catch (System.Exception ex)

@@ -297,7 +297,7 @@ namespace SQLiteForensicExplorer.Presenter
                 SourceFilesValue objSrcFileValue = new SourceFilesValue();
                 objSrcFileValue.MD5Value = m_objHashCalulator.ComputeMD5HashForString(p_strFilePath);
                 //Creating sqlite file for each scaned file
-                objSrcFileValue.SourceFileDBPath = m_objStorageManager.m_strCasePath + @"\" + objSrcFileValue.MD5Value + @"\" + objSrcFileValue.MD5Value + ".db";
+                objSrcFileValue.SourceFileDBPath = Path.Combine(Path.Combine(m_objStorageManager.m_strCasePath, objSrcFileValue.MD5Value), objSrcFileValue.MD5Value + ".db");
                 objSrcFileValue.SrcFileName = Path.GetFileName(p_strFilePath);
                 objSrcFileValue.CaseID = m_objCommon.CurrentCaseID;
                 objSrcFileValue.SrcFilePath = p_strFilePath;

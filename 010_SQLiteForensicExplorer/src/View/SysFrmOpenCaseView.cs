@@ -10,11 +10,15 @@ namespace SQLiteForensicExplorer.View
     /// </summary>
     public partial class SysFrmOpenCaseView : Form
     {
+        private readonly ViewDTO m_objViewDTO = null;
+        private readonly Manager m_objManager = null;
         private readonly SysFrmOpenCasePresenter m_objPresenter = null;
 
         public SysFrmOpenCaseView(ViewDTO p_objViewDTO, Navigator p_objNavigator, Manager p_objManager)
         {
             InitializeComponent();
+            m_objViewDTO = p_objViewDTO;
+            m_objManager = p_objManager;
             m_objPresenter = new SysFrmOpenCasePresenter(p_objViewDTO, p_objNavigator, this);
         }
 
@@ -44,8 +48,38 @@ namespace SQLiteForensicExplorer.View
                 return;
             }
             m_objPresenter.GetFiles(dgvCaseDetails.CurrentRow);
+            OpenCase();
             DialogResult = DialogResult.OK;
             Close();
+        }
+
+        /// <summary>
+        /// Makes the chosen case the current one, and loads each of its databases, with the
+        /// tables stored for it, back into the tree.
+        /// </summary>
+        internal void OpenCase()
+        {
+            try
+            {
+                m_objManager.m_objStorageManager.CreateCaseWiseDBFiles(m_objViewDTO.m_objOpenCaseViewDTO.m_strCaseDirectory);
+                m_objViewDTO.m_objCaseInfo.m_strCaseDirectory = m_objViewDTO.m_objOpenCaseViewDTO.m_strCaseDirectory;
+                m_objViewDTO.m_objOpenCaseViewDTO.m_FileList.Clear();
+                foreach (DataGridViewRow l_objRow in m_objFileView.dgvFileDetails.Rows)
+                {
+                    FilePropertyInfo l_objFileInfo = new FilePropertyInfo();
+                    l_objFileInfo.m_strFilePath = Convert.ToString(l_objRow.Cells["SrcFilePath"].Value);
+                    l_objFileInfo.m_strFileID = Convert.ToString(l_objRow.Cells["SrcFileID"].Value);
+                    string l_strMD5 = Convert.ToString(l_objRow.Cells["MD5Value"].Value);
+                    m_objViewDTO.m_objOpenCaseViewDTO.m_FileList.Add(l_objFileInfo.m_strFilePath);
+                    m_objManager.AddSourceFileInfoInDict(l_objFileInfo.m_strFileID, l_objFileInfo.m_strFilePath);
+                    m_objManager.SetCurrentFilePath(l_objFileInfo, l_strMD5);
+                    m_objManager.SetTableObjDataSet(m_objManager.GetTables(l_strMD5));
+                }
+            }
+            catch (Exception ex)
+            {
+                LogClass.Instance.LogError("SysFrmOpenCaseView", "OpenCase", ex);
+            }
         }
     }
 }
