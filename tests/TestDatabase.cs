@@ -21,6 +21,23 @@ namespace SQLiteForensicExplorer.Tests
             return l_strFolder;
         }
 
+        /// <summary>
+        /// A new Manager for a test that drives the program's windows: presenters of earlier
+        /// tests stay subscribed to the Manager they were made with.
+        /// </summary>
+        internal static SQLiteForensicExplorer.Presenter.Manager FreshManager()
+        {
+            typeof(SQLiteForensicExplorer.Presenter.Manager).GetField("m_objManager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            SQLiteForensicExplorer.Presenter.Manager.Instance.InitialiseApp_Startup();
+            return SQLiteForensicExplorer.Presenter.Manager.Instance;
+        }
+
+        /// <summary> Presses a dialog's button as a click would, without showing the dialog. </summary>
+        internal static void Click(object p_objView, string p_strHandler)
+        {
+            p_objView.GetType().GetMethod(p_strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_objView, new object[] { null, EventArgs.Empty });
+        }
+
         /// <summary> Runs SQL on a database file with the sqlite3 program. </summary>
         internal static void Run(string p_strDbPath, string p_strSql)
         {

@@ -77,9 +77,14 @@ namespace SQLiteForensicExplorer
                         m_objSysFrmMainViewPresenter.LoadExportProgress(p_objViewObject);
                         break;
                     case ViewNames.SysAddFileDirectView:
-                    case ViewNames.SysFrmAddFile:
+                        // Without a case, the database goes into the fixed case initReading uses.
                         if (((Form)p_objViewObject).ShowDialog(this) == DialogResult.OK)
                             m_objSysFrmMainViewPresenter.initReading(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
+                        break;
+                    case ViewNames.SysFrmAddFile:
+                        // Into the open case.
+                        if (((Form)p_objViewObject).ShowDialog(this) == DialogResult.OK)
+                            Manager.Instance.SetReader(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
                         break;
                     default:
                         Form l_objDialog = p_objViewObject as Form;

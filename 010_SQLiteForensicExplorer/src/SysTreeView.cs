@@ -1,5 +1,8 @@
+using System;
 using System.Windows.Forms;
+using DevComponents.AdvTree;
 using SQLiteForensicExplorer.Common;
+using SQLiteReader;
 using SQLiteForensicExplorer.Presenter;
 using SQLiteForensicExplorer.View;
 
@@ -23,6 +26,50 @@ namespace SQLiteForensicExplorer
             m_objNavigator = p_objNavigator;
             m_objManager = p_objManager;
             m_objSysTreeViewPresenter = new SysTreeViewPresenter(p_objViewDTO, p_objNavigator, this);
+            m_objSysTreeViewPresenter.OnTableFound += new SysTreeViewPresenter.TableFound(m_objSysTreeViewPresenter_OnTableFound);
+        }
+
+        /// <summary>
+        /// Adds a found table under the current database's Tables node, or under its Journal
+        /// node when the table was read from the journal given with the database.
+        /// </summary>
+        private void m_objSysTreeViewPresenter_OnTableFound(object p_objTable)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new SysTreeViewPresenter.TableFound(m_objSysTreeViewPresenter_OnTableFound), p_objTable);
+                return;
+            }
+            try
+            {
+                DatabaseTable l_objTable = (DatabaseTable)p_objTable;
+                bool l_blIsJournal = l_objTable.m_objTableType == DatabaseTable.DatabaseTableTypes.JOURNAL_TABLES
+                    && m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType == Common.Enumerators.ReaderType.SQLITE
+                    && m_objSysTreeViewPresenter.m_objJournalNode != null;
+                Node l_objParent = l_blIsJournal ? m_objSysTreeViewPresenter.m_objJournalNode : m_objSysTreeViewPresenter.objSubParentNode;
+                NodeInfo l_objParentInfo = (NodeInfo)l_objParent.Tag;
+
+                TableRecordInfo l_objInfo = new TableRecordInfo();
+                l_objInfo.NodeId = l_objTable.m_ObjTableID.m_strTableID;
+                l_objInfo.NodeName = l_objTable.m_strTableName;
+                l_objInfo.NodeType = Common.Enumerators.NodeTypes.TABLENODE;
+                l_objInfo.NodeDatabaseType = l_objTable.m_objTableType;
+                l_objInfo.m_objIDInfo = ((NodeInfo)m_objSysTreeViewPresenter.objParentNode.Tag).m_objIDInfo;
+                l_objInfo.m_strFilePath = l_objParentInfo.m_strFilePath;
+                l_objInfo.objTable = l_objTable;
+
+                Node l_objNode = new Node(l_objTable.m_strTableName, elementStyle2);
+                l_objNode.Cells.Add(new Cell("(" + (l_objTable.m_uiNo_of_TotalRecords + l_objTable.m_uiNO_of_DeletedRecords + l_objTable.m_uiNO_of_SecuredDelRecords) + ")"));
+                l_objNode.CheckBoxVisible = true;
+                l_objNode.Tag = l_objInfo;
+                l_objParent.Nodes.Add(l_objNode);
+                l_objParent.Expand();
+                m_objSysTreeViewPresenter.AddTableObject(l_objTable);
+            }
+            catch (Exception ex)
+            {
+                LogClass.Instance.LogError("SysTreeView", "m_objSysTreeViewPresenter_OnTableFound", ex);
+            }
         }
     }
 }

@@ -115,10 +115,12 @@ namespace DevComponents.AdvTree
         /// <summary> Shows the cells' text side by side. </summary>
         internal void Refresh()
         {
+            // Cell text may carry the suite's markup, such as <font color="...">: a TreeView shows
+            // plain text.
             List<string> l_objParts = new List<string>();
             foreach (Cell l_objCell in Cells)
-                l_objParts.Add(l_objCell.Text);
-            base.Text = l_objParts.Count == 2 && !string.IsNullOrEmpty(l_objParts[1]) ? l_objParts[0] + " (" + l_objParts[1] + ")" : string.Join(" | ", l_objParts);
+                l_objParts.Add(System.Text.RegularExpressions.Regex.Replace(l_objCell.Text, "<[^>]+>", string.Empty).Trim());
+            base.Text = l_objParts.Count == 2 ? (l_objParts[0] + " " + l_objParts[1]).Trim() : string.Join(" | ", l_objParts);
         }
     }
 

@@ -1,16 +1,17 @@
 using System.IO;
-using System.Windows.Forms;
 
 namespace SQLiteForensicExplorer.Common
 {
     /// <summary> Fixed names and text used across the program. </summary>
     public static class Constants
     {
+        private static readonly string m_strExeFolder = Path.GetDirectoryName(typeof(Constants).Assembly.Location);
+
         /// <summary> The reader and writer settings, plain XML beside the exe. </summary>
-        public static readonly string ReaderXMLFilePath = Path.Combine(Application.StartupPath, "Readers.xml");
-        public static readonly string WriterXmlFilePath = Path.Combine(Application.StartupPath, "Writers.xml");
+        public static readonly string ReaderXMLFilePath = Path.Combine(m_strExeFolder, "Readers.xml");
+        public static readonly string WriterXmlFilePath = Path.Combine(m_strExeFolder, "Writers.xml");
         /// <summary> The SQL editor's saved queries. </summary>
-        public static readonly string QueryXmlFilePath = Path.Combine(Application.StartupPath, "Queries.xml");
+        public static readonly string QueryXmlFilePath = Path.Combine(m_strExeFolder, "Queries.xml");
         public const string ReaderXMLTagName = "Reader";
         public const string WriterXMLTagName = "Writer";
 

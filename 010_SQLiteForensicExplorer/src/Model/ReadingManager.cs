@@ -606,8 +606,8 @@ namespace SQLiteForensicExplorer.Model
         {
             try
             {
-                if (OnScanComplete != null)
-                    OnScanComplete(p_objScanCompletedParams);
+                // Raised once, when the scan's worker ends, with the reader's last result.
+                m_objScanCompletedParams = p_objScanCompletedParams;
             }
             catch (Exception ex)
             {
@@ -615,8 +615,11 @@ namespace SQLiteForensicExplorer.Model
             }
         }
 
+        private object m_objScanCompletedParams = null;
+
         private void objWorker_DoWork(object sender, DoWorkEventArgs e)
         {
+            m_objScanCompletedParams = null;
             try
             {
                 Forensic.FileCommon.ScanParams l_objScanParams = new Forensic.FileCommon.ScanParams();
@@ -644,7 +647,7 @@ namespace SQLiteForensicExplorer.Model
                 // completion data, and once here with null when the worker ends. Subscribers must
                 // accept a null argument.
                 if (OnScanComplete != null)
-                    OnScanComplete(null);
+                    OnScanComplete(m_objScanCompletedParams);
             }
             catch (System.Exception ex)
             {

@@ -246,7 +246,7 @@ namespace SQLiteForensicExplorer.Presenter
                 string f_strCaseDirPath = string.Empty;
 
                 f_strCaseDirPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                f_strCaseDirPath = f_strCaseDirPath + "\\Temp\\" + p_objCaseName;
+                f_strCaseDirPath = Path.Combine(Path.Combine(f_strCaseDirPath, "Temp"), p_objCaseName);
                 if (!Directory.Exists(f_strCaseDirPath))
                     Directory.CreateDirectory(f_strCaseDirPath);
                 CaseTabValue obCaseTable = new CaseTabValue();
