@@ -111,7 +111,7 @@ namespace SQLiteForensicExplorer
             this.QueryTabControl = new SuperTabControl();
             this.superTabControlPanel6 = new SuperTabControlPanel();
             this.QueryTabItem = new SuperTabItem();
-            this.queryEditorCntrl1 = new SQLiteForensicExplorer.View.QueryEditorCntrl(this.m_objManager, this.m_objNavigator);
+            this.queryEditorCntrl1 = new SQLiteForensicExplorer.View.QueryEditorCntrl(SQLiteForensicExplorer.Presenter.Manager.Instance, this.m_objNavigator);
             this.pnlQueryResult = new Panel();
             this.tlpQueryResult = new TableLayoutPanel();
             this.pnlForResultGridMenuItems = new Panel();

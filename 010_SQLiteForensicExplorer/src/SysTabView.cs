@@ -169,7 +169,7 @@ namespace SQLiteForensicExplorer
 
         /// <summary>
         /// This constructor sets no view DTO, navigator or manager and registers no manager events.
-        /// It is the only one shown that creates the background worker for the previous page.
+        /// It also creates the background worker for the previous page.
         /// </summary>
         public SysTabView()
         {
@@ -293,33 +293,11 @@ namespace SQLiteForensicExplorer
         /// buttons read through m_objViewDTO, and it also registers manager events.
         /// </summary>
         public SysTabView(ViewDTO p_objViewDTO, Navigator p_objNavigator, Manager p_objManager)
+            : this()
         {
-            InitializeComponent();       
-            this.m_objViewDTO = p_objViewDTO;
-            this.m_objNavigator = p_objNavigator;
-            this.m_objManager = p_objManager;
-            // Event registration comes after InitializeComponent because it attaches to controls
-            // such as hexView1 that InitializeComponent creates.
-            this.RegisterPageNavigatorEvents();
-            this.RegisterManagerEvents();
-            this.RegisterHexViewEvents();
-            this.m_objPageInfo = new PagePropertiesInfo();
-
-            this.m_objDeleteColorList = new ArrayList();
-            this.AddDeletedRecordsColors(this.m_objDeleteColorList);
-
-
-            this.m_objNormalColorList = new ArrayList();
-            this.AddNormalRecordsColors(this.m_objNormalColorList);
-
-            this.m_objSecuredColorList = new ArrayList();
-            this.AddSecuredRecordsColors(this.m_objSecuredColorList);
-
-            this.m_objDicOffestList = new Dictionary<string, ArrayList>();
-
-            this.m_objRecordHighLightInfoList = new Dictionary<int, List<RecordHighlightInfo>>();
-
-            this.m_recordLengInfoList = new Dictionary<ulong, RecordLengInfo>();
+            // The parameterless constructor builds the controls, their events and the workers;
+            // this adds the DTO, navigator and manager, the presenter and the manager events.
+            this.InitializeCommonObjects(p_objViewDTO, p_objNavigator, p_objManager);
         }
         #endregion
     }

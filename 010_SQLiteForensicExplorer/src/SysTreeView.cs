@@ -27,6 +27,54 @@ namespace SQLiteForensicExplorer
             m_objManager = p_objManager;
             m_objSysTreeViewPresenter = new SysTreeViewPresenter(p_objViewDTO, p_objNavigator, this);
             m_objSysTreeViewPresenter.OnTableFound += new SysTreeViewPresenter.TableFound(m_objSysTreeViewPresenter_OnTableFound);
+            TreeOfNodes.NodeClick += new TreeNodeMouseEventHandler(TreeOfNodes_NodeClick);
+        }
+
+        /// <summary>
+        /// Makes the clicked node the selection the tabs read, with its database's page size
+        /// and size, and shows it in the selected tab.
+        /// </summary>
+        private void TreeOfNodes_NodeClick(object sender, TreeNodeMouseEventArgs e)
+        {
+            try
+            {
+                NodeInfo l_objInfo = e.Node.Tag as NodeInfo;
+                if (l_objInfo == null)
+                    return;
+                ViewDTO.SysTreeViewDTO l_objSelection = m_objViewDTO.m_objSysTreeViewDTO;
+                l_objSelection.m_objLastNodeInfo = l_objSelection.m_objCurrentNodeInfo;
+                l_objSelection.m_objCurrentNodeInfo = l_objInfo;
+                l_objSelection.m_NodeType = l_objInfo.NodeType;
+                l_objSelection.m_strNodeID = l_objInfo.NodeId;
+                l_objSelection.m_strNodeName = e.Node.Text;
+                l_objSelection.m_objIdInfo = l_objInfo.m_objIDInfo;
+                l_objSelection.m_objTable = l_objInfo.objTable;
+                l_objSelection.m_DataBaseType = l_objInfo.NodeDatabaseType;
+                l_objSelection.IsTreeViewFilled = true;
+
+                // Each node keeps its own hex position; a table node shares its database's header.
+                StatusInfo l_objDatabaseStatus = l_objInfo.m_objIDInfo == null ? null
+                    : NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(l_objInfo.m_objIDInfo.DataBaseID);
+                if (!string.IsNullOrEmpty(l_objInfo.NodeId) && l_objDatabaseStatus != null)
+                {
+                    NodeStatusInfo.NodeStatusInfoInstance.AddNodeStatusInfo(l_objInfo.NodeId);
+                    StatusInfo l_objStatus = NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(l_objInfo.NodeId);
+                    if (l_objStatus.m_objDataBaseInfo == null)
+                        l_objStatus.m_objDataBaseInfo = l_objDatabaseStatus.m_objDataBaseInfo;
+                    l_objSelection.m_objDatabaseInfo.m_intDBPageSize = Convert.ToInt32(l_objDatabaseStatus.m_objDataBaseInfo.Page_Size);
+                    l_objSelection.m_objDatabaseInfo.m_intDBSize = Convert.ToUInt64(l_objDatabaseStatus.m_objDataBaseInfo.Database_Size);
+                }
+                l_objSelection.m_objDatabaseInfo.m_strDataBaseName = l_objInfo.m_strFilePath;
+
+                m_objManager.SetCurrentSelection(l_objInfo.m_strFilePath, e.Node.Text);
+                SysTabView l_objTabView = (SysTabView)m_objNavigator.GetViewObject(Common.Enumerators.ViewNames.SysTabView);
+                if (l_objTabView != null && l_objTabView.tabControl.SelectedTab != null && m_objViewDTO.m_objSysTabViewDTO.SelectedTabName != Common.Enumerators.TabNames.HexTab)
+                    l_objTabView.tabControl.SelectedTab.RaiseClick();
+            }
+            catch (Exception ex)
+            {
+                LogClass.Instance.LogError("SysTreeView", "TreeOfNodes_NodeClick", ex);
+            }
         }
 
         /// <summary>

@@ -9,8 +9,11 @@ namespace SQLiteForensicExplorer.Common
         public static readonly ResourceManager f_ClassResourceManager =
             new ResourceManager("SQLiteForensicExplorer.Common.Messages", typeof(MessageClass).Assembly);
 
-        /// <summary> Where scanned records are kept: the name of a StorageMode. </summary>
-        public static string StorageMode = Enumerators.StorageMode.DataBase.ToString();
+        /// <summary>
+        /// How records reach the views: the name of a StorageMode. ReaderBase reads them from the
+        /// file through its reader when a view asks.
+        /// </summary>
+        public static string StorageMode = Enumerators.StorageMode.ReaderBase.ToString();
     }
 
     /// <summary> The culture the program's text is shown in. </summary>

@@ -62,8 +62,8 @@ namespace SQLiteForensicExplorer.Model
             MasterDB_DT = null;
             m_PreviousCaseID = string.Empty;
             m_objStorageBusiness = null;
-            // The records go to the case's databases when the storage mode is DataBase.
-            IsDataBaseMode = MessageClass.StorageMode == Common.Enumerators.StorageMode.DataBase.ToString();
+            // Cases, custodians, files and tables are kept in the case's databases.
+            IsDataBaseMode = true;
             m_objStorageBusiness = new StorageBusiness();
         }
 

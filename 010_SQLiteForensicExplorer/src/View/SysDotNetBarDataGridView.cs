@@ -19,6 +19,7 @@ namespace SQLiteForensicExplorer.View
 
         public SysDotNetBarDataGridView()
         {
+            InitializeComponent();
             m_PageTable = null;
             m_dtCacheSource = null;
             SetGridProperties();
@@ -80,6 +81,8 @@ namespace SQLiteForensicExplorer.View
             {
                 GridColor = System.Drawing.Color.FromArgb(190, 218, 255);
                 ReadOnly = true;
+                // The rows come from m_dtCacheSource through CellValueNeeded.
+                VirtualMode = true;
                 AllowUserToResizeColumns = true;
                 BackgroundColor = Color.White;
                 ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
