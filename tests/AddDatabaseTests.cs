@@ -26,7 +26,8 @@ namespace SQLiteForensicExplorer.Tests
         {
             TestDatabase.Run(m_strDb, "PRAGMA secure_delete=OFF; PRAGMA journal_mode=PERSIST; CREATE TABLE customer(id INTEGER PRIMARY KEY, name TEXT);"
                 + "CREATE TABLE orders(id INTEGER PRIMARY KEY, item TEXT); CREATE VIEW v AS SELECT item FROM orders; INSERT INTO customer VALUES(1,'Alice');"
-                + "INSERT INTO customer VALUES(2,'Bob'); INSERT INTO orders VALUES(1,'apple'); DELETE FROM customer WHERE id=2; UPDATE orders SET item='pear';");
+                + "INSERT INTO customer VALUES(2,'Bob'); INSERT INTO customer VALUES(3,'Carol'); INSERT INTO orders VALUES(1,'apple'); DELETE FROM customer WHERE id=2;"
+                + "UPDATE orders SET item='pear';");
         }
 
         /// <summary> The tree's nodes as "parent/child" paths. </summary>
@@ -42,6 +43,14 @@ namespace SQLiteForensicExplorer.Tests
             foreach (TreeNode l_objChild in p_objNode.Nodes)
                 foreach (string l_strPath in Paths(l_objChild))
                     yield return l_strPath;
+        }
+
+        /// <summary> Clicks a tree node as the mouse does. </summary>
+        internal static void ClickNode(TreeView p_objTree, TreeNode p_objNode)
+        {
+            typeof(TreeView).GetMethod("OnNodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(p_objTree, new object[] { new TreeNodeMouseClickEventArgs(p_objNode, MouseButtons.Left, 1, 0, 0) });
+            Application.DoEvents();
         }
 
         private SysFrmMainView ShowMainWindow()
@@ -71,6 +80,119 @@ namespace SQLiteForensicExplorer.Tests
                 Assert.True(new SysAddFileViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmAddFileView(m_objViewDTO, m_objNavigator)).IsFileRead(m_strDb));
                 StatusInfo l_objStatus = NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(m_objManager.m_objCommon.CurrentFileID);
                 Assert.Equal("4096", l_objStatus.m_objDataBaseInfo.Page_Size);
+            }
+        }
+
+        /// <summary> Opens the test database without a case and clicks one of its tree nodes. </summary>
+        private SysTabView OpenAndSelect(Func<TreeNode, TreeNode> p_objChoose, out SysTreeView p_objTree)
+        {
+            var l_objDialog = new SysAddFileDirectView(m_objViewDTO, m_objNavigator);
+            l_objDialog.txtFileName.Text = m_strDb;
+            TestDatabase.Click(l_objDialog, "btnOK_Click");
+            new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).initReading(m_strDb);
+            p_objTree = (SysTreeView)m_objNavigator.GetViewObject(ViewNames.SysTreeView);
+            ClickNode(p_objTree.TreeOfNodes, p_objChoose(p_objTree.TreeOfNodes.Nodes[0]));
+            return (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
+        }
+
+        /// <summary> Selects a tab and clicks it, as a click on its header does. </summary>
+        private static void ClickTab(SysTabView p_objTabs, DevComponents.DotNetBar.SuperTabItem p_objTab)
+        {
+            p_objTabs.tabControl.SelectedTab = p_objTab;
+            p_objTab.RaiseClick();
+            Application.DoEvents();
+        }
+
+        private static void WaitFor(Func<bool> p_objDone)
+        {
+            for (int l_iWait = 0; l_iWait < 50 && !p_objDone(); l_iWait++)
+            {
+                System.Threading.Thread.Sleep(100);
+                Application.DoEvents();
+            }
+        }
+
+        [Fact]
+        public void TheDeletedTabListsATablesDeletedRecordsAndARecordShowsInTheRecordView()
+        {
+            using (SysFrmMainView l_objWindow = ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n.Nodes[0].Nodes[0], out l_objTree);
+                ClickTab(l_objTabs, l_objTabs.DeletedTabItem);
+                SysTreeListView l_objDeleted = (SysTreeListView)m_objNavigator.GetViewObject(ViewNames.SysTreeListView);
+                WaitFor(() => l_objDeleted.nodeDataBase.Nodes.Count > 0 && l_objDeleted.nodeDataBase.Nodes[0].Nodes.Count > 0);
+
+                TreeNode l_objTable = l_objDeleted.nodeDataBase.Nodes[0];
+                Assert.Equal("customer", ((Node)l_objTable).Text);
+                TreeNode l_objRecord = Assert.Single(l_objTable.Nodes.Cast<TreeNode>());
+                Assert.Contains("Bob", l_objRecord.Text);
+
+                ClickNode(l_objDeleted.advTreeListView, l_objRecord);
+                WaitFor(() => l_objWindow.recordView1.dataGridViewOfRecords.RowCount > 0);
+                DataGridView l_objColumns = l_objWindow.recordView1.dataGridViewOfRecords;
+                Assert.Contains(l_objColumns.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[1].Value) == "Bob");
+            }
+        }
+
+        [Fact]
+        public void ThePropertyTabShowsTheDatabaseHeaderAndATablesSchema()
+        {
+            using (ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
+                ClickTab(l_objTabs, l_objTabs.PropertyTabItem);
+                Forensic.FileCommon.DataBaseInfo l_objHeader = Assert.IsType<Forensic.FileCommon.DataBaseInfo>(l_objTabs.propertyGrid1.SelectedObject);
+                Assert.Equal("4096", l_objHeader.Page_Size);
+                Assert.Equal("2", l_objHeader.Number_Of_Tables);
+
+                ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]);
+                TableProperties l_objTable = Assert.IsType<TableProperties>(l_objTabs.propertyGrid1.SelectedObject);
+                Assert.Equal("customer", l_objTable.TABLE_NAME);
+                Assert.StartsWith("CREATE TABLE customer", l_objTable.TABLE_SCHEMA);
+            }
+        }
+
+        [Fact]
+        public void TheHexTabShowsATablesPage()
+        {
+            using (ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n.Nodes[0].Nodes[0], out l_objTree);
+                ClickTab(l_objTabs, l_objTabs.HexViewTabItem);
+                WaitFor(() => l_objTabs.hexView1.propertyGrid1.SelectedObject != null);
+
+                PagePropertiesInfo l_objPage = Assert.IsType<PagePropertiesInfo>(l_objTabs.hexView1.propertyGrid1.SelectedObject);
+                Assert.Equal("4096", l_objPage.PAGE_SIZE);
+                Assert.Equal("4096", l_objPage.PAGE_STARTOFFEST);
+            }
+        }
+
+        [Fact]
+        public void SelectingATableShowsItsLiveRecordsInTheTabularTab()
+        {
+            using (ShowMainWindow())
+            {
+                var l_objDialog = new SysAddFileDirectView(m_objViewDTO, m_objNavigator);
+                l_objDialog.txtFileName.Text = m_strDb;
+                TestDatabase.Click(l_objDialog, "btnOK_Click");
+                new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).initReading(m_strDb);
+                SysTreeView l_objTree = (SysTreeView)m_objNavigator.GetViewObject(ViewNames.SysTreeView);
+                SysTabView l_objTabs = (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
+
+                ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]);
+                ClickTab(l_objTabs, l_objTabs.TabularTabItem);
+                for (int l_iWait = 0; l_iWait < 50 && (l_objTabs.sysDotNetBarDataGridView1.RowCount == 0 || !((TreeNode)l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]).Text.EndsWith("(2)")); l_iWait++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    Application.DoEvents();
+                }
+
+                DataGridView l_objGrid = l_objTabs.sysDotNetBarDataGridView1;
+                Assert.Equal(new[] { "Alice", "Carol" }, Enumerable.Range(0, l_objGrid.RowCount).Select(r => Convert.ToString(l_objGrid.Rows[r].Cells[l_objGrid.Columns["name"].Index].Value)).ToArray());
+                Assert.Equal("customer (2)", ((TreeNode)l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]).Text);
             }
         }
 

@@ -37,11 +37,15 @@ namespace SQLiteForensicExplorer
         {
             base.OnLoad(e);
             splitContainerMain.SplitterDistance = 280;
+            // The record panel, shown when a record is chosen, keeps the lower third.
+            splitContainerForTabs.Panel2Collapsed = false;
             splitContainerForTabs.SplitterDistance = splitContainerForTabs.Height * 2 / 3;
+            splitContainerForTabs.Panel2Collapsed = true;
             if (m_objSysFrmMainViewPresenter != null)
             {
                 m_objSysFrmMainViewPresenter.NavigateToSysTreeView();
                 m_objSysFrmMainViewPresenter.NavigateToSysTabView();
+                m_objNavigator.NavigateTo(ViewNames.SysTreeListView, Manager.Instance, m_objViewDTO);
             }
         }
 

@@ -425,14 +425,19 @@ namespace SQLiteForensicExplorer
 
                 // Change Record Panel Visibility
                 m_objManager.SetRecordViewPanel(true);
+                SysTreeViewPresenter l_objTreePresenter = ((SysTreeView)m_objNavigator.GetViewObject(Enumerators.ViewNames.SysTreeView)).m_objSysTreeViewPresenter;
                 switch (m_objViewDTO.m_objSysTreeViewDTO.m_NodeType)
                 {
                     case Enumerators.NodeTypes.DATABASENODE:
-
+                        Forensic.FileCommon.DataBaseInfo l_objDataBaseInfo = null;
+                        l_objTreePresenter.SetDataBaseProperties(m_objViewDTO.m_objSysTreeViewDTO.m_strNodeID, ref l_objDataBaseInfo);
+                        m_objManager.UpdateView(l_objDataBaseInfo);
                         break;
 
                     case Enumerators.NodeTypes.TABLENODE:
-
+                        TableProperties l_objTableProperties = new TableProperties();
+                        l_objTreePresenter.SetTableProperties(m_objViewDTO.m_objSysTreeViewDTO.m_strNodeName, ref l_objTableProperties);
+                        m_objManager.UpdateView(l_objTableProperties);
                         break;
                 }
 

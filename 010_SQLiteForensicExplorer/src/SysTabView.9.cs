@@ -170,6 +170,7 @@ namespace SQLiteForensicExplorer
             try
             {
                 this.m_objManager.OnUpdateTabSelection += new Manager.UpdateTabSelection(this.m_objManager_OnUpdateTabSelection);
+                this.m_objManager.OnUpdateView += new Manager.UpdateViewData(this.m_objManager_OnUpdateView);
                 this.m_objManager.OnClearHexData += new Manager.ClearHexData(this.m_objManager_OnClearHexData);
                 this.m_objManager.OnRecordReadCompleteOrStop += new Manager.RecordReadCompleteOrStop(this.m_objManager_OnRecordReadCompleteOrStop);
                 this.m_objManager.OnExoprtRecordComplete += new Manager.ExoprtRecordComplete(this.m_objManager_OnExoprtRecordComplete);

@@ -1384,7 +1384,8 @@ namespace SQLiteForensicExplorer.Presenter
             try
             {
                 objUnAllocationSpace = new PageInfo();
-                objUnAllocationSpace.m_PageType = (FileItems.ReaderType)Enum.Parse(typeof(FileItems.ReaderType), p_objNodeType.ToString());
+                // Both enums number the database 0 and its journal 1; the value carries over, not the name.
+                objUnAllocationSpace.m_PageType = (FileItems.ReaderType)(int)p_objNodeType;
                 objUnAllocationSpace.m_iPageNo = p_iPageNo;
                 objUnAllocationSpace = m_objReadingManager.GetPageInfo(objUnAllocationSpace, p_strFilePath);
             }

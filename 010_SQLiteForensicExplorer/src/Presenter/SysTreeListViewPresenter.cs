@@ -153,7 +153,7 @@ namespace SQLiteForensicExplorer.Presenter
                     // The image is loaded from the Images folder next to the executing assembly.
                     // If the file is missing, FromFile throws and the whole table is logged and
                     // skipped.
-                    System.String p_strExecutableNodeImageFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\Table.png";
+                    System.String p_strExecutableNodeImageFilePath = Path.Combine(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Images"), "Table.png");
                     p_objTableNode.Image = System.Drawing.Image.FromFile(p_strExecutableNodeImageFilePath);
                     p_objTableNode.Style = this.m_objSysTreeListView.elementStyle1;
 
@@ -283,7 +283,7 @@ namespace SQLiteForensicExplorer.Presenter
                         // Records that are not table records are skipped before a node is added.
                         // The row style has already been toggled, so the striping also counts
                         // skipped records.
-                        if (p_RecordFile.m_RecordType == RECORD_TYPE.TABLERECORD)
+                        if (p_RecordFile.m_RecordType == RECORD_TYPE.DELETED)
                         {
                             // The first column's value becomes the node text and the remaining
                             // columns become cells, so cell i lines up with column header i.

@@ -19,14 +19,12 @@ namespace SQLiteForensicExplorer.View
         {
             InitializeComponent();
             m_objViewDTO = p_objViewDTO;
+            advTreeListView.Nodes.Add(nodeDataBase);
             m_objSysTreeListViewPresenter = new SysTreeListViewPresenter(p_objViewDTO, p_objNavigator, this);
         }
 
         /// <summary> The root node, the database whose deleted records are listed. </summary>
-        public Node nodeDataBase
-        {
-            get { return advTreeListView.Nodes.Count > 0 ? advTreeListView.Nodes[0] as Node : null; }
-        }
+        public readonly Node nodeDataBase = new Node();
 
         /// <summary>
         /// Queues every checked node under p_objNode, and keeps the checked records, by their
