@@ -128,10 +128,24 @@ namespace SQLiteForensicExplorer
             m_objSysFrmMainViewPresenter.NavigateToAddFileView();
         }
 
+        /// <summary>
+        /// Puts the search tree in place of the case tree and the search tab in place of the
+        /// table tabs (the reverse of the tab view's Back), then searches the case's indexes.
+        /// </summary>
         private void mnuSearch_Click(object sender, EventArgs e)
         {
             if (txtSearch.Text.Trim().Length > 0)
+            {
+                Manager.Instance.ClearSearchInfo();
+                m_objSysFrmMainViewPresenter.NavigateToSysSearchTreeView();
+                SysTabView l_objTabView = (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
+                l_objTabView.setTabVisibility(false);
+                l_objTabView.SearchTabItem.Visible = true;
+                l_objTabView.dataGridViewForSearch.DataSource = null;
+                m_objViewDTO.m_objSysTabViewDTO.IsSearchTabSelected = true;
+                Manager.Instance.ShowTabControls(TabNames.SearchResultTab);
                 m_objSysFrmMainViewPresenter.SearchKeyWord(txtSearch.Text.Trim());
+            }
         }
 
         private void mnuExportTables_Click(object sender, EventArgs e)

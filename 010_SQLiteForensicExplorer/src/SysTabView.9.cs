@@ -178,11 +178,24 @@ namespace SQLiteForensicExplorer
                 this.m_objManager.OnSetTabulerVisibility += new Manager.SetTabulerVisibility(this.m_objManager_OnSetTabulerVisibility);
                 this.m_objManager.OnExecuteQueryOnKeyPress += new Manager.ExecuteQueryOnKeyPress(this.m_objManager_OnExecuteQueryOnKeyPress);
                 this.m_objManager.OnClearQueryTabs += new Manager.ClearQueryTabs(this.m_objManager_OnClearQueryTabs);
+                this.m_objManager.onUpdatePageNavigatorCount += new Manager.UpdatePageNavigatorCount(this.m_objManager_onUpdatePageNavigatorCount);
             }
             catch (Exception exception)
             {
                 LogClass.Instance.LogError("SysTabView", "RegisterManagerEvents", exception);
             }
+        }
+
+        /// <summary>
+        /// Shows the number of the page now in the hex viewer between the navigator's buttons.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void m_objManager_onUpdatePageNavigatorCount(string p_pageNo)
+        {
+            if (this.PageNaviagatorHexView.InvokeRequired)
+                this.PageNaviagatorHexView.Invoke((MethodInvoker)delegate { this.m_objManager_onUpdatePageNavigatorCount(p_pageNo); });
+            else
+                this.PageNaviagatorHexView.lblPage.Text = p_pageNo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -70,6 +70,8 @@ namespace SQLiteForensicExplorer.Common
     {
         public string m_strJournalFilePath;
         public EncodingTypes m_encodingType;
+        /// <summary> Whether the scan reads each record too, for the index. </summary>
+        public bool m_blIsReadData;
     }
 
     /// <summary> The node whose next or previous page is asked for. </summary>

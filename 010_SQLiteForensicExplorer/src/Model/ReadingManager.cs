@@ -110,6 +110,7 @@ namespace SQLiteForensicExplorer.Model
             try
             {
                 m_strFilePath = p_strFilePath;
+                m_blIsReadData = p_FilePropertyParams.m_blIsReadData;
                 if (p_ReaderType == SQLiteForensicExplorer.Common.Enumerators.ReaderType.SQLITE)
                     m_strJournalFilePath = p_FilePropertyParams.m_strJournalFilePath;
                 else
@@ -616,6 +617,8 @@ namespace SQLiteForensicExplorer.Model
         }
 
         private object m_objScanCompletedParams = null;
+        private bool m_blIsReadData = false;
+        private readonly List<DatabaseTable> m_objScannedTables = new List<DatabaseTable>();
 
         private void objWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -628,10 +631,16 @@ namespace SQLiteForensicExplorer.Model
                 // For a non-SQLite reader type this is empty, so no associated file is passed to
                 // the scanner.
                 l_objScanParams.m_strAssociateFilePath = m_strJournalFilePath;
-                // The scan only finds table structure without reading record data. Records are
-                // fetched later through GetTableRecord.
-                l_objScanParams.m_blIsReadData = false;
+                // Unless the records are to be indexed, the scan only finds table structure without
+                // reading record data. Records are fetched later through GetTableRecord.
+                l_objScanParams.m_blIsReadData = m_blIsReadData;
+                m_objScannedTables.Clear();
                 m_objReader.Scan(l_objScanParams);
+                // The reader finds the tables from the schema alone, so for the index each table's
+                // records are then read in turn, on this worker, before the scan is reported done.
+                if (m_blIsReadData)
+                    foreach (DatabaseTable l_objTable in m_objScannedTables)
+                        m_objReader.GetTableRecord(l_objTable, new RecordParams { m_RecordType = RecordParams.RECORD_TYPE.ALL_RECORD });
             }
             catch (System.Exception ex)
             {
@@ -662,6 +671,8 @@ namespace SQLiteForensicExplorer.Model
                 // Null tables and records from the reader are dropped and not forwarded.
                 if (p_objTable != null && OnTableFound != null)
                 {
+                    if (m_blIsReadData)
+                        m_objScannedTables.Add((DatabaseTable)p_objTable);
                     OnTableFound(p_objTable);
                 }
             }

@@ -208,7 +208,9 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 m_RecordContext = RecordContext.Scan;
                 eventIndexingCompleted.Reset();
+                eventStorageCompleted.Reset();
                 m_IsScanCompleted = false;
+                new Thread(processRecordsQueue) { IsBackground = true }.Start();
                 m_objReadingManager.Scan(p_strFilePath, p_ReaderType, p_FilePropertyParams);
             }
             catch (System.Exception f_objException)
@@ -572,6 +574,10 @@ namespace SQLiteForensicExplorer.Presenter
                             OnExportMediaFiles(objSQliteRecord);
                         break;
 
+                    case RecordContext.Scan:
+                        m_objReadingManager_OnRecordFound(p_objRecord);
+                        break;
+
                     case RecordContext.Delete:
                         if (objSQliteRecord.m_RecordType == FileItems.RECORD_TYPE.DELETED)
                         {
@@ -711,10 +717,11 @@ namespace SQLiteForensicExplorer.Presenter
             try
             {
                 m_IsScanCompleted = true;
-
+                // The records are indexed on the queue's thread as they are handed on, so the
+                // index is whole once the queue is flushed.
+                eventStorageCompleted.WaitOne();
                 if (IsIndexing)
                 {
-                    eventIndexingCompleted.WaitOne();
                     m_objSearchManager.CloseIndex();
                     IsIndexing = false;
                 }
@@ -774,7 +781,8 @@ namespace SQLiteForensicExplorer.Presenter
         {
             try
             {
-                m_queForRecords.Enqueue(p_objRecord);
+                lock (m_queForRecords)
+                    m_queForRecords.Enqueue(p_objRecord);
             }
             catch (System.Exception f_objException)
             {
@@ -792,7 +800,9 @@ namespace SQLiteForensicExplorer.Presenter
                 {
                     if (m_queForRecords.Count > 0)
                     {
-                        Record objRecord = (Record)(m_queForRecords.Dequeue());
+                        Record objRecord;
+                        lock (m_queForRecords)
+                            objRecord = (Record)(m_queForRecords.Dequeue());
                         if (objRecord != null)
                         {
                             if (OnRecordFound != null)
@@ -801,7 +811,10 @@ namespace SQLiteForensicExplorer.Presenter
                             //Save to Storage by mode.
                             switch ((StorageMode)Enum.Parse(typeof(StorageMode), MessageClass.StorageMode))
                             {
-
+                                // ReaderBase reads records from the reader when they are shown; the
+                                // records of an indexed scan are kept too, so that search hits can
+                                // be read back by their IDs.
+                                case StorageMode.ReaderBase:
                                 case StorageMode.Dataset:
                                     RecordInfoValue objRecordInfo = new RecordInfoValue();
                                     objRecordInfo.Record_ID = objRecord.m_objRecordID.m_strRecordID;
@@ -838,9 +851,6 @@ namespace SQLiteForensicExplorer.Presenter
                                     m_objStorageManager.Save(m_objCommon.CurrentFileID, m_objCommon.CurrentCaseID, objRecord.m_strTableName, objdictRecord);
 
 
-                                    break;
-
-                                case StorageMode.ReaderBase:
                                     break;
                             }
                         }

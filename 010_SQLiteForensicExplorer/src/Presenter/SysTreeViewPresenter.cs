@@ -644,10 +644,10 @@ namespace SQLiteForensicExplorer.Presenter
             // otherwise this handler does nothing.
             if (m_objViewDTO.m_objSysAddFileViewDTO.m_blIsIndex)
             {
-                // The counter is raised before the work is queued, so a job that finishes at once
-                // cannot drop it to zero while another job is still pending.
+                // The record is indexed on the manager's queue thread, which hands the records on
+                // one at a time; the manager closes the index once that queue is flushed.
                 Interlocked.Increment(ref m_intNoOfJobs);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(IndexItem), p_objRecord);
+                IndexItem(p_objRecord);
             }
 
         }
@@ -837,6 +837,12 @@ namespace SQLiteForensicExplorer.Presenter
                 string strCustodianName = m_objViewDTO.m_objSysAddFileViewDTO.m_SelectedCustodian;
                 // Initialize the database file
                 InitializeDBFile(p_strFileName, strCustodianName);
+                if (m_objViewDTO.m_objSysAddFileViewDTO.m_blIsIndex)
+                {
+                    // Each file's records are indexed into Index beside its storage database.
+                    m_objViewDTO.m_objCaseInfo.m_strCurrentIndexDir = Path.Combine(Path.Combine(m_objManager.m_objStorageManager.m_strCasePath, m_objManager.m_objCommon.CurrentFileID), "Index");
+                    m_objViewDTO.m_objCaseInfo.m_indexDirList[m_objManager.m_objCommon.CurrentFileID] = m_objViewDTO.m_objCaseInfo.m_strCurrentIndexDir;
+                }
                 
                 m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_strDataBaseName = p_strFileName;
                 // create the view with all required nodes 

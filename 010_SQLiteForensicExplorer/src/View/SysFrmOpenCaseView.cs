@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Presenter;
@@ -74,6 +75,9 @@ namespace SQLiteForensicExplorer.View
                     m_objManager.AddSourceFileInfoInDict(l_objFileInfo.m_strFileID, l_objFileInfo.m_strFilePath);
                     m_objManager.SetCurrentFilePath(l_objFileInfo, l_strMD5);
                     m_objManager.SetTableObjDataSet(m_objManager.GetTables(l_strMD5));
+                    string l_strIndexDir = Path.Combine(Path.Combine(m_objManager.m_objStorageManager.m_strCasePath, l_strMD5), "Index");
+                    if (Directory.Exists(l_strIndexDir))
+                        m_objViewDTO.m_objCaseInfo.m_indexDirList[l_strMD5] = l_strIndexDir;
                 }
             }
             catch (Exception ex)

@@ -31,6 +31,7 @@ namespace SQLiteForensicExplorer.View
             FilePropertyParams l_objFileProperties = new FilePropertyParams();
             l_objFileProperties.m_strJournalFilePath = m_objViewDTO.m_objSysAddFileViewDTO.m_strJournalFileName;
             l_objFileProperties.m_encodingType = m_objViewDTO.m_objSysAddFileViewDTO.m_EncodingType;
+            l_objFileProperties.m_blIsReadData = m_objViewDTO.m_objSysAddFileViewDTO.m_blIsIndex;
             lblMessage.Text = "Scanning " + System.IO.Path.GetFileName(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
             m_objManager.ScanFile(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName, m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType, l_objFileProperties);
         }

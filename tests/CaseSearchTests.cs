@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.AdvTree;
+using SQLiteForensicExplorer.Common;
+using SQLiteForensicExplorer.Common.Enumerators;
+using SQLiteForensicExplorer.Presenter;
+using SQLiteForensicExplorer.View;
+using Xunit;
+
+namespace SQLiteForensicExplorer.Tests
+{
+    /// <summary>
+    /// 010: two databases added to a case with the index option, then searched from the main
+    /// window's search box.
+    /// </summary>
+    public class CaseSearchTests
+    {
+        private readonly Manager m_objManager = TestDatabase.FreshManager();
+        private readonly ViewDTO m_objViewDTO = new ViewDTO();
+        private readonly Navigator m_objNavigator = new Navigator();
+
+        private void AddIndexed(string p_strName, string p_strSql)
+        {
+            string l_strDb = Path.Combine(TestDatabase.NewFolder(), p_strName + ".db");
+            TestDatabase.Run(l_strDb, p_strSql);
+            var l_objDialog = new SysFrmAddFileView(m_objViewDTO, m_objNavigator);
+            l_objDialog.txtFileName.Text = l_strDb;
+            l_objDialog.chkIndex.Checked = true;
+            TestDatabase.Click(l_objDialog, "btnOK_Click");
+            m_objManager.SetReader(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
+        }
+
+        /// <summary> Types a word into the search box and runs the search, as the menu does. </summary>
+        private string[] Search(SysFrmMainView p_objWindow, string p_strWord)
+        {
+            p_objWindow.txtSearch.Text = p_strWord;
+            TestDatabase.Click(p_objWindow, "mnuSearch_Click");
+            Application.DoEvents();
+            SysSearchTreeView l_objTree = (SysSearchTreeView)m_objNavigator.GetViewObject(ViewNames.SysSearchTreeView);
+            return l_objTree.TreeOfNodes.Nodes.Cast<Node>().SelectMany(f => f.Nodes.Cast<Node>().Select(t => f.Text + "/" + t.Text)).OrderBy(s => s).ToArray();
+        }
+
+        [Fact]
+        public void IndexedRecordsAreFoundInTheirTablesAndBackReturnsToTheCaseTree()
+        {
+            using (SysFrmMainView l_objWindow = new SysFrmMainView(m_objViewDTO, m_objNavigator))
+            {
+                l_objWindow.Show();
+                new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB("case-" + Guid.NewGuid().ToString("N"), "");
+                AddIndexed("shop", "CREATE TABLE customer(id INTEGER PRIMARY KEY, name TEXT); CREATE TABLE orders(id INTEGER PRIMARY KEY, item TEXT);"
+                    + "INSERT INTO customer VALUES(1,'alice green'); INSERT INTO customer VALUES(2,'bob'); INSERT INTO orders VALUES(1,'green apple');");
+                AddIndexed("notes", "CREATE TABLE note(id INTEGER PRIMARY KEY, body TEXT); INSERT INTO note VALUES(1,'buy green tea'); INSERT INTO note VALUES(2,'call bob');");
+
+                Assert.Equal(new[] { "notes.db/note", "shop.db/customer", "shop.db/orders" }, Search(l_objWindow, "green"));
+                Assert.Equal(new[] { "shop.db/customer" }, Search(l_objWindow, "alice"));
+                SysTabView l_objTabs = (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
+                // The first table's hits show in the search grid.
+                Assert.Equal("alice green", l_objTabs.dataGridViewForSearch.Rows[0].Cells["name"].Value);
+                Assert.Empty(Search(l_objWindow, "purple"));
+                Assert.Equal(0, l_objTabs.dataGridViewForSearch.Rows.Count);
+
+                TestDatabase.Click(l_objTabs, "btnBack_Click");
+                Assert.False(m_objNavigator.GetViewObject(ViewNames.SysSearchTreeView) is Control l_objSearch && l_objSearch.Visible);
+                Assert.True(((Control)m_objNavigator.GetViewObject(ViewNames.SysTreeView)).Visible);
+            }
+        }
+    }
+}
