@@ -197,6 +197,80 @@ namespace SQLiteForensicExplorer.Tests
         }
 
         [Fact]
+        public void TheTabularTabExportsItsTableToCsvAndPdf()
+        {
+            using (ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n.Nodes[0].Nodes[0], out l_objTree);
+                ClickTab(l_objTabs, l_objTabs.TabularTabItem);
+                WaitFor(() => l_objTabs.sysDotNetBarDataGridView1.RowCount == 2);
+                string l_strFolder = TestDatabase.NewFolder();
+                // As ContextExport leaves the DTO, with the select-all box ticked.
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+                l_objTabs.chBoxTabuler.Checked = true;
+                foreach (ExportType l_objType in new[] { ExportType.CSV, ExportType.PDF })
+                {
+                    m_objViewDTO.m_objExportViewDTO.m_objExportType = l_objType;
+                    l_objTabs.ExportActiveRecords();
+                }
+
+                Assert.Equal(new[] { "id,name", "1,Alice", "3,Carol" }, File.ReadAllLines(Path.Combine(l_strFolder, "customer.csv")));
+                string l_strPdf = TestDatabase.PdfText(Path.Combine(l_strFolder, "customer.pdf"));
+                Assert.Contains("Alice", l_strPdf);
+                Assert.Contains("Carol", l_strPdf);
+            }
+        }
+
+        /// <summary>
+        /// Checks both tables in the tree and exports them as the export menu does, after the
+        /// options dialog; p_objOnProgress sees each progress report.
+        /// </summary>
+        private string ExportCheckedTables(Action<Forensic.FileCommon.ExportParams> p_objOnProgress)
+        {
+            SysTreeView l_objTree;
+            OpenAndSelect(n => n, out l_objTree);
+            foreach (TreeNode l_objTable in l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes)
+                l_objTable.Checked = true;
+            m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Clear();
+            m_objManager.GetSelectedTablesFormTree();
+            string l_strFolder = TestDatabase.NewFolder();
+            m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+            m_objViewDTO.m_objExportViewDTO.m_objExportType = ExportType.CSV;
+            m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport = true;
+            m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport = true;
+            Manager.ExportPercentage l_objHandler = p => p_objOnProgress(p);
+            m_objManager.OnExportPercentage += l_objHandler;
+            new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).ExportSelectedTables(new System.Collections.ArrayList(m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList));
+            m_objManager.OnExportPercentage -= l_objHandler;
+            return Path.Combine(l_strFolder, "shop");
+        }
+
+        [Fact]
+        public void CheckedTablesAreExportedAFileATableWithTheirDeletedRecordsApart()
+        {
+            using (ShowMainWindow())
+            {
+                string l_strFolder = ExportCheckedTables(p => { });
+                Assert.Equal(new[] { "id,name", "1,Alice", "3,Carol" }, File.ReadAllLines(Path.Combine(l_strFolder, "customer.csv")));
+                Assert.Equal(new[] { "id,item", "1,pear" }, File.ReadAllLines(Path.Combine(l_strFolder, "orders.csv")));
+                Assert.Contains(File.ReadAllLines(Path.Combine(l_strFolder, "Deleted", "customer.csv")), l => l.Contains("Bob"));
+            }
+        }
+
+        [Fact]
+        public void ACancelledExportStopsBeforeTheNextTable()
+        {
+            using (ShowMainWindow())
+            {
+                // Cancel once the first table is written.
+                string l_strFolder = ExportCheckedTables(p => { if (p.m_intExportPercent > 0) m_objManager.ExportCanceled(); });
+                Assert.True(File.Exists(Path.Combine(l_strFolder, "customer.csv")));
+                Assert.False(File.Exists(Path.Combine(l_strFolder, "orders.csv")));
+            }
+        }
+
+        [Fact]
         public void ADatabaseIsOpenedWithoutACase()
         {
             using (ShowMainWindow())

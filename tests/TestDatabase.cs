@@ -38,6 +38,17 @@ namespace SQLiteForensicExplorer.Tests
             p_objView.GetType().GetMethod(p_strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_objView, new object[] { null, EventArgs.Empty });
         }
 
+        /// <summary> The text drawing operators of each page of a PDF, decompressed. </summary>
+        internal static string PdfText(string p_strPdfPath)
+        {
+            iTextSharp.text.pdf.PdfReader l_objReader = new iTextSharp.text.pdf.PdfReader(p_strPdfPath);
+            System.Text.StringBuilder l_objText = new System.Text.StringBuilder();
+            for (int l_iPage = 1; l_iPage <= l_objReader.NumberOfPages; l_iPage++)
+                l_objText.Append(System.Text.Encoding.GetEncoding(28591).GetString(l_objReader.GetPageContent(l_iPage)));
+            l_objReader.Close();
+            return l_objText.ToString();
+        }
+
         /// <summary> Runs SQL on a database file with the sqlite3 program. </summary>
         internal static void Run(string p_strDbPath, string p_strSql)
         {

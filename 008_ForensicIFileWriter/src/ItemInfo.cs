@@ -42,8 +42,8 @@ namespace Forensic.IFileWriter
         private string m_Subject = string.Empty;
         public string Subject
         {
-            get { return m_FolderPath; }
-            set { m_FolderPath = value; }
+            get { return m_Subject; }
+            set { m_Subject = value; }
         }
 
 
@@ -53,8 +53,8 @@ namespace Forensic.IFileWriter
         /// </summary>
         public string FolderPath
         {
-            get { return m_Subject; }
-            set { m_Subject = value; }
+            get { return m_FolderPath; }
+            set { m_FolderPath = value; }
         }
 
         /// <summary>

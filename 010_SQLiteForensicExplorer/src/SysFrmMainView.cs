@@ -148,8 +148,28 @@ namespace SQLiteForensicExplorer
             }
         }
 
+        /// <summary>
+        /// Exports the tables checked in the tree: the options dialog, then the tables one by one
+        /// on a worker while the progress window shows.
+        /// </summary>
         private void mnuExportTables_Click(object sender, EventArgs e)
         {
+            m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Clear();
+            Manager.Instance.GetSelectedTablesFormTree();
+            if (m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Count == 0)
+            {
+                m_objSysFrmMainViewPresenter.ShowMessage(MessageClass.f_ClassResourceManager.GetString("EXPORT_WARNING", ResourceMapper.APP_LANGUAGE));
+                return;
+            }
+            using (ContextExport l_objOptions = new ContextExport(m_objViewDTO, true))
+                if (l_objOptions.ShowDialog(this) != DialogResult.OK)
+                    return;
+            System.Collections.ArrayList l_objTables = new System.Collections.ArrayList(m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList);
+            System.ComponentModel.BackgroundWorker l_objWorker = new System.ComponentModel.BackgroundWorker();
+            l_objWorker.DoWork += (s, a) => m_objSysFrmMainViewPresenter.ExportSelectedTables(l_objTables);
+            l_objWorker.RunWorkerCompleted += (s, a) => Manager.Instance.exportCompleted();
+            l_objWorker.RunWorkerAsync();
+            m_objNavigator.NavigateTo(ViewNames.ExportProgressView, Manager.Instance, m_objViewDTO);
         }
 
         private void mnuExit_Click(object sender, EventArgs e)

@@ -379,16 +379,20 @@ namespace SQLiteForensicExplorer
         }
 
         /// <summary>
-        /// Only shows the export warning; no PDF export runs from here.
+        /// Same as the CSV button, with PDF as the output format.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void btnExportTablePDF_Click(object sender, EventArgs e)
         {
             string strMessage;
             bool flag = false;
-
-            strMessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_WARNING", ResourceMapper.APP_LANGUAGE);
-            ShowMessage(strMessage);
+            if (m_objViewDTO.m_objRecordList.m_objRecordList.Count > 0)
+                ExportTabuler(ExportType.PDF);
+            else
+            {
+                strMessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_WARNING", ResourceMapper.APP_LANGUAGE);
+                ShowMessage(strMessage);
+            }
         }
 
         #endregion

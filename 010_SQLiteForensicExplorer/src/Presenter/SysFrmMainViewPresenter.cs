@@ -397,6 +397,7 @@ namespace SQLiteForensicExplorer.Presenter
             int intItemsExported = 0;
             // Resets the cancel flag so a cancel from an earlier run does not stop this one.
             this.m_IsExportProcessCancel = false;
+            m_objManager.m_RecordContext = RecordContext.Export;
             try
             {
                 this.m_objViewDTO.m_objExportViewDTO.m_ExportParams.m_intTotalItems = p_objTableList.Count;

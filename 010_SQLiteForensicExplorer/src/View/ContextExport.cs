@@ -12,11 +12,27 @@ namespace SQLiteForensicExplorer.View
     {
         private readonly ViewDTO m_objViewDTO = null;
 
-        public ContextExport(ViewDTO p_objViewDTO)
+        public ContextExport(ViewDTO p_objViewDTO) : this(p_objViewDTO, false)
+        {
+        }
+
+        /// <summary>
+        /// For the tree's export, both the active (tabular) and the deleted record options show;
+        /// otherwise the options of the tab now selected.
+        /// </summary>
+        public ContextExport(ViewDTO p_objViewDTO, bool p_blIsTreeExport)
         {
             InitializeComponent();
             m_objViewDTO = p_objViewDTO;
+            p_objViewDTO.m_objExportViewDTO.m_selectedTabName = p_objViewDTO.m_objSysTabViewDTO.SelectedTabName;
             UserControl l_objOptions;
+            if (p_blIsTreeExport)
+            {
+                l_objOptions = new ExportDeletedTab(p_objViewDTO);
+                l_objOptions.Dock = DockStyle.Top;
+                pnlOptions.Controls.Add(l_objOptions);
+                p_objViewDTO.m_objExportViewDTO.m_selectedTabName = Common.Enumerators.TabNames.TabularTab;
+            }
             switch (p_objViewDTO.m_objExportViewDTO.m_selectedTabName)
             {
                 case Common.Enumerators.TabNames.HexTab:
@@ -30,7 +46,7 @@ namespace SQLiteForensicExplorer.View
                     l_objOptions = new ExportTabulerTab(p_objViewDTO);
                     break;
             }
-            l_objOptions.Dock = DockStyle.Fill;
+            l_objOptions.Dock = DockStyle.Top;
             pnlOptions.Controls.Add(l_objOptions);
             txtDestination.Text = p_objViewDTO.m_objExportViewDTO.m_strDestPath;
             rdoPDF.Checked = p_objViewDTO.m_objExportViewDTO.m_objExportType == Common.Enumerators.ExportType.PDF;

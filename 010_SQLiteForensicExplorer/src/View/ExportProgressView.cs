@@ -18,10 +18,41 @@ namespace SQLiteForensicExplorer.View
             InitializeComponent();
             m_objViewDTO = p_objViewDTO;
             m_objManager = p_objManager;
+            m_objManager.OnExportPercentage += new Manager.ExportPercentage(m_objManager_OnExportPercentage);
+            m_objManager.OnExportCompleted += new Manager.ExportCompleted(m_objManager_OnExportCompleted);
         }
 
+        private bool m_blIsCompleted = false;
+
+        /// <summary> An export that ended before the window showed closes it at once. </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (m_blIsCompleted)
+                Close();
+        }
+
+        private void m_objManager_OnExportPercentage(Forensic.FileCommon.ExportParams p_objParams)
+        {
+            if (IsHandleCreated)
+                BeginInvoke((Action)(() =>
+            {
+                progressBar.Value = Math.Max(0, Math.Min(100, p_objParams.m_intExportPercent));
+                lblMessage.Text = p_objParams.m_strDestPath;
+            }));
+        }
+
+        private void m_objManager_OnExportCompleted()
+        {
+            m_blIsCompleted = true;
+            if (Visible)
+                Close();
+        }
+
+        /// <summary> The table being written is finished; the tables after it are not. </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            m_objManager.ExportCanceled();
             Close();
         }
     }
