@@ -27,6 +27,8 @@ namespace DevComponents.AdvTree
             BackgroundStyle = new ElementStyle();
             NodesConnector = new NodeConnector();
             HideSelection = false;
+            // A TreeView shows a box on every node or on none, so every node gets one.
+            CheckBoxes = true;
         }
 
         public event TreeNodeMouseEventHandler NodeClick;
