@@ -271,6 +271,29 @@ namespace SQLiteForensicExplorer.Tests
         }
 
         [Fact]
+        public void TheSqlEditorRunsAQueryOnTheSelectedDatabaseAndReportsABadOne()
+        {
+            using (ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
+                const System.Reflection.BindingFlags c_Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var l_objEditor = (QueryEditorCntrl)typeof(SysTabView).GetField("queryEditorCntrl1", c_Private).GetValue(l_objTabs);
+                var l_objGrid = (Control)typeof(SysTabView).GetField("sysDataGridSQLite1", c_Private).GetValue(l_objTabs);
+                l_objEditor.txtbxQuery.Text = "select name from [customer] order by name";
+                typeof(SysTabView).GetMethod("ExecuteSelectedQuery", c_Private).Invoke(l_objTabs, null);
+                DataGridView l_objView = l_objGrid.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>())).OfType<DataGridView>().First();
+                WaitFor(() => l_objView.RowCount == 2);
+
+                Assert.Equal(new[] { "Alice", "Carol" }, Enumerable.Range(0, l_objView.RowCount).Select(r => Convert.ToString(l_objView.Rows[r].Cells[l_objView.ColumnCount - 1].Value)).ToArray());
+                Assert.Equal("customer", m_objViewDTO.m_objAddQueryViewDTO.m_strQueryTableName);
+                string l_strError;
+                Assert.Null(m_objManager.GetQueryResult(m_strDb, "select * from nosuch", out l_strError));
+                Assert.Contains("no such table", l_strError);
+            }
+        }
+
+        [Fact]
         public void ADatabaseIsOpenedWithoutACase()
         {
             using (ShowMainWindow())

@@ -466,6 +466,7 @@ namespace SQLiteForensicExplorer
             this.panel5.Controls.Add(this.sysDataGridSQLite1);
             this.sysDataGridSQLite1.Dock = DockStyle.Fill;
             this.sysDataGridSQLite1.Name = "sysDataGridSQLite1";
+            this.sysDataGridSQLite1.event_LoadVirtulRow_Gridview += new SysDataGridSQLite.SysDataGridSQLite.LoadVirtulRowDelegate(this.sysDataGridSQLite1_event_LoadVirtulRow_Gridview);
             this.sysDataGridSQLite1.CellClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridCellClickEventArgs>(this.sysDataGridSQLite1_CellClick);
             this.sysDataGridSQLite1.CellDoubleClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridCellDoubleClickEventArgs>(this.sysDataGridSQLite1_CellDoubleClick);
             // 

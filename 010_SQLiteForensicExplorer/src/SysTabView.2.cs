@@ -227,7 +227,6 @@ namespace SQLiteForensicExplorer
 
                 chbxColumnSearch.HeaderText = "";
                 tlpQueryEditor.BackColor = System.Drawing.Color.White;
-                this.QueryEditorTabItem.Visible = false;
             }
             catch (Exception ex)
             {

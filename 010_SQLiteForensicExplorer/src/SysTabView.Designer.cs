@@ -611,7 +611,7 @@ namespace SQLiteForensicExplorer
                 try
                 {
                     string[] l_arrStringArray = Regex.Matches(str,
-                                  @"\s*[\[](?<abc>.*?)[\]]").Cast<Match>().Select(match => match.Groups.ToString()).ToArray();
+                                  @"\s*[\[](?<abc>.*?)[\]]").Cast<Match>().Select(match => match.Groups["abc"].Value).ToArray();
 
                     retStr = l_arrStringArray[0];
                     p_IsSQuareBracket = true;
