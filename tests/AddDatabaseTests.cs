@@ -132,6 +132,16 @@ namespace SQLiteForensicExplorer.Tests
                 WaitFor(() => l_objWindow.recordView1.dataGridViewOfRecords.RowCount > 0);
                 DataGridView l_objColumns = l_objWindow.recordView1.dataGridViewOfRecords;
                 Assert.Contains(l_objColumns.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[1].Value) == "Bob");
+
+                // The deleted tab's CSV button exports the ticked records, a file a table.
+                l_objRecord.Checked = true;
+                System.Collections.Queue l_objChecked = new System.Collections.Queue();
+                l_objDeleted.getCheckedNode(l_objDeleted.nodeDataBase, ref l_objChecked);
+                string l_strFolder = TestDatabase.NewFolder();
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+                m_objViewDTO.m_objExportViewDTO.m_objExportType = ExportType.CSV;
+                l_objTabs.ExportDeletedRecords();
+                Assert.Contains("Bob", File.ReadAllLines(Path.Combine(l_strFolder, "customer.csv"))[1]);
             }
         }
 
