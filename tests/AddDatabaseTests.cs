@@ -177,6 +177,9 @@ namespace SQLiteForensicExplorer.Tests
                 PagePropertiesInfo l_objPage = Assert.IsType<PagePropertiesInfo>(l_objTabs.hexView1.propertyGrid1.SelectedObject);
                 Assert.Equal("4096", l_objPage.PAGE_SIZE);
                 Assert.Equal("4096", l_objPage.PAGE_STARTOFFEST);
+                // The page's live records, Alice and Carol, are coloured as their type.
+                var l_objOffsets = (System.Collections.IDictionary)typeof(SysTabView).GetField("m_objDicOffestList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(l_objTabs);
+                Assert.Equal(2, ((System.Collections.ICollection)l_objOffsets["NORMAL"]).Count);
             }
         }
 

@@ -58,14 +58,16 @@ namespace SQLiteForensicExplorer
                 {
                     info = new RecordHighlightInfo();
                     highlightList.Add(info);
-                    string str = row["RecordItem_Type"].ToString();
+                    // Several names share one record type value, so the stored name is read
+                    // back to its value before it is matched.
+                    RECORD_TYPE str = (RECORD_TYPE)Enum.Parse(typeof(RECORD_TYPE), row["RecordItem_Type"].ToString());
                     startOffset = (ulong) Convert.ToInt64(row["RecordItem_StartOffset"]);
                     endOffset = (ulong) Convert.ToInt64(row["RecordItem_EndOffset"]);
                     info.RecordStartOffset = startOffset;
                     info.RecordEndOffset = endOffset;
                     switch (str)
                     {
-                        case "DELETED":
+                        case RECORD_TYPE.DELETED:
                             // Each record type steps through its own colour list and wraps to the
                             // first entry once the list runs out, so neighbouring records of one
                             // type get different colours. An empty list throws when the colour is
@@ -95,7 +97,7 @@ namespace SQLiteForensicExplorer
                             deletedOffsets.Add(startPosition);
                             break;
 
-                        case "SECURRED":
+                        case RECORD_TYPE.SECURRED:
                             securedColorIndex++;
                             if (securedColorIndex == this.m_objSecuredColorList.Count)
                             {
@@ -113,7 +115,7 @@ namespace SQLiteForensicExplorer
                             securedOffsets.Add(startPosition);
                             break;
 
-                        case "NORMAL":
+                        case RECORD_TYPE.NORMAL:
                             normalColorIndex++;
                             if (normalColorIndex == this.m_objNormalColorList.Count)
                             {
