@@ -54,6 +54,23 @@ namespace SQLiteForensicExplorer.Tests
                 AddIndexed("notes", "CREATE TABLE note(id INTEGER PRIMARY KEY, body TEXT); INSERT INTO note VALUES(1,'buy green tea'); INSERT INTO note VALUES(2,'call bob');");
 
                 Assert.Equal(new[] { "notes.db/note", "shop.db/customer", "shop.db/orders" }, Search(l_objWindow, "green"));
+
+                // The checked tables' hits export a file a table, as the export menu does with the search tree shown.
+                SysSearchTreeView l_objSearchTree = (SysSearchTreeView)m_objNavigator.GetViewObject(ViewNames.SysSearchTreeView);
+                foreach (Node l_objFile in l_objSearchTree.TreeOfNodes.Nodes)
+                    foreach (Node l_objTable in l_objFile.Nodes)
+                        l_objTable.Checked = true;
+                m_objManager.GetSelectedTablesFromSearchTree();
+                string l_strFolder = TestDatabase.NewFolder();
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+                m_objViewDTO.m_objExportViewDTO.m_objExportType = ExportType.CSV;
+                m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport = true;
+                var l_objRecords = new System.Collections.Generic.Dictionary<string, System.Collections.ArrayList>();
+                l_objRecords.Add(string.Empty, new System.Collections.ArrayList { m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords, new System.Collections.Generic.Dictionary<string, ViewDTO.RecordList>() });
+                new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).ExportSelectedTables(l_objRecords);
+                Assert.Equal(new[] { "id,body", "1,buy green tea" }, File.ReadAllLines(Path.Combine(l_strFolder, "note.csv")));
+                Assert.Equal(new[] { "id,item", "1,green apple" }, File.ReadAllLines(Path.Combine(l_strFolder, "orders.csv")));
+
                 Assert.Equal(new[] { "shop.db/customer" }, Search(l_objWindow, "alice"));
                 SysTabView l_objTabs = (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
                 // The first table's hits show in the search grid.

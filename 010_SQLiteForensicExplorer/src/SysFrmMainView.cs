@@ -154,6 +154,11 @@ namespace SQLiteForensicExplorer
         /// </summary>
         private void mnuExportTables_Click(object sender, EventArgs e)
         {
+            if (m_objViewDTO.m_objSysTabViewDTO.IsSearchTabSelected)
+            {
+                ExportCheckedSearchTables();
+                return;
+            }
             m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Clear();
             Manager.Instance.GetSelectedTablesFormTree();
             if (m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Count == 0)
@@ -170,6 +175,28 @@ namespace SQLiteForensicExplorer
             l_objWorker.RunWorkerCompleted += (s, a) => Manager.Instance.exportCompleted();
             l_objWorker.RunWorkerAsync();
             m_objNavigator.NavigateTo(ViewNames.ExportProgressView, Manager.Instance, m_objViewDTO);
+        }
+
+        /// <summary>
+        /// With the search tree shown, exports the hit records of the tables checked there, a file
+        /// a table, as the active records of one entry.
+        /// </summary>
+        private void ExportCheckedSearchTables()
+        {
+            m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords.Clear();
+            Manager.Instance.GetSelectedTablesFromSearchTree();
+            if (m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords.Count == 0)
+            {
+                m_objSysFrmMainViewPresenter.ShowMessage(MessageClass.f_ClassResourceManager.GetString("EXPORT_WARNING", ResourceMapper.APP_LANGUAGE));
+                return;
+            }
+            using (ContextExport l_objOptions = new ContextExport(m_objViewDTO, true))
+                if (l_objOptions.ShowDialog(this) != DialogResult.OK)
+                    return;
+            var l_objRecords = new System.Collections.Generic.Dictionary<string, System.Collections.ArrayList>();
+            l_objRecords.Add(string.Empty, new System.Collections.ArrayList { new System.Collections.Generic.Dictionary<string, ViewDTO.RecordList>(m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords), new System.Collections.Generic.Dictionary<string, ViewDTO.RecordList>() });
+            m_objSysFrmMainViewPresenter.ExportSelectedTables(l_objRecords);
+            Manager.Instance.exportCompleted();
         }
 
         private void mnuExit_Click(object sender, EventArgs e)

@@ -90,9 +90,9 @@ namespace SQLiteForensicExplorer.Presenter
                 Node[] nodes = null;
                 foreach (Node objRootNode in m_objSysSearchTreeView.TreeOfNodes.Nodes)
                 {
-                    // Returns null when no child is titled "Tables"; GetCheckedNodes then throws
-                    // and the whole loop stops, logged.
-                    objTableType = getTABLENode(objRootNode);
+                    // The search tree holds its table nodes right under the file node, with no
+                    // "Tables" node between them.
+                    objTableType = getTABLENode(objRootNode) ?? objRootNode;
                     nodes = GetCheckedNodes(objTableType);
                     foreach (Node objselectedTable in nodes)
                     {
