@@ -180,6 +180,12 @@ namespace SQLiteForensicExplorer.Tests
                 // The page's live records, Alice and Carol, are coloured as their type.
                 var l_objOffsets = (System.Collections.IDictionary)typeof(SysTabView).GetField("m_objDicOffestList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(l_objTabs);
                 Assert.Equal(2, ((System.Collections.ICollection)l_objOffsets["NORMAL"]).Count);
+
+                // A click on a byte of a record lists that record in the record panel.
+                ulong l_iInPage = (ulong)((System.Collections.IList)l_objOffsets["NORMAL"])[0];
+                typeof(SysTabView).GetMethod("sysHexViewer1_OnGetPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l_objTabs, new object[] { (long)(4096 + l_iInPage + 2) });
+                System.Data.DataRow l_objRow = Assert.Single(m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Cast<System.Data.DataRow>());
+                Assert.Contains(((FileItems.Column)l_objRow["name"]).m_strColumnValue, new[] { "Alice", "Carol" });
             }
         }
 

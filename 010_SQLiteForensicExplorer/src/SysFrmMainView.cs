@@ -77,6 +77,11 @@ namespace SQLiteForensicExplorer
                     case ViewNames.SysTreeListView:
                         Place(((SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView)).pnlForTreeListView, (Control)p_objViewObject);
                         break;
+                    case ViewNames.SysGridView:
+                        // The records at a clicked hex position, in the record panel.
+                        Place(splitContainerForTabs.Panel2, (Control)p_objViewObject);
+                        splitContainerForTabs.Panel2Collapsed = false;
+                        break;
                     case ViewNames.ExportProgressView:
                         m_objSysFrmMainViewPresenter.LoadExportProgress(p_objViewObject);
                         break;

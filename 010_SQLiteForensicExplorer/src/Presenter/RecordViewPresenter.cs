@@ -71,6 +71,8 @@ namespace SQLiteForensicExplorer.Presenter
                 foreach (FileItems.Column l_objColumn in p_objRecordLengInfo.m_objSQLiteRecord.m_ColumnList)
                     l_objColumns.Rows.Add(l_objColumn.m_strColumnName, l_objColumn.m_strColumnValue);
                 m_objRecordView.dataGridViewOfRecords.DataSource = l_objColumns;
+                // The records of a hex position share the record panel with this view.
+                m_objRecordView.BringToFront();
                 m_objViewDTO.m_objRecordViewDTO.IsHexViewFilled = true;
             }
             catch (Exception ex)

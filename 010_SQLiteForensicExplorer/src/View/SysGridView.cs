@@ -15,6 +15,18 @@ namespace SQLiteForensicExplorer.View
         {
             InitializeComponent();
             dgvGrid.DataSource = p_objViewDTO.m_objSysGridViewDTO.m_objGridData;
+            dgvGrid.CellFormatting += new DataGridViewCellFormattingEventHandler(dgvGrid_CellFormatting);
+        }
+
+        /// <summary> The grid's cells hold the records' columns; each shows its value. </summary>
+        private void dgvGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            FileItems.Column l_objColumn = e.Value as FileItems.Column;
+            if (l_objColumn != null)
+            {
+                e.Value = l_objColumn.m_strColumnValue;
+                e.FormattingApplied = true;
+            }
         }
     }
 }
