@@ -161,6 +161,13 @@ namespace SQLiteForensicExplorer.Tests
                 TableProperties l_objTable = Assert.IsType<TableProperties>(l_objTabs.propertyGrid1.SelectedObject);
                 Assert.Equal("customer", l_objTable.TABLE_NAME);
                 Assert.StartsWith("CREATE TABLE customer", l_objTable.TABLE_SCHEMA);
+
+                // The property tab's export writes what it shows.
+                string l_strFolder = TestDatabase.NewFolder();
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+                m_objViewDTO.m_objExportViewDTO.m_objExportType = ExportType.PDF;
+                l_objTabs.ExportProperties();
+                Assert.Contains("(CREATE TABLE customer", TestDatabase.PdfText(Assert.Single(Directory.GetFiles(l_strFolder, "*.pdf"))));
             }
         }
 
@@ -186,6 +193,12 @@ namespace SQLiteForensicExplorer.Tests
                 typeof(SysTabView).GetMethod("sysHexViewer1_OnGetPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l_objTabs, new object[] { (long)(4096 + l_iInPage + 2) });
                 System.Data.DataRow l_objRow = Assert.Single(m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Cast<System.Data.DataRow>());
                 Assert.Contains(((FileItems.Column)l_objRow["name"]).m_strColumnValue, new[] { "Alice", "Carol" });
+
+                // The hex export writes the page shown to a PDF.
+                string l_strFolder = TestDatabase.NewFolder();
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+                l_objTabs.ExportHex();
+                Assert.Single(Directory.GetFiles(l_strFolder, "*.pdf", SearchOption.AllDirectories));
             }
         }
 
