@@ -18,6 +18,8 @@ namespace Forensic.IFileWriter
             l_objDocument.Open();
             Font l_objFont = FontFactory.GetFont(FontFactory.HELVETICA, 8);
             Font l_objHeaderFont = FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 8);
+            // A document with nothing in it cannot be closed, so a table without records gets
+            // one blank page.
             if (l_strColumns.Length == 0)
                 l_objDocument.Add(new Paragraph(" "));
             else

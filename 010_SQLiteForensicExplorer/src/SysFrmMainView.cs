@@ -166,14 +166,8 @@ namespace SQLiteForensicExplorer
             }
             m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Clear();
             Manager.Instance.GetSelectedTablesFormTree();
-            if (m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Count == 0)
-            {
-                m_objSysFrmMainViewPresenter.ShowMessage(MessageClass.f_ClassResourceManager.GetString("EXPORT_WARNING", ResourceMapper.APP_LANGUAGE));
+            if (!ChooseExportOptions(m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Count))
                 return;
-            }
-            using (ContextExport l_objOptions = new ContextExport(m_objViewDTO, true))
-                if (l_objOptions.ShowDialog(this) != DialogResult.OK)
-                    return;
             System.Collections.ArrayList l_objTables = new System.Collections.ArrayList(m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList);
             System.ComponentModel.BackgroundWorker l_objWorker = new System.ComponentModel.BackgroundWorker();
             l_objWorker.DoWork += (s, a) => m_objSysFrmMainViewPresenter.ExportSelectedTables(l_objTables);
@@ -190,18 +184,26 @@ namespace SQLiteForensicExplorer
         {
             m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords.Clear();
             Manager.Instance.GetSelectedTablesFromSearchTree();
-            if (m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords.Count == 0)
-            {
-                m_objSysFrmMainViewPresenter.ShowMessage(MessageClass.f_ClassResourceManager.GetString("EXPORT_WARNING", ResourceMapper.APP_LANGUAGE));
+            if (!ChooseExportOptions(m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords.Count))
                 return;
-            }
-            using (ContextExport l_objOptions = new ContextExport(m_objViewDTO, true))
-                if (l_objOptions.ShowDialog(this) != DialogResult.OK)
-                    return;
             var l_objRecords = new System.Collections.Generic.Dictionary<string, System.Collections.ArrayList>();
             l_objRecords.Add(string.Empty, new System.Collections.ArrayList { new System.Collections.Generic.Dictionary<string, ViewDTO.RecordList>(m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords), new System.Collections.Generic.Dictionary<string, ViewDTO.RecordList>() });
             m_objSysFrmMainViewPresenter.ExportSelectedTables(l_objRecords);
-            Manager.Instance.exportCompleted();
+        }
+
+        /// <summary>
+        /// Warns when no table is checked; otherwise shows the export options and tells whether
+        /// they were accepted.
+        /// </summary>
+        private bool ChooseExportOptions(int p_iCheckedTables)
+        {
+            if (p_iCheckedTables == 0)
+            {
+                m_objSysFrmMainViewPresenter.ShowMessage(MessageClass.f_ClassResourceManager.GetString("EXPORT_WARNING", ResourceMapper.APP_LANGUAGE));
+                return false;
+            }
+            using (ContextExport l_objOptions = new ContextExport(m_objViewDTO, true))
+                return l_objOptions.ShowDialog(this) == DialogResult.OK;
         }
 
         private void mnuExit_Click(object sender, EventArgs e)

@@ -22,16 +22,6 @@ namespace SQLiteForensicExplorer.View
             m_objManager.OnExportCompleted += new Manager.ExportCompleted(m_objManager_OnExportCompleted);
         }
 
-        private bool m_blIsCompleted = false;
-
-        /// <summary> An export that ended before the window showed closes it at once. </summary>
-        protected override void OnShown(EventArgs e)
-        {
-            base.OnShown(e);
-            if (m_blIsCompleted)
-                Close();
-        }
-
         private void m_objManager_OnExportPercentage(Forensic.FileCommon.ExportParams p_objParams)
         {
             if (IsHandleCreated)
@@ -42,9 +32,12 @@ namespace SQLiteForensicExplorer.View
             }));
         }
 
+        /// <summary>
+        /// The export worker's completion reaches the UI thread through this window's modal loop,
+        /// so the window is up by then; a completion from another export leaves it alone.
+        /// </summary>
         private void m_objManager_OnExportCompleted()
         {
-            m_blIsCompleted = true;
             if (Visible)
                 Close();
         }

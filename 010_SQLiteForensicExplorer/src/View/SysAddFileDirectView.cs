@@ -42,7 +42,7 @@ namespace SQLiteForensicExplorer.View
         }
 
         /// <summary> A SQLite database starts with the text "SQLite format 3". </summary>
-        private static bool IsSQLiteDatabase(string p_strFileName)
+        internal static bool IsSQLiteDatabase(string p_strFileName)
         {
             byte[] l_objHeader = new byte[IDatabaseFile.DBConstants.MAGIC_HEADER_STRING_SIZE];
             using (FileStream l_objStream = File.OpenRead(p_strFileName))

@@ -50,15 +50,6 @@ namespace SQLiteForensicExplorer.View
                 m_objPresenter.NavigateToAddCustodian();
         }
 
-        /// <summary> A SQLite database starts with the text "SQLite format 3". </summary>
-        private static bool IsSQLiteDatabase(string p_strFileName)
-        {
-            byte[] l_objHeader = new byte[IDatabaseFile.DBConstants.MAGIC_HEADER_STRING_SIZE];
-            using (FileStream l_objStream = File.OpenRead(p_strFileName))
-                l_objStream.Read(l_objHeader, 0, l_objHeader.Length);
-            return System.Text.Encoding.ASCII.GetString(l_objHeader) == IDatabaseFile.DBConstants.VALID_SQLITEDB_NAME;
-        }
-
         /// <summary>
         /// Hands what was chosen to the add-file DTO, unless the file is missing or was added
         /// already.
@@ -73,7 +64,7 @@ namespace SQLiteForensicExplorer.View
                     MessageBox.Show(this, "Choose an existing file.", Text);
                     return;
                 }
-                if (!chkJournalOnly.Checked && !IsSQLiteDatabase(l_strFileName))
+                if (!chkJournalOnly.Checked && !SysAddFileDirectView.IsSQLiteDatabase(l_strFileName))
                 {
                     MessageBox.Show(this, "This is not a SQLite database.", Text);
                     return;
