@@ -108,7 +108,7 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary> Tabs on a TabControl; a tab's Click is raised when the user selects it. </summary>
-    public class SuperTabControl : TabControl
+    public class SuperTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
         private readonly List<SuperTabItem> m_objOrder = new List<SuperTabItem>();
         private SuperTabItem m_objLastSelected;
@@ -161,6 +161,9 @@ namespace DevComponents.DotNetBar
         {
             Tabs.Remove(p_objItem);
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         internal void Attach(SuperTabItem p_objItem)
         {

@@ -499,6 +499,7 @@ namespace SQLiteForensicExplorer.View
         private void SaveAsPDF(string p_strFilePath, string p_strDestPath)
         {
             int offset = 0;
+            Directory.CreateDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Temp");
             FileInfo objFileInfo = new FileInfo(p_strFilePath);
             long size = objFileInfo.Length;
             int hi = (Int32)size;
@@ -549,8 +550,7 @@ namespace SQLiteForensicExplorer.View
                         // The builder was emptied after the last chunk, so this insert makes the
                         // table the whole document.
                         objStringBuilderHtml.Insert(0, HTMLString);
-                        // File.WriteAllText and FileStream do not create folders, so the "Temp"
-                        // folder must already exist next to the assembly.
+                        // SaveAsPDF creates the "Temp" folder next to the assembly.
                         string file = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Temp\\" + Guid.NewGuid().ToString() + ".pdf";
                         CreatePDF(objStringBuilderHtml, file);
                         Files.Add(file);
@@ -1082,7 +1082,6 @@ namespace SQLiteForensicExplorer.View
             this.toolStripButtonSave.Name = "toolStripButtonSave";
             this.toolStripButtonSave.Size = new System.Drawing.Size(23, 32);
             this.toolStripButtonSave.Text = "Save";
-            this.toolStripButtonSave.Visible = false;
             this.toolStripButtonSave.Click += new System.EventHandler(this.toolStripButtonSave_Click);
             // 
             // toolStripButtonClose
