@@ -302,6 +302,27 @@ namespace SQLiteForensicExplorer.Tests
             }
         }
 
+        private const System.Reflection.BindingFlags c_Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+        /// <summary> Runs a query in the SQL editor's selected tab and waits for its rows. </summary>
+        private static string[] RunQuery(SysTabView p_objTabs, string p_strQuery, int p_iRows)
+        {
+            QueryEditorCntrl l_objEditor = QueryTabEditor(p_objTabs);
+            if (p_strQuery != null)
+                l_objEditor.txtbxQuery.Text = p_strQuery;
+            typeof(SysTabView).GetMethod("ExecuteSelectedQuery", c_Private).Invoke(p_objTabs, null);
+            var l_objGrid = (Control)typeof(SysTabView).GetField("sysDataGridSQLite1", c_Private).GetValue(p_objTabs);
+            DataGridView l_objView = l_objGrid.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>())).OfType<DataGridView>().First();
+            WaitFor(() => l_objView.RowCount == p_iRows);
+            return Enumerable.Range(0, l_objView.RowCount).Select(r => Convert.ToString(l_objView.Rows[r].Cells[l_objView.ColumnCount - 1].Value)).ToArray();
+        }
+
+        private static QueryEditorCntrl QueryTabEditor(SysTabView p_objTabs)
+        {
+            var l_objQueryTabs = (DevComponents.DotNetBar.SuperTabControl)typeof(SysTabView).GetField("QueryTabControl", c_Private).GetValue(p_objTabs);
+            return (QueryEditorCntrl)l_objQueryTabs.SelectedTab.AttachedControl.Controls[0];
+        }
+
         [Fact]
         public void TheSqlEditorRunsAQueryOnTheSelectedDatabaseAndReportsABadOne()
         {
@@ -309,19 +330,64 @@ namespace SQLiteForensicExplorer.Tests
             {
                 SysTreeView l_objTree;
                 SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
-                const System.Reflection.BindingFlags c_Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                var l_objEditor = (QueryEditorCntrl)typeof(SysTabView).GetField("queryEditorCntrl1", c_Private).GetValue(l_objTabs);
-                var l_objGrid = (Control)typeof(SysTabView).GetField("sysDataGridSQLite1", c_Private).GetValue(l_objTabs);
-                l_objEditor.txtbxQuery.Text = "select name from [customer] order by name";
-                typeof(SysTabView).GetMethod("ExecuteSelectedQuery", c_Private).Invoke(l_objTabs, null);
-                DataGridView l_objView = l_objGrid.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>())).OfType<DataGridView>().First();
-                WaitFor(() => l_objView.RowCount == 2);
 
-                Assert.Equal(new[] { "Alice", "Carol" }, Enumerable.Range(0, l_objView.RowCount).Select(r => Convert.ToString(l_objView.Rows[r].Cells[l_objView.ColumnCount - 1].Value)).ToArray());
+                Assert.Equal(new[] { "Alice", "Carol" }, RunQuery(l_objTabs, "select name from [customer] order by name", 2));
                 Assert.Equal("customer", m_objViewDTO.m_objAddQueryViewDTO.m_strQueryTableName);
                 string l_strError;
                 Assert.Null(m_objManager.GetQueryResult(m_strDb, "select * from nosuch", out l_strError));
                 Assert.Contains("no such table", l_strError);
+            }
+        }
+
+        [Fact]
+        public void AQueryIsSavedOpenedInItsOwnTabAndTheTabsAreCleared()
+        {
+            string l_strSaved = File.Exists(Constants.QueryXmlFilePath) ? File.ReadAllText(Constants.QueryXmlFilePath) : null;
+            using (ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
+                RunQuery(l_objTabs, "select name from customer where id = 3", 1);
+                AddQuery l_objAddQuery = new AddQuery(m_objManager, m_objNavigator, m_objViewDTO);
+                ((TextBox)typeof(AddQuery).GetField("txtQueryName", c_Private).GetValue(l_objAddQuery)).Text = "third";
+                TestDatabase.Click(l_objAddQuery, "btnSave_Click");
+                TestDatabase.Click(l_objTabs, "AddQueryMenuItem_Click");
+                RunQuery(l_objTabs, "select name from customer", 2);
+
+                TestDatabase.Click(l_objTabs, "OpenQueryMenuItems_Click");
+                SysOpenQuery l_objOpen = Application.OpenForms.OfType<SysOpenQuery>().First();
+                DataGridView l_objQueries = (DataGridView)typeof(SysOpenQuery).GetField("dgvQueries", c_Private).GetValue(l_objOpen);
+                l_objQueries.Rows.Cast<DataGridViewRow>().Last().Selected = true;
+                TestDatabase.Click(l_objOpen, "btnOpen_Click");
+                Assert.Equal(new[] { "Carol" }, RunQuery(l_objTabs, null, 1));
+                Assert.Equal("select name from customer where id = 3", QueryTabEditor(l_objTabs).txtbxQuery.Text);
+
+                m_objManager.CloseQueryTabs();
+                Assert.Equal(string.Empty, QueryTabEditor(l_objTabs).txtbxQuery.Text);
+            }
+            if (l_strSaved == null)
+                File.Delete(Constants.QueryXmlFilePath);
+            else
+                File.WriteAllText(Constants.QueryXmlFilePath, l_strSaved);
+        }
+
+        [Fact]
+        public void AQueryResultIsExportedToCsv()
+        {
+            using (ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
+                RunQuery(l_objTabs, "select name from customer order by name", 2);
+                string l_strFolder = TestDatabase.NewFolder();
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+                // The worker's "exported" message is answered as it shows.
+                EventHandler l_objAnswer = (sender, e) => { foreach (SysWarningBox l_objBox in Application.OpenForms.OfType<SysWarningBox>().ToArray()) l_objBox.Close(); };
+                Application.Idle += l_objAnswer;
+                typeof(SysTabView).GetMethod("objBgExportQueryResult_DoWork", c_Private).Invoke(l_objTabs, new object[] { null, new System.ComponentModel.DoWorkEventArgs(ExportType.CSV) });
+                Application.Idle -= l_objAnswer;
+
+                Assert.Equal(new[] { "name", "Alice", "Carol" }, File.ReadAllLines(Path.Combine(l_strFolder, "Query.csv")));
             }
         }
 

@@ -161,7 +161,7 @@ namespace SQLiteForensicExplorer
             {
                 // Load Resources for BackColor, Background Image and other Colors
                 LoadResources();
-                
+                m_objViewDTO.m_objAddQueryViewDTO.m_objDataTable = AddQuery.LoadQueries();
                 
                 PropertiesPnl.BackColor = Color.White;
                 HexViewPnl.BackColor = Color.White;

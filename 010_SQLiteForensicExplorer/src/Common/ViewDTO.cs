@@ -498,7 +498,7 @@ namespace SQLiteForensicExplorer.Common
         internal class AddQueryViewDTO
         {
             /// <summary>
-            /// Starts as an empty table with no columns until a query result is assigned.
+            /// The saved queries; SysTabView loads them from Queries.xml when it loads.
             /// </summary>
             internal DataTable m_objDataTable;
             internal string m_strQueryText;

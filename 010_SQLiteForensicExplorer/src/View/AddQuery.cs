@@ -40,7 +40,7 @@ namespace SQLiteForensicExplorer.View
                     MessageBox.Show(this, "Type a name for the query.", Text);
                     return;
                 }
-                DataTable l_objQueries = LoadQueries();
+                DataTable l_objQueries = m_objViewDTO.m_objAddQueryViewDTO.m_objDataTable;
                 l_objQueries.Rows.Add(txtQueryName.Text.Trim(), m_objViewDTO.m_objAddQueryViewDTO.m_strQueryText);
                 l_objQueries.WriteXml(Constants.QueryXmlFilePath, XmlWriteMode.WriteSchema);
                 Close();

@@ -62,6 +62,7 @@ namespace SQLiteForensicExplorer.View
         {
             try
             {
+                m_objManager.CloseQueryTabs();
                 m_objManager.m_objStorageManager.CreateCaseWiseDBFiles(m_objViewDTO.m_objOpenCaseViewDTO.m_strCaseDirectory);
                 m_objViewDTO.m_objCaseInfo.m_strCaseDirectory = m_objViewDTO.m_objOpenCaseViewDTO.m_strCaseDirectory;
                 m_objViewDTO.m_objOpenCaseViewDTO.m_FileList.Clear();

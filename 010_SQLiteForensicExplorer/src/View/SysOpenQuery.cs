@@ -16,7 +16,7 @@ namespace SQLiteForensicExplorer.View
         public SysOpenQuery(Manager p_objManager, Navigator p_objNavigator, ViewDTO p_objViewDTO)
         {
             InitializeComponent();
-            dgvQueries.DataSource = AddQuery.LoadQueries();
+            dgvQueries.DataSource = p_objViewDTO.m_objAddQueryViewDTO.m_objDataTable;
         }
 
         private void btnOpen_Click(object sender, EventArgs e)
