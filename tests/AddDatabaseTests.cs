@@ -357,6 +357,7 @@ namespace SQLiteForensicExplorer.Tests
                 TestDatabase.Click(l_objTabs, "OpenQueryMenuItems_Click");
                 SysOpenQuery l_objOpen = Application.OpenForms.OfType<SysOpenQuery>().First();
                 DataGridView l_objQueries = (DataGridView)typeof(SysOpenQuery).GetField("dgvQueries", c_Private).GetValue(l_objOpen);
+                l_objQueries.ClearSelection();
                 l_objQueries.Rows.Cast<DataGridViewRow>().Last().Selected = true;
                 TestDatabase.Click(l_objOpen, "btnOpen_Click");
                 Assert.Equal(new[] { "Carol" }, RunQuery(l_objTabs, null, 1));
