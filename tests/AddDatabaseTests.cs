@@ -302,6 +302,23 @@ namespace SQLiteForensicExplorer.Tests
             }
         }
 
+        [Fact]
+        public void WithTheMediaOptionEachBlobIsWrittenAsAFileOfItsType()
+        {
+            // A PNG that fits its page and a WAV that overflows it.
+            TestDatabase.Run(m_strDb, "CREATE TABLE files(id INTEGER PRIMARY KEY, data BLOB); INSERT INTO files VALUES(1, X'89504E470D0A1A0A0000000D49484452');"
+                + "INSERT INTO files VALUES(2, CAST(X'524946462400000057415645666D7420' || zeroblob(6000) AS BLOB));");
+            m_objViewDTO.m_objExportViewDTO.IsAllMedia = true;
+            using (ShowMainWindow())
+            {
+                string l_strMedia = Path.Combine(ExportCheckedTables(p => { }), "Media Files", "files");
+                string[] l_arrFiles = Directory.GetFiles(l_strMedia).OrderBy(f => f).ToArray();
+
+                Assert.Equal(new[] { ".PNG", ".WAV" }, l_arrFiles.Select(Path.GetExtension).OrderBy(e => e).ToArray());
+                Assert.Equal(new long[] { 16, 6016 }, l_arrFiles.Select(f => new FileInfo(f).Length).OrderBy(l => l).ToArray());
+            }
+        }
+
         private const System.Reflection.BindingFlags c_Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 
         /// <summary> Runs a query in the SQL editor's selected tab and waits for its rows. </summary>

@@ -1958,7 +1958,8 @@ namespace SQLiteForensicExplorer.Presenter
                     string[] strDataType = p_datatype.Split('(');
                     p_datatype = strDataType[0];
                 }
-                switch (p_datatype)
+                // SQLite type names are case-insensitive: "blob" is BLOB.
+                switch (p_datatype.ToUpperInvariant())
                 {
                     case "PHOTO":
                     case "PICTURE":

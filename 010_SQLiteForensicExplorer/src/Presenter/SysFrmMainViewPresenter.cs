@@ -741,7 +741,9 @@ namespace SQLiteForensicExplorer.Presenter
                         ms.Write(arrayBlob, 0, arrayBlob.Length);
 
                         // Each overflow entry adds the byte range from its start to its end
-                        // offset; a start of 1000 and an end of 1024 appends 24 bytes.
+                        // offset; a start of 1000 and an end of 1024 appends 24 bytes. A column
+                        // that does not overflow has no overflow list.
+                        if (objSQLiteColumn.m_ListOfOverFlowPageData != null)
                         foreach (OverFlowPageDataInfo objOverFlowPageData in objSQLiteColumn.m_ListOfOverFlowPageData.Values)
                         {
                             ulStartOffset = objOverFlowPageData.m_iOverFlowPageStartOffset;

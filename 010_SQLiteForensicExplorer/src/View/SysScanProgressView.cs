@@ -64,6 +64,7 @@ namespace SQLiteForensicExplorer.View
                     NodeStatusInfo.NodeStatusInfoInstance.AddNodeStatusInfo(l_strNodeID);
                     NodeStatusInfo.NodeStatusInfoInstance.UpdateNodeStatusInfo(l_strNodeID, l_objStatusInfo);
                     m_objManager.UpdateFileId(l_objCompleted.m_strSrcFileID);
+                    m_objManager.AddSourceFileInfoInDict(l_objCompleted.m_strSrcFileID, l_objCompleted.m_strFilePath);
                     m_objManager.AddFileScanStatus(l_objCompleted.m_objDatabaseInfo);
                 }
             }
