@@ -75,6 +75,11 @@ namespace SQLiteForensicExplorer.Tests
                 SysTabView l_objTabs = (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
                 // The first table's hits show in the search grid.
                 Assert.Equal("alice green", l_objTabs.dataGridViewForSearch.Rows[0].Cells["name"].Value);
+                // A ticked hit exports from the search tab's own buttons, after the options dialog.
+                l_objTabs.GetType().GetMethod("dataGridViewForSearch_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l_objTabs, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder = TestDatabase.NewFolder();
+                l_objTabs.GetType().GetMethod("ExportSearchRecords", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l_objTabs, null);
+                Assert.Equal(new[] { "id,name", "1,alice green" }, File.ReadAllLines(Directory.GetFiles(l_strFolder).Single()));
                 Assert.Empty(Search(l_objWindow, "purple"));
                 Assert.Equal(0, l_objTabs.dataGridViewForSearch.Rows.Count);
 

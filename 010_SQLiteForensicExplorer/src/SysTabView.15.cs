@@ -403,6 +403,9 @@ namespace SQLiteForensicExplorer
             this.dataGridViewForSearch.RowHeadersVisible = false;
             this.dataGridViewForSearch.BackgroundColor = Color.White;
             this.dataGridViewForSearch.Name = "dataGridViewForSearch";
+            // The tick column comes first; the result's columns follow it when bound.
+            this.chbxColumnSearch.Width = 30;
+            this.dataGridViewForSearch.Columns.Add(this.chbxColumnSearch);
             this.dataGridViewForSearch.CellClick += new DataGridViewCellEventHandler(this.dataGridViewForSearch_CellClick);
             // 
             // SQL editor tab
