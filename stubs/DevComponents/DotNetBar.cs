@@ -291,6 +291,13 @@ namespace DevComponents.DotNetBar
             TitleStyle = new ElementStyle();
         }
 
+        /// <summary> The title docks before the panel's own controls, so a filled one sits below it. </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            m_objTitle.SendToBack();
+        }
+
         public string TitleText { get { return m_objTitle.Text; } set { m_objTitle.Text = value; } }
         public int TitleHeight { get { return m_objTitle.Height; } set { m_objTitle.Height = value; } }
         public Color CanvasColor { get; set; }

@@ -24,6 +24,9 @@ namespace SQLiteForensicExplorer.View
         {
             InitializeComponent();
             m_objViewDTO = p_objViewDTO;
+            // The option boxes open unticked, and so does what they set.
+            ViewDTO.SysExportViewDTO l_objExport = p_objViewDTO.m_objExportViewDTO;
+            l_objExport.IsHexExport = l_objExport.IsPropertiesExport = l_objExport.IsRecordsViewExport = l_objExport.IsActiveRecordsExport = l_objExport.IsDeletedRecordsExport = false;
             p_objViewDTO.m_objExportViewDTO.m_selectedTabName = p_objViewDTO.m_objSysTabViewDTO.SelectedTabName;
             UserControl l_objOptions;
             if (p_blIsTreeExport)
