@@ -319,6 +319,29 @@ namespace SQLiteForensicExplorer.Tests
             }
         }
 
+        [Fact]
+        public void TheOverviewListsTheDatabasesTablesAndExportsTheirCounts()
+        {
+            using (SysFrmMainView l_objWindow = ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
+                TestDatabase.Click(l_objWindow, "mnuOverview_Click");
+                SysHomeOverView l_objOverview = (SysHomeOverView)m_objNavigator.GetViewObject(ViewNames.SysHomeOverView);
+                var l_objDatabases = ((AdvTree)typeof(SysHomeOverView).GetField("treeOfDBOverview", c_Private).GetValue(l_objOverview)).Nodes.Cast<Node>().ToArray();
+
+                Assert.Equal(new[] { m_strDb }, l_objDatabases.Select(n => n.Text));
+                Assert.Equal(new[] { "customer", "orders" }, l_objDatabases[0].Nodes.Cast<Node>().Select(n => n.Text).OrderBy(t => t));
+                string l_strFolder = TestDatabase.NewFolder();
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+                m_objViewDTO.m_objExportViewDTO.m_objExportType = ExportType.CSV;
+                l_objTabs.ExportHomeStatisticsRecords();
+                string[] l_arrLines = File.ReadAllLines(Directory.GetFiles(l_strFolder).Single());
+                Assert.Equal("Table_Name,DeletedCount,RecordCount,Secured_Deleted_Count", l_arrLines[0]);
+                Assert.Contains(l_arrLines, l => l.StartsWith("customer,"));
+            }
+        }
+
         private const System.Reflection.BindingFlags c_Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 
         /// <summary> Runs a query in the SQL editor's selected tab and waits for its rows. </summary>

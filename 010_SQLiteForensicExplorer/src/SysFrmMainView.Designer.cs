@@ -22,6 +22,7 @@ namespace SQLiteForensicExplorer
             this.mnuCreateCase = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuOpenCase = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAddFileToCase = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOverview = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuDatabase = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAddFile = new System.Windows.Forms.ToolStripMenuItem();
@@ -47,7 +48,7 @@ namespace SQLiteForensicExplorer
             // 
             this.mnuCase.Name = "mnuCase";
             this.mnuCase.Text = "Case";
-            this.mnuCase.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuCreateCase, this.mnuOpenCase, this.mnuAddFileToCase, this.mnuExit });
+            this.mnuCase.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuCreateCase, this.mnuOpenCase, this.mnuAddFileToCase, this.mnuOverview, this.mnuExit });
             // 
             // mnuCreateCase
             // 
@@ -66,6 +67,12 @@ namespace SQLiteForensicExplorer
             this.mnuAddFileToCase.Name = "mnuAddFileToCase";
             this.mnuAddFileToCase.Text = "Add Database to Case...";
             this.mnuAddFileToCase.Click += new System.EventHandler(this.mnuAddFileToCase_Click);
+            // 
+            // mnuOverview
+            // 
+            this.mnuOverview.Name = "mnuOverview";
+            this.mnuOverview.Text = "Overview";
+            this.mnuOverview.Click += new System.EventHandler(this.mnuOverview_Click);
             // 
             // mnuExit
             // 
@@ -167,6 +174,7 @@ namespace SQLiteForensicExplorer
         private System.Windows.Forms.ToolStripMenuItem mnuCreateCase;
         private System.Windows.Forms.ToolStripMenuItem mnuOpenCase;
         private System.Windows.Forms.ToolStripMenuItem mnuAddFileToCase;
+        private System.Windows.Forms.ToolStripMenuItem mnuOverview;
         private System.Windows.Forms.ToolStripMenuItem mnuExit;
         private System.Windows.Forms.ToolStripMenuItem mnuDatabase;
         private System.Windows.Forms.ToolStripMenuItem mnuAddFile;

@@ -74,6 +74,11 @@ namespace SQLiteForensicExplorer
                     case ViewNames.SysTabView:
                         Place(pnlTabs, (Control)p_objViewObject);
                         break;
+                    case ViewNames.SysHomeOverView:
+                        // In place of the tabs, the case's databases with their tables' counts.
+                        Place(pnlTabs, (Control)p_objViewObject);
+                        ((SysHomeOverView)p_objViewObject).ShowDatabases(System.Linq.Enumerable.Distinct(Manager.Instance.m_objSrcFileInfoDict.Values));
+                        break;
                     case ViewNames.SysTreeListView:
                         Place(((SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView)).pnlForTreeListView, (Control)p_objViewObject);
                         break;
@@ -128,6 +133,11 @@ namespace SQLiteForensicExplorer
             l_objTreeView.m_objSysTreeViewPresenter.NavigateToAddFileView();
         }
 
+        private void mnuOverview_Click(object sender, EventArgs e)
+        {
+            m_objNavigator.NavigateTo(ViewNames.SysHomeOverView, Manager.Instance, m_objViewDTO);
+        }
+
         private void mnuAddFile_Click(object sender, EventArgs e)
         {
             m_objSysFrmMainViewPresenter.NavigateToAddFileView();
@@ -162,6 +172,13 @@ namespace SQLiteForensicExplorer
             if (m_objViewDTO.m_objSysTabViewDTO.IsSearchTabSelected)
             {
                 ExportCheckedSearchTables();
+                return;
+            }
+            if (pnlTabs.Controls.Count > 0 && pnlTabs.Controls[0] is SysHomeOverView)
+            {
+                // The overview's ticked databases' table counts, in one file.
+                if (ChooseExportOptions(m_objViewDTO.m_objSysTreeListViewDTO.m_objDicRecords.Count))
+                    ((SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView)).ExportHomeStatisticsRecords();
                 return;
             }
             m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Clear();

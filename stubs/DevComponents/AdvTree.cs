@@ -18,8 +18,11 @@ namespace DevComponents.AdvTree
         public MouseButtons Button { get; private set; }
     }
 
-    public class AdvTree : TreeView
+    public class AdvTree : TreeView, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public AdvTree()
         {
             Columns = new ColumnHeaderCollection();

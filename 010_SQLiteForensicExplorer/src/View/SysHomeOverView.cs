@@ -57,6 +57,21 @@ namespace SQLiteForensicExplorer.View
             // and table queries match those that opened the connection.
             this.m_objManager = Manager.Instance;
             m_objClumnList = CreateColumnList();
+            // Back, hidden by the designer, returns to the tabs.
+            btnBack.Visible = true;
+            btnBack.Click += (sender, e) => m_objNavigator.NavigateTo(Common.Enumerators.ViewNames.SysTabView, m_objManager, m_objViewDTO);
+        }
+
+        /// <summary>
+        /// Lists the given databases afresh, a parent node each.
+        /// </summary>
+        /// <param name="p_objFilePaths">the databases' file paths</param>
+        internal void ShowDatabases(IEnumerable<string> p_objFilePaths)
+        {
+            treeOfDBOverview.Nodes.Clear();
+            m_objViewDTO.m_objSysTreeListViewDTO.m_objDicRecords.Clear();
+            foreach (string l_strFilePath in p_objFilePaths)
+                AddParentNode(l_strFilePath);
         }
 
         /// <summary>
