@@ -146,6 +146,28 @@ namespace SQLiteForensicExplorer.Tests
         }
 
         [Fact]
+        public void TheSecureDeletedTabListsTheWipedRecordsAndTheDeletedTabTheOthers()
+        {
+            // Dave lies between Carol and Eve, so his wiped space stays a free block.
+            TestDatabase.Run(m_strDb, "INSERT INTO customer VALUES(4,'Dave Davidson'); INSERT INTO customer VALUES(5,'Eve Everton'); PRAGMA secure_delete=ON; DELETE FROM customer WHERE id=4;");
+            using (ShowMainWindow())
+            {
+                SysTreeView l_objTree;
+                SysTabView l_objTabs = OpenAndSelect(n => n.Nodes[0].Nodes[0], out l_objTree);
+                SysTreeListView l_objDeleted = (SysTreeListView)m_objNavigator.GetViewObject(ViewNames.SysTreeListView);
+                Func<string[]> l_objRecords = () => l_objDeleted.nodeDataBase.Nodes.Cast<TreeNode>().SelectMany(t => t.Nodes.Cast<TreeNode>().Select(r => r.Text)).ToArray();
+                ClickTab(l_objTabs, (DevComponents.DotNetBar.SuperTabItem)typeof(SysTabView).GetField("SecureDeleteTabItem", c_Private).GetValue(l_objTabs));
+                WaitFor(() => l_objRecords().Length > 0);
+
+                // The wiped record's columns are all empty.
+                Assert.DoesNotContain(Assert.Single(l_objRecords()).Replace("<Null>", ""), char.IsLetterOrDigit);
+                ClickTab(l_objTabs, l_objTabs.DeletedTabItem);
+                WaitFor(() => l_objRecords().Any(r => r.Contains("Bob")));
+                Assert.Contains("Bob", Assert.Single(l_objRecords()));
+            }
+        }
+
+        [Fact]
         public void ThePropertyTabShowsTheDatabaseHeaderAndATablesSchema()
         {
             using (ShowMainWindow())

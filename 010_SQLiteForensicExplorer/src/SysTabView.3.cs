@@ -417,6 +417,12 @@ namespace SQLiteForensicExplorer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DeletedTabItem_Click(object sender, EventArgs e)
         {
+            // The view comes back from the secure-deleted tab, and loads again for this tab.
+            if (tlpDeletedTab.Parent != DeletedPnl)
+            {
+                DeletedPnl.Controls.Add(tlpDeletedTab);
+                m_objViewDTO.m_objSysTreeListViewDTO.m_strlastLoadNodeId = null;
+            }
             DeletedTabItemClick();
         }
 
@@ -436,7 +442,8 @@ namespace SQLiteForensicExplorer
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DeletedTabItemClick()
+        /// <param name="p_blIsSecured">true for the secure-deleted tab, which shares this view</param>
+        private void DeletedTabItemClick(bool p_blIsSecured = false)
         {
             try
             {
@@ -455,13 +462,13 @@ namespace SQLiteForensicExplorer
                 }
 
                 m_objViewDTO.m_objSysTabViewDTO.IsHexTabSelected = false;
-                m_objViewDTO.m_objSysTabViewDTO.IsDeletedTabSelected = true;
+                m_objViewDTO.m_objSysTabViewDTO.IsDeletedTabSelected = !p_blIsSecured;
                 m_objViewDTO.m_objSysTabViewDTO.IsPropertyTabSelected = false;
-                m_objViewDTO.m_objSysTabViewDTO.IsSecuredDelTabSelected = false;
+                m_objViewDTO.m_objSysTabViewDTO.IsSecuredDelTabSelected = p_blIsSecured;
                 m_objViewDTO.m_objSysTabViewDTO.IsTabularTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsSearchTabSelected = false;
 
-                m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = SQLiteForensicExplorer.Common.Enumerators.TabNames.DeletedTab;
+                m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = p_blIsSecured ? Enumerators.TabNames.SecuredDeleteTab : SQLiteForensicExplorer.Common.Enumerators.TabNames.DeletedTab;
                 m_objManager.SetRecordViewPanel(false);
 
                 switch (m_objViewDTO.m_objSysTreeViewDTO.m_NodeType)

@@ -34,6 +34,10 @@ namespace SQLiteForensicExplorer
                 m_objViewDTO.m_objSysTabViewDTO.IsTabularTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsSearchTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = Enumerators.TabNames.SecuredDeleteTab;
+                // The deleted tab's view, loaded again with the secure-deleted records.
+                SecuredDeletePnl.Controls.Add(tlpDeletedTab);
+                m_objViewDTO.m_objSysTreeListViewDTO.m_strlastLoadNodeId = null;
+                DeletedTabItemClick(true);
             }
             catch (Exception obEx)
             {

@@ -446,7 +446,7 @@ namespace SQLiteForensicExplorer
                 this.HexViewTabItem.Text = MessageClass.f_ClassResourceManager.GetString("TAB_HEX", ResourceMapper.APP_LANGUAGE);
                 this.TabularTabItem.Text = MessageClass.f_ClassResourceManager.GetString("TAB_TABULER", ResourceMapper.APP_LANGUAGE);
                 this.DeletedTabItem.Text = MessageClass.f_ClassResourceManager.GetString("TAB_DELETED", ResourceMapper.APP_LANGUAGE);
-                this.SecureDeleteTabItem.Text = MessageClass.f_ClassResourceManager.GetString("TAB_SEARCH", ResourceMapper.APP_LANGUAGE);
+                this.SecureDeleteTabItem.Text = MessageClass.f_ClassResourceManager.GetString("TAB_SECUREDELETED", ResourceMapper.APP_LANGUAGE);
                 this.QueryEditorTabItem.Text = MessageClass.f_ClassResourceManager.GetString("TAB_SQLEDITOR", ResourceMapper.APP_LANGUAGE);
                 this.QueryTabItem.Text = MessageClass.f_ClassResourceManager.GetString("TAB_SUBQUERY", ResourceMapper.APP_LANGUAGE);
 

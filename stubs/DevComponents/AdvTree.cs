@@ -121,10 +121,10 @@ namespace DevComponents.AdvTree
         internal void Refresh()
         {
             // Cell text may carry the suite's markup, such as <font color="...">: a TreeView shows
-            // plain text.
+            // plain text. Its tags are lower case; a value such as <Null> stays.
             List<string> l_objParts = new List<string>();
             foreach (Cell l_objCell in Cells)
-                l_objParts.Add(System.Text.RegularExpressions.Regex.Replace(l_objCell.Text, "<[^>]+>", string.Empty).Trim());
+                l_objParts.Add(System.Text.RegularExpressions.Regex.Replace(l_objCell.Text, "</?[a-z]+(\\s[^>]*)?/?>", string.Empty).Trim());
             base.Text = l_objParts.Count == 2 ? (l_objParts[0] + " " + l_objParts[1]).Trim() : string.Join(" | ", l_objParts);
         }
     }

@@ -579,7 +579,7 @@ namespace SQLiteForensicExplorer.Presenter
                         break;
 
                     case RecordContext.Delete:
-                        if (objSQliteRecord.m_RecordType == FileItems.RECORD_TYPE.DELETED)
+                        if (objSQliteRecord.m_RecordType == FileItems.RECORD_TYPE.DELETED || objSQliteRecord.m_RecordType == FileItems.RECORD_TYPE.SECURRED)
                         {
                             DataRow objDeltedRecord = m_objDeletedRecordTable.NewRow();
                             objDeltedRecord["RecordItem_Object"] = objSQliteRecord;

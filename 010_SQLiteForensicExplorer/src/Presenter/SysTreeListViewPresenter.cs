@@ -280,10 +280,10 @@ namespace SQLiteForensicExplorer.Presenter
                                 break;
                         }
 
-                        // Records that are not table records are skipped before a node is added.
+                        // Only the records of the tab shown are added, deleted or secure-deleted.
                         // The row style has already been toggled, so the striping also counts
                         // skipped records.
-                        if (p_RecordFile.m_RecordType == RECORD_TYPE.DELETED)
+                        if (p_RecordFile.m_RecordType == (m_objViewDTO.m_objSysTabViewDTO.IsSecuredDelTabSelected ? RECORD_TYPE.SECURRED : RECORD_TYPE.DELETED))
                         {
                             // The first column's value becomes the node text and the remaining
                             // columns become cells, so cell i lines up with column header i.
