@@ -99,13 +99,16 @@ namespace HexViewer
         /// <summary> Colours p_iLength bytes from p_iStart, counted from the first byte shown. </summary>
         public void ShowHighlightRecord(long p_iStart, long p_iLength, Color p_objFore, Color p_objBack)
         {
-            m_objHighlights.Add(new Highlight { m_iStart = p_iStart, m_iLength = p_iLength, m_objFore = p_objFore, m_objBack = p_objBack });
+            // The hex tab's record reads may add colours from their own thread.
+            lock (m_objHighlights)
+                m_objHighlights.Add(new Highlight { m_iStart = p_iStart, m_iLength = p_iLength, m_objFore = p_objFore, m_objBack = p_objBack });
             Invalidate();
         }
 
         public void RemoveHighlightPosition()
         {
-            m_objHighlights.Clear();
+            lock (m_objHighlights)
+                m_objHighlights.Clear();
             m_iSelectStart = -1;
             Invalidate();
         }
@@ -124,7 +127,8 @@ namespace HexViewer
         public void CleanUp()
         {
             m_objData = new byte[0];
-            m_objHighlights.Clear();
+            lock (m_objHighlights)
+                m_objHighlights.Clear();
             m_iSelectStart = -1;
             m_objScrollBar.Maximum = 0;
             Invalidate();
@@ -144,6 +148,9 @@ namespace HexViewer
             base.OnPaint(e);
             int l_iFirstLine = m_objScrollBar.Value;
             int l_iLines = ClientSize.Height / LineHeight + 1;
+            Highlight[] l_arrHighlights;
+            lock (m_objHighlights)
+                l_arrHighlights = m_objHighlights.ToArray();
             for (int l_iLine = 0; l_iLine < l_iLines; l_iLine++)
             {
                 long l_iIndex = (long)(l_iFirstLine + l_iLine) * BYTES_PER_LINE;
@@ -158,7 +165,7 @@ namespace HexViewer
                     byte l_bValue = m_objData[l_iAt];
                     Color l_objFore = ForeColor;
                     Color l_objBack = Color.Empty;
-                    foreach (Highlight l_objHighlight in m_objHighlights)
+                    foreach (Highlight l_objHighlight in l_arrHighlights)
                     {
                         if (l_iAt >= l_objHighlight.m_iStart && l_iAt < l_objHighlight.m_iStart + l_objHighlight.m_iLength)
                         {

@@ -738,7 +738,8 @@ namespace SQLiteForensicExplorer.Model
 
                 Forensic.FileCommon.RecordParams l_objRecordParams = new RecordParams();
                 l_objRecordParams.m_pageNo = p_FirstTablePageNo;
-                l_objRecordParams.m_RecordType = RecordParams.RECORD_TYPE.DATABASE_RECORD;
+                // The page's deleted records too, for the hex tab's colours and its record types.
+                l_objRecordParams.m_RecordType = RecordParams.RECORD_TYPE.ALL;
 
                 ThreadParams l_ThreadParams = new ThreadParams();
                 l_ThreadParams.objDatabaseTable = p_databaseTable;
