@@ -209,6 +209,8 @@ namespace SQLiteForensicExplorer.Tests
                 // The page's live records, Alice and Carol, are coloured as their type.
                 var l_objOffsets = (System.Collections.IDictionary)typeof(SysTabView).GetField("m_objDicOffestList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(l_objTabs);
                 Assert.Equal(2, ((System.Collections.ICollection)l_objOffsets["NORMAL"]).Count);
+                // Bob, deleted, is read with the page too.
+                Assert.Equal(1, ((System.Collections.ICollection)l_objOffsets["DELETED"]).Count);
 
                 // A click on a byte of a record lists that record in the record panel.
                 ulong l_iInPage = (ulong)((System.Collections.IList)l_objOffsets["NORMAL"])[0];
