@@ -59,7 +59,19 @@ namespace SQLiteForensicExplorer.View
             m_objClumnList = CreateColumnList();
             // Back, hidden by the designer, returns to the tabs.
             btnBack.Visible = true;
-            btnBack.Click += (sender, e) => m_objNavigator.NavigateTo(Common.Enumerators.ViewNames.SysTabView, m_objManager, m_objViewDTO);
+            btnBack.Click += new EventHandler(btnBack_Click);
+        }
+
+        private void btnBack_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                m_objNavigator.NavigateTo(Common.Enumerators.ViewNames.SysTabView, m_objManager, m_objViewDTO);
+            }
+            catch (Exception ex)
+            {
+                LogClass.Instance.LogError("SysHomeOverView", "btnBack_Click", ex);
+            }
         }
 
         /// <summary>
