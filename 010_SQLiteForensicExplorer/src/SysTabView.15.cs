@@ -177,6 +177,8 @@ namespace SQLiteForensicExplorer
             this.QueryEditorTabItem.Click += new System.EventHandler(this.QueryEditorTabItem_Click);
             this.ResultGridTabItem.Name = "ResultGridTabItem";
             this.tabControl.Tabs.AddRange(new BaseItem[] { this.TabularTabItem, this.HexViewTabItem, this.PropertyTabItem, this.DeletedTabItem, this.SecureDeleteTabItem, this.SearchTabItem, this.QueryEditorTabItem });
+            // The search tab shows only with a search's hits; Back hides it again.
+            this.SearchTabItem.Visible = false;
             this.tabControl.SelectedTabChanged += new System.EventHandler<SuperTabStripSelectedTabChangedEventArgs>(this.tabControl_SelectedTabChanged);
             // 
             // Tabular tab
