@@ -16,6 +16,7 @@ namespace SQLiteForensicExplorer.View
             : base()
         {
             m_strFilePath = String.Empty;
+            InitializeComponent();
         }
 
         /// <summary>
