@@ -441,8 +441,8 @@ namespace SQLiteForensicExplorer
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <param name="p_blIsSecured">true for the secure-deleted tab, which shares this view</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DeletedTabItemClick(bool p_blIsSecured = false)
         {
             try
