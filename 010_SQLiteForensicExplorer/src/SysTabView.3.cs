@@ -468,7 +468,7 @@ namespace SQLiteForensicExplorer
                 m_objViewDTO.m_objSysTabViewDTO.IsTabularTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsSearchTabSelected = false;
 
-                m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = p_blIsSecured ? Enumerators.TabNames.SecuredDeleteTab : SQLiteForensicExplorer.Common.Enumerators.TabNames.DeletedTab;
+                m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = p_blIsSecured ? Enumerators.TabNames.SecuredDeleteTab : Enumerators.TabNames.DeletedTab;
                 m_objManager.SetRecordViewPanel(false);
 
                 switch (m_objViewDTO.m_objSysTreeViewDTO.m_NodeType)
