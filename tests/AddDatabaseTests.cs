@@ -64,17 +64,23 @@ namespace SQLiteForensicExplorer.Tests
         [Fact]
         public void ADatabaseWithItsJournalIsAddedToTheOpenCaseAndScanned()
         {
-            using (ShowMainWindow())
+            using (SysFrmMainView l_objWindow = ShowMainWindow())
             {
                 new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB("case-" + Guid.NewGuid().ToString("N"), "");
-                var l_objDialog = new SysFrmAddFileView(m_objViewDTO, m_objNavigator);
-                l_objDialog.txtFileName.Text = m_strDb;
-                l_objDialog.txtJournalFileName.Text = m_strDb + "-journal";
-                TestDatabase.Click(l_objDialog, "btnOK_Click");
-                Assert.Equal(DialogResult.OK, l_objDialog.DialogResult);
-
-                // As the main window does after the dialog; the scan window shows until the scan ends.
-                m_objManager.SetReader(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
+                // The dialog is filled in as it shows; the main window then scans the database while the scan window shows.
+                SysFrmAddFileView l_objDialog = null;
+                EventHandler l_objFill = (sender, e) =>
+                {
+                    if (l_objDialog != null || (l_objDialog = Application.OpenForms.OfType<SysFrmAddFileView>().FirstOrDefault()) == null)
+                        return;
+                    l_objDialog.txtFileName.Text = m_strDb;
+                    l_objDialog.txtJournalFileName.Text = m_strDb + "-journal";
+                    TestDatabase.Click(l_objDialog, "btnOK_Click");
+                };
+                Application.Idle += l_objFill;
+                TestDatabase.Click(l_objWindow, "mnuAddFileToCase_Click");
+                Application.Idle -= l_objFill;
+                Assert.True(l_objDialog.IsDisposed);
 
                 Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer (0)", "shop;Tables;orders (0)", "shop;Journal", "shop;Journal;orders (2)", "shop;Deleted Records" }, Tree());
                 Assert.True(new SysAddFileViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmAddFileView(m_objViewDTO, m_objNavigator)).IsFileRead(m_strDb));
@@ -446,11 +452,24 @@ namespace SQLiteForensicExplorer.Tests
                 RunQuery(l_objTabs, "select name from customer order by name", 2);
                 string l_strFolder = TestDatabase.NewFolder();
                 m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
-                // The worker's "exported" message is answered as it shows.
-                EventHandler l_objAnswer = (sender, e) => { foreach (SysWarningBox l_objBox in Application.OpenForms.OfType<SysWarningBox>().ToArray()) l_objBox.Close(); };
-                Application.Idle += l_objAnswer;
-                typeof(SysTabView).GetMethod("objBgExportQueryResult_DoWork", c_Private).Invoke(l_objTabs, new object[] { null, new System.ComponentModel.DoWorkEventArgs(ExportType.CSV) });
-                Application.Idle -= l_objAnswer;
+                // The worker's "exported" message shows on the UI thread, where a timer answers it.
+                bool l_blShownOnWorker = false;
+                using (Timer l_objAnswer = new Timer { Interval = 100, Enabled = true })
+                {
+                    l_objAnswer.Tick += (sender, e) =>
+                    {
+                        foreach (SysWarningBox l_objBox in Application.OpenForms.OfType<SysWarningBox>().ToArray())
+                            if (l_objBox.InvokeRequired)
+                                l_blShownOnWorker = l_objBox.BeginInvoke((MethodInvoker)l_objBox.Close) != null;
+                            else
+                                l_objBox.Close();
+                    };
+                    var l_objWorker = new System.Threading.Thread(() => typeof(SysTabView).GetMethod("objBgExportQueryResult_DoWork", c_Private).Invoke(l_objTabs, new object[] { null, new System.ComponentModel.DoWorkEventArgs(ExportType.CSV) }));
+                    l_objWorker.IsBackground = true;
+                    l_objWorker.Start();
+                    WaitFor(() => !l_objWorker.IsAlive);
+                }
+                Assert.False(l_blShownOnWorker);
 
                 Assert.Equal(new[] { "name", "Alice", "Carol" }, File.ReadAllLines(Path.Combine(l_strFolder, "Query.csv")));
             }

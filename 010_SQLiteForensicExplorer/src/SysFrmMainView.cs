@@ -92,18 +92,27 @@ namespace SQLiteForensicExplorer
                         break;
                     case ViewNames.SysAddFileDirectView:
                         // Without a case, the database goes into the fixed case initReading uses.
-                        if (((Form)p_objViewObject).ShowDialog(this) == DialogResult.OK)
-                            m_objSysFrmMainViewPresenter.initReading(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
+                        // Each dialog is disposed once closed; left to the finalizer, it would be
+                        // disposed on another thread while it still names this form its owner.
+                        using (Form l_objAddFile = (Form)p_objViewObject)
+                            if (l_objAddFile.ShowDialog(this) == DialogResult.OK)
+                                m_objSysFrmMainViewPresenter.initReading(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
                         break;
                     case ViewNames.SysFrmAddFile:
                         // Into the open case.
-                        if (((Form)p_objViewObject).ShowDialog(this) == DialogResult.OK)
-                            Manager.Instance.SetReader(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
+                        using (Form l_objAddFile = (Form)p_objViewObject)
+                            if (l_objAddFile.ShowDialog(this) == DialogResult.OK)
+                                Manager.Instance.SetReader(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
                         break;
                     default:
                         Form l_objDialog = p_objViewObject as Form;
                         if (l_objDialog != null)
+                        {
                             l_objDialog.ShowDialog(this);
+                            // The Navigator's cached dialogs are shown again; the others are built anew.
+                            if (m_objNavigator.GetViewObject(p_objView) != l_objDialog)
+                                l_objDialog.Dispose();
+                        }
                         break;
                 }
             }

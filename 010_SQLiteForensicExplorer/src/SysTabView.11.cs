@@ -263,8 +263,8 @@ namespace SQLiteForensicExplorer
 
 
         /// <summary>
-        /// Shows a modal warning box and blocks until the user closes it. Failures are logged and
-        /// not thrown back to the caller.
+        /// Shows a modal warning box on the UI thread, also when a worker calls it, and blocks
+        /// until the user closes it. Failures are logged and not thrown back to the caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ShowMessage(string message)
@@ -272,6 +272,11 @@ namespace SQLiteForensicExplorer
             SysWarningBox obj = null;
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke((MethodInvoker)delegate { ShowMessage(message); });
+                    return;
+                }
                 obj = new SysWarningBox(false);
                 obj.lblMessage.Text = message;
                 obj.ShowDialog();
@@ -279,6 +284,11 @@ namespace SQLiteForensicExplorer
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("SysTabView", "ShowMessage", ex);
+            }
+            finally
+            {
+                if (obj != null)
+                    obj.Dispose();
             }
         }
 

@@ -237,10 +237,7 @@ namespace SQLiteForensicExplorer
                 this.m_objManager.UpdateExportProgress(parameters);
                 this.m_objManager.CommitWriterObject(((Table) this.m_objViewDTO.m_objSysTreeViewDTO.m_objTable).m_ObjTableID);
                 string str = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
-                SysWarningBox box = new SysWarningBox(false) {
-                    lblMessage = { Text = str }
-                };
-                box.ShowDialog();
+                ShowMessage(str);
             }
         }
 

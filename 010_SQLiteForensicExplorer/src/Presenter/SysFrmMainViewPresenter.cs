@@ -326,8 +326,8 @@ namespace SQLiteForensicExplorer.Presenter
             m_objViewDTO.m_objExportViewDTO.m_ExportParams.m_intExportPercent = 0;
             m_objViewDTO.m_objExportViewDTO.m_ExportParams.m_intExportPercent = 0;
             m_objViewDTO.m_objExportViewDTO.m_ExportParams.m_strDestPath = string.Empty;
-            ExportProgressView myForm = (ExportProgressView)p_obj;
-            myForm.ShowDialog();
+            using (ExportProgressView myForm = (ExportProgressView)p_obj)
+                myForm.ShowDialog();
         }
 
         internal void ShowMessage(string message)
@@ -342,6 +342,11 @@ namespace SQLiteForensicExplorer.Presenter
             catch (Exception ex)
             {
                 LogClass.Instance.LogError(Constants.MODULE_SysFrmMainViewPresenter, "ShowMessage", ex);
+            }
+            finally
+            {
+                if (objSysWarningBox != null)
+                    objSysWarningBox.Dispose();
             }
         }
 
