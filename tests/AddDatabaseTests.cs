@@ -66,7 +66,8 @@ namespace SQLiteForensicExplorer.Tests
         {
             using (SysFrmMainView l_objWindow = ShowMainWindow())
             {
-                new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB("case-" + Guid.NewGuid().ToString("N"), "");
+                string l_strCase = "case-" + Guid.NewGuid().ToString("N");
+                new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB(l_strCase, "");
                 // The dialog is filled in as it shows; the main window then scans the database while the scan window shows.
                 SysFrmAddFileView l_objDialog = null;
                 EventHandler l_objFill = (sender, e) =>
@@ -86,6 +87,21 @@ namespace SQLiteForensicExplorer.Tests
                 Assert.True(new SysAddFileViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmAddFileView(m_objViewDTO, m_objNavigator)).IsFileRead(m_strDb));
                 StatusInfo l_objStatus = NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(m_objManager.m_objCommon.CurrentFileID);
                 Assert.Equal("4096", l_objStatus.m_objDataBaseInfo.Page_Size);
+
+                // Another case starts from an empty tree; the first, opened again, shows its database alone, with its Journal node.
+                new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB("other-" + Guid.NewGuid().ToString("N"), "");
+                Assert.Empty(Tree());
+                using (var l_objOpenView = new SysFrmOpenCaseView(m_objViewDTO, m_objNavigator, m_objManager))
+                {
+                    l_objOpenView.Show();
+                    var l_objOpen = new SysFrmOpenCasePresenter(m_objViewDTO, m_objNavigator, l_objOpenView);
+                    l_objOpen.GetAllCases();
+                    l_objOpen.GetFiles(l_objOpenView.dgvCaseDetails.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["CaseName"].Value) == l_strCase));
+                    l_objOpenView.OpenCase();
+                    Application.DoEvents();
+                }
+                Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer", "shop;Tables;orders", "shop;Journal", "shop;Journal;orders", "shop;Deleted Records" },
+                    Tree().Select(p => System.Text.RegularExpressions.Regex.Replace(p, " \\(\\d+\\)$", "")));
             }
         }
 

@@ -27,6 +27,8 @@ namespace SQLiteForensicExplorer.Tests
             TestDatabase.Run(l_strDb, p_strSql);
             var l_objDialog = new SysFrmAddFileView(m_objViewDTO, m_objNavigator);
             l_objDialog.txtFileName.Text = l_strDb;
+            if (File.Exists(l_strDb + "-journal"))
+                l_objDialog.txtJournalFileName.Text = l_strDb + "-journal";
             l_objDialog.chkIndex.Checked = true;
             TestDatabase.Click(l_objDialog, "btnOK_Click");
             m_objManager.SetReader(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
@@ -49,8 +51,9 @@ namespace SQLiteForensicExplorer.Tests
             {
                 l_objWindow.Show();
                 new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB("case-" + Guid.NewGuid().ToString("N"), "");
-                AddIndexed("shop", "CREATE TABLE customer(id INTEGER PRIMARY KEY, name TEXT); CREATE TABLE orders(id INTEGER PRIMARY KEY, item TEXT);"
-                    + "INSERT INTO customer VALUES(1,'alice green'); INSERT INTO customer VALUES(2,'bob'); INSERT INTO orders VALUES(1,'green apple');");
+                // The orders row with "green" is left only in the journal, which lists it once, under its own table.
+                AddIndexed("shop", "PRAGMA journal_mode=PERSIST; CREATE TABLE customer(id INTEGER PRIMARY KEY, name TEXT); CREATE TABLE orders(id INTEGER PRIMARY KEY, item TEXT);"
+                    + "INSERT INTO customer VALUES(1,'alice green'); INSERT INTO customer VALUES(2,'bob'); INSERT INTO orders VALUES(1,'green apple'); UPDATE orders SET item='brown apple';");
                 AddIndexed("notes", "CREATE TABLE note(id INTEGER PRIMARY KEY, body TEXT); INSERT INTO note VALUES(1,'buy green tea'); INSERT INTO note VALUES(2,'call bob');");
 
                 Assert.Equal(new[] { "notes.db/note", "shop.db/customer", "shop.db/orders" }, Search(l_objWindow, "green"));

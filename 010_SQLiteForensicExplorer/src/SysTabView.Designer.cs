@@ -71,7 +71,8 @@ namespace SQLiteForensicExplorer
             int l_intCount = QueryTabControl.Tabs.Count;
             try
             {
-
+                // Closing a tab selects another, which would run that tab's query.
+                QueryTabControl.SelectedTabChanged -= QueryTabControl_SelectedTabChanged;
                 for (int i = l_intCount - 1; i >= 0; i--)
                 {
                     if (i == 0)
@@ -100,6 +101,10 @@ namespace SQLiteForensicExplorer
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("SysTabView", "ClearAllTabs", ex);
+            }
+            finally
+            {
+                QueryTabControl.SelectedTabChanged += QueryTabControl_SelectedTabChanged;
             }
 
         }

@@ -20,6 +20,11 @@ namespace SQLiteReader
         private List<string> m_objJournalTablesList;
         private Dictionary<string, DatabaseTable> m_objUpdatedJournalList;
         private Dictionary<FileItems.TableID, DatabaseTable> m_objSqliteTableList;
+        /// <summary>
+        /// True while the journal is scanned: the records it raises then are read again, with their
+        /// table's column names, when the journal table's records are read.
+        /// </summary>
+        private bool m_blIsScanning;
         #endregion
 
         #region Events and Delegates
@@ -136,7 +141,15 @@ namespace SQLiteReader
 
         public void scanJournal(ScanParams p_scanParams)
         {
-            m_objJournalReader.Scan(p_scanParams);
+            m_blIsScanning = true;
+            try
+            {
+                m_objJournalReader.Scan(p_scanParams);
+            }
+            finally
+            {
+                m_blIsScanning = false;
+            }
         }
 
         public void getTableRecords(FileItems.Table p_objTable, RecordParams p_ObjRecordParams)
@@ -150,18 +163,16 @@ namespace SQLiteReader
             DatabaseTable objReportTable = null;
             try
             {
-                // The table ID is rewritten to the original's before it becomes the map key, so
-                // records can later be matched by it.
+                // The journal table keeps its own table ID, which becomes the map key, so its
+                // records can later be matched by it; it takes the original's name and columns.
                 objJournalTable = (SQLiteJournalTable)p_objTable;
                 int intpageNo = objJournalTable.m_iTablePageNo;
                 // Null when no original table owns the page; the next line then throws and only a
                 // log entry is left.
                 objReportTable = GetOriginalTable(intpageNo);
-                // Only the first journal table for an original table is renamed and reported;
-                // later ones keep their own journal ID.
+                // Only the first journal table for an original table is renamed and reported.
                 if (!m_objJournalTablesList.Contains(objReportTable.m_ObjTableID.m_strTableID))
                 {
-                    objJournalTable.m_ObjTableID.m_strTableID = objReportTable.m_ObjTableID.m_strTableID;
                     objJournalTable.m_strTableName = objReportTable.m_strTableName;
                     objJournalTable.ColumnList = objReportTable.ColumnList;
                     m_objJournalTablesList.Add(objReportTable.m_ObjTableID.m_strTableID);
@@ -171,8 +182,6 @@ namespace SQLiteReader
                     }
                 }
 
-                // Add throws on a key already present, which is logged, so a second page of an
-                // already-reported table is not mapped again.
                 m_objTableMap.Add(objJournalTable.m_ObjTableID.m_strTableID, objReportTable);
             }
             catch (System.Exception ex)
@@ -237,13 +246,14 @@ namespace SQLiteReader
             DatabaseTable objDatabaseTable = null;
             try
             {
+                if (m_blIsScanning)
+                    return;
                 Record p_objRecord1 = (Record)p_objRecord;
-                // A record whose table was never mapped keeps its journal table ID and unnamed
-                // columns, but is still raised.
+                // A record keeps its journal table ID; one whose table was never mapped keeps its
+                // unnamed columns, but is still raised.
                 m_objTableMap.TryGetValue(p_objRecord1.m_objRecordID.m_ObjTableID.m_strTableID, out objDatabaseTable);
                 if (objDatabaseTable != null)
                 {
-                    p_objRecord1.m_objRecordID.m_ObjTableID.m_strTableID = objDatabaseTable.m_ObjTableID.m_strTableID;
                     SetColumnNames(objDatabaseTable, ref p_objRecord1);
                 }
                 // Every journal record is marked as a free-list record, whether mapped or not.
@@ -269,6 +279,9 @@ namespace SQLiteReader
                 for (int f_loopCounter = 0; f_loopCounter < f_objTable.ColumnList.Count; f_loopCounter++)
                 {
                     f_record.m_ColumnList[f_loopCounter].m_strColumnName = f_objTable.ColumnList[f_loopCounter].ToString();
+                    // A NULL in the integer-primary-key column stands for the cell's rowid.
+                    if (f_record.m_ColumnList[f_loopCounter].m_strColumnName == f_objTable.PrimaryKey_Clmn_name && f_record.m_ColumnList[f_loopCounter].m_strColumnValue == "<Null>")
+                        f_record.m_ColumnList[f_loopCounter].m_strColumnValue = ((SQLiteJournalRecord)f_record).m_rowId.ToString();
                 }
             }
         }

@@ -993,5 +993,19 @@ namespace SQLiteForensicExplorer.Model
             }
             return blnRetVal;
         }
+
+        /// <summary>
+        /// The journal scanned with a database in this session, which is registered with the same
+        /// reader; empty when there is none.
+        /// </summary>
+        internal string GetJournalFilePath(string p_strFilePath)
+        {
+            IDatabaseReader l_objReader;
+            if (m_objReaderDict.TryGetValue(p_strFilePath, out l_objReader))
+                foreach (KeyValuePair<String, IDatabaseReader> l_objItem in m_objReaderDict)
+                    if (l_objItem.Value == l_objReader && l_objItem.Key != p_strFilePath)
+                        return l_objItem.Key;
+            return string.Empty;
+        }
     }
 }

@@ -2416,6 +2416,11 @@ namespace SQLiteForensicExplorer.Presenter
 
         }
 
+        internal string GetJournalFilePath(string p_strFilePath)
+        {
+            return m_objReadingManager.GetJournalFilePath(p_strFilePath);
+        }
+
         internal void removeReader(string p_strFilePath)
         {
             List<string> lstKeys = new List<string>();

@@ -76,6 +76,9 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 // A failure is only logged and the caller is not told, so it may go on to open the
                 // tree view for a case that was never stored.
+                SysTreeView l_objTreeView = m_objNavigator.GetViewObject(Enumerators.ViewNames.SysTreeView) as SysTreeView;
+                if (l_objTreeView != null)
+                    l_objTreeView.m_objSysTreeViewPresenter.ClearCase();
                 this.m_objManager.AddCaseInfoToStorage(p_strCaseName, p_strCaseDirectory);
             }
             catch (Exception ex)

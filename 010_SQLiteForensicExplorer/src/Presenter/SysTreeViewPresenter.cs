@@ -674,6 +674,25 @@ namespace SQLiteForensicExplorer.Presenter
             }
         }
 
+        /// <summary>
+        /// Before another case is created or opened: empties the tree and forgets the databases
+        /// and the search indexes of the case shown, so that the new case shows its own only.
+        /// </summary>
+        internal void ClearCase()
+        {
+            try
+            {
+                m_objSysTreeView.TreeOfNodes.Nodes.Clear();
+                m_objJournalNode = null;
+                m_objManager.m_objSrcFileInfoDict.Clear();
+                m_objViewDTO.m_objCaseInfo.m_indexDirList.Clear();
+            }
+            catch (Exception ex)
+            {
+                LogClass.Instance.LogError("SysTreeViewPresenter", "ClearCase", ex);
+            }
+        }
+
         internal void NavigateToAddFileView()
         {
             m_objNavigator.NavigateTo(ViewNames.SysFrmAddFile, m_objManager, m_objViewDTO);

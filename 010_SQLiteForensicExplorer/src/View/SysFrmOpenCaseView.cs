@@ -14,12 +14,14 @@ namespace SQLiteForensicExplorer.View
         private readonly ViewDTO m_objViewDTO = null;
         private readonly Manager m_objManager = null;
         private readonly SysFrmOpenCasePresenter m_objPresenter = null;
+        private readonly Navigator m_objNavigator = null;
 
         public SysFrmOpenCaseView(ViewDTO p_objViewDTO, Navigator p_objNavigator, Manager p_objManager)
         {
             InitializeComponent();
             m_objViewDTO = p_objViewDTO;
             m_objManager = p_objManager;
+            m_objNavigator = p_objNavigator;
             m_objPresenter = new SysFrmOpenCasePresenter(p_objViewDTO, p_objNavigator, this);
         }
 
@@ -63,6 +65,9 @@ namespace SQLiteForensicExplorer.View
             try
             {
                 m_objManager.CloseQueryTabs();
+                SysTreeView l_objTreeView = m_objNavigator.GetViewObject(Common.Enumerators.ViewNames.SysTreeView) as SysTreeView;
+                if (l_objTreeView != null)
+                    l_objTreeView.m_objSysTreeViewPresenter.ClearCase();
                 m_objManager.m_objStorageManager.CreateCaseWiseDBFiles(m_objViewDTO.m_objOpenCaseViewDTO.m_strCaseDirectory);
                 m_objViewDTO.m_objCaseInfo.m_strCaseDirectory = m_objViewDTO.m_objOpenCaseViewDTO.m_strCaseDirectory;
                 m_objViewDTO.m_objOpenCaseViewDTO.m_FileList.Clear();
@@ -74,6 +79,9 @@ namespace SQLiteForensicExplorer.View
                     string l_strMD5 = Convert.ToString(l_objRow.Cells["MD5Value"].Value);
                     m_objViewDTO.m_objOpenCaseViewDTO.m_FileList.Add(l_objFileInfo.m_strFilePath);
                     m_objManager.AddSourceFileInfoInDict(l_objFileInfo.m_strFileID, l_objFileInfo.m_strFilePath);
+                    // The database's node gets its Journal node when a journal was scanned with it.
+                    m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType = Common.Enumerators.ReaderType.SQLITE;
+                    m_objViewDTO.m_objSysAddFileViewDTO.m_strJournalFileName = m_objManager.GetJournalFilePath(l_objFileInfo.m_strFilePath);
                     m_objManager.SetCurrentFilePath(l_objFileInfo, l_strMD5);
                     m_objManager.SetTableObjDataSet(m_objManager.GetTables(l_strMD5));
                     string l_strIndexDir = Path.Combine(Path.Combine(m_objManager.m_objStorageManager.m_strCasePath, l_strMD5), "Index");
