@@ -277,15 +277,33 @@ namespace SQLiteForensicExplorer.Tests
         [Fact]
         public void TheTabularTabExportsItsTableToCsvAndPdf()
         {
-            using (ShowMainWindow())
+            using (SysFrmMainView l_objWindow = ShowMainWindow())
             {
                 SysTreeView l_objTree;
                 SysTabView l_objTabs = OpenAndSelect(n => n.Nodes[0].Nodes[0], out l_objTree);
                 ClickTab(l_objTabs, l_objTabs.TabularTabItem);
                 WaitFor(() => l_objTabs.sysDotNetBarDataGridView1.RowCount == 2);
+                DataGridView l_objGrid = l_objTabs.sysDotNetBarDataGridView1;
+                System.Reflection.MethodInfo l_objRaise = typeof(DataGridView).GetMethod("OnCellClick", c_Private);
+
+                // A row clicked shows its values in the record panel.
+                l_objGrid.CurrentCell = l_objGrid.Rows[1].Cells[l_objGrid.Columns["name"].Index];
+                typeof(Control).GetMethod("OnClick", c_Private).Invoke(l_objGrid, new object[] { EventArgs.Empty });
+                Application.DoEvents();
+                System.Data.DataTable l_objShown = (System.Data.DataTable)l_objWindow.recordView1.dataGridViewOfRecords.DataSource;
+                Assert.Equal(new[] { "id=3", "name=Carol" }, l_objShown.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + "=" + r[1]).ToArray());
+
+                // Both rows ticked and the first unticked again, as clicks on the tick column do: only the second exports.
                 string l_strFolder = TestDatabase.NewFolder();
-                // As ContextExport leaves the DTO, with the select-all box ticked.
                 m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+                foreach (int l_iRow in new[] { 0, 1, 0 })
+                    l_objRaise.Invoke(l_objGrid, new object[] { new DataGridViewCellEventArgs(0, l_iRow) });
+                m_objViewDTO.m_objExportViewDTO.m_objExportType = ExportType.CSV;
+                l_objTabs.ExportActiveRecords();
+                Assert.Equal(new[] { "id,name", "3,Carol" }, File.ReadAllLines(Path.Combine(l_strFolder, "customer.csv")));
+
+                // As ContextExport leaves the DTO, with the select-all box ticked.
+                m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder = TestDatabase.NewFolder();
                 l_objTabs.chBoxTabuler.Checked = true;
                 foreach (ExportType l_objType in new[] { ExportType.CSV, ExportType.PDF })
                 {

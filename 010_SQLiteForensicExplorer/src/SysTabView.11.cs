@@ -145,10 +145,10 @@ namespace SQLiteForensicExplorer
             {
                 if (e.ColumnIndex == 0 && e.RowIndex >= 0)
                 {
-                    if (sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null || !(bool)sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
+                    // The grid's own click handler has toggled the box already; the record list
+                    // follows the box.
+                    if (Convert.ToBoolean(sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
                     {
-                        sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = true;
-
                         iColumns = sysDotNetBarDataGridView1.Columns.Count;
 
                         item = (RecordLengInfo)sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[iColumns - 1].Value;
@@ -168,7 +168,6 @@ namespace SQLiteForensicExplorer
                         iColumns = sysDotNetBarDataGridView1.Columns.Count;
                         item = (RecordLengInfo)sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[iColumns - 1].Value;
                         row = item.m_objSQLiteRecord;
-                        sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
                         chBoxTabuler.Checked = false;
                         m_objViewDTO.m_objRecordList.m_objRecordList.Remove(row);
                     }

@@ -214,6 +214,7 @@ namespace SQLiteForensicExplorer
             this.sysDotNetBarDataGridView1.Dock = DockStyle.Fill;
             this.sysDotNetBarDataGridView1.Name = "sysDotNetBarDataGridView1";
             this.sysDotNetBarDataGridView1.CellClick += new DataGridViewCellEventHandler(this.sysDotNetBarDataGridView1_CellClick);
+            this.sysDotNetBarDataGridView1.Click += new System.EventHandler(this.dataGridViewForTabuler_Click);
             this.sysPageNavigatorTabularView.Dock = DockStyle.Fill;
             this.sysPageNavigatorTabularView.Name = "sysPageNavigatorTabularView";
             // 

@@ -181,6 +181,8 @@ namespace SQLiteForensicExplorer
                 this.m_objManager.OnExecuteQueryOnKeyPress += new Manager.ExecuteQueryOnKeyPress(this.m_objManager_OnExecuteQueryOnKeyPress);
                 this.m_objManager.OnClearQueryTabs += new Manager.ClearQueryTabs(this.m_objManager_OnClearQueryTabs);
                 this.m_objManager.onUpdatePageNavigatorCount += new Manager.UpdatePageNavigatorCount(this.m_objManager_onUpdatePageNavigatorCount);
+                // A record chosen in a grid shows in the record panel, as one chosen in the deleted tab's tree does.
+                this.OnSelectedRecordInfo += new SelectedRecordInfo(this.m_objManager.RecordHexView);
             }
             catch (Exception exception)
             {

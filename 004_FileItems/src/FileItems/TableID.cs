@@ -49,5 +49,25 @@ namespace FileItems
             m_objFileID = new FileID(p_ObjTableID.m_objFileID);
             m_strTableID = p_ObjTableID.m_strTableID;
         }
+
+        /// <summary>
+        /// Compares the object with provided Object: a copy made by the copy constructor equals
+        /// its source, so a record's table id finds what is kept under its table's id.
+        /// </summary>
+        /// <param name="obj">object to be compared with</param>
+        /// <returns>True when both name the same table of the same file, else false</returns>
+        public override bool Equals(object obj)
+        {
+            TableID objTableID = obj as TableID;
+            return objTableID != null && string.Equals(objTableID.m_strTableID, m_strTableID) && Equals(objTableID.m_objFileID, m_objFileID);
+        }
+
+        /// <summary>
+        /// Hash code that agrees with Equals: ids that are equal have the same table id string.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return m_strTableID == null ? 0 : m_strTableID.GetHashCode();
+        }
     }
 }
