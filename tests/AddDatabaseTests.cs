@@ -389,7 +389,10 @@ namespace SQLiteForensicExplorer.Tests
             using (SysFrmMainView l_objWindow = ShowMainWindow())
             {
                 SysTreeView l_objTree;
-                SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
+                // The customer table's records read in the Tabular tab give the counts stored for it.
+                SysTabView l_objTabs = OpenAndSelect(n => n.Nodes[0].Nodes[0], out l_objTree);
+                ClickTab(l_objTabs, l_objTabs.TabularTabItem);
+                WaitFor(() => l_objTabs.sysDotNetBarDataGridView1.RowCount == 2);
                 TestDatabase.Click(l_objWindow, "mnuOverview_Click");
                 SysHomeOverView l_objOverview = (SysHomeOverView)m_objNavigator.GetViewObject(ViewNames.SysHomeOverView);
                 var l_objDatabases = ((AdvTree)typeof(SysHomeOverView).GetField("treeOfDBOverview", c_Private).GetValue(l_objOverview)).Nodes.Cast<Node>().ToArray();
@@ -402,7 +405,7 @@ namespace SQLiteForensicExplorer.Tests
                 l_objTabs.ExportHomeStatisticsRecords();
                 string[] l_arrLines = File.ReadAllLines(Directory.GetFiles(l_strFolder).Single());
                 Assert.Equal("Table_Name,DeletedCount,RecordCount,Secured_Deleted_Count", l_arrLines[0]);
-                Assert.Contains(l_arrLines, l => l.StartsWith("customer,"));
+                Assert.Contains("customer,0,2,0", l_arrLines);
             }
         }
 

@@ -77,8 +77,9 @@ namespace SQLiteForensicExplorer.Tests
             {
                 var l_objGrid = new SysDataGridSQLite.SysDataGridSQLite { Dock = DockStyle.Fill };
                 l_objForm.Controls.Add(l_objGrid);
-                l_objGrid.PrimaryGrid.Columns.Add(new GridColumn("name") { DataType = typeof(string), ColumnSortMode = ColumnSortMode.Single });
-                l_objGrid.PrimaryGrid.Columns.Add(new GridColumn("age") { DataType = typeof(long), ColumnSortMode = ColumnSortMode.Single });
+                // As the SQL editor tab adds them, with no sort mode set: a header click sorts.
+                l_objGrid.PrimaryGrid.Columns.Add(new GridColumn("name") { DataType = typeof(string) });
+                l_objGrid.PrimaryGrid.Columns.Add(new GridColumn("age") { DataType = typeof(long) });
                 // Rows are filled the way the SQL editor tab fills them.
                 l_objGrid.event_LoadVirtulRow_Gridview += (sender, e) =>
                 {

@@ -32,6 +32,16 @@ namespace AxWMPLib
         public void BeginInit() { }
         public void EndInit() { }
 
+        /// <summary>
+        /// As the ActiveX control is activated in place when it is first shown, it takes the focus,
+        /// so its Enter handlers run and a URL set there shows at once.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            BeginInvoke((MethodInvoker)delegate { Focus(); });
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

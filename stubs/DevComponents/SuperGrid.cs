@@ -292,7 +292,8 @@ namespace DevComponents.DotNetBar.SuperGrid
         public int ColumnIndex { get { return m_objViewColumn.Index; } }
         public Type DataType { get; set; }
         public bool FilterAutoScan { get; set; }
-        public ColumnSortMode ColumnSortMode { get; set; }
+        /// <summary> A header click sorts the column unless its caller sets None. </summary>
+        public ColumnSortMode ColumnSortMode { get; set; } = ColumnSortMode.Single;
         public Type EditorType { get; set; }
         public FilterEditType FilterEditType { get; set; }
         public object FilterValue { get; set; }

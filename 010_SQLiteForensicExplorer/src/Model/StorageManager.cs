@@ -639,9 +639,9 @@ namespace SQLiteForensicExplorer.Model
 
             try
             {
-                // The MD5 is ignored, and a null MD5 makes the lookup resolve to the case
-                // database. Updates therefore always target the case database.
-                dbFilePath = GetDatabaseFilePath(null, p_CaseID, blnIsDuplicateTable);
+                // As for DeleteRecords: an empty MD5 targets the case database, otherwise the
+                // file's own database.
+                dbFilePath = GetDatabaseFilePath(pFileMD5, p_CaseID, blnIsDuplicateTable);
                 m_objStorageBusiness.UpdateRecord(dbFilePath, pTableType, Fields, Data, p_Filter, pOperator);
             }
             catch (System.Exception)

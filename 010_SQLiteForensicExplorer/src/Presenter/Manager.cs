@@ -518,6 +518,15 @@ namespace SQLiteForensicExplorer.Presenter
             DatabaseTable objTable = (DatabaseTable)p_objTable;
             try
             {
+                // The counts stored when the table was found follow those its records gave since.
+                Filter objTableIDFilter = new Filter();
+                objTableIDFilter.FieldName = "TableID";
+                objTableIDFilter.Value = objTable.m_ObjTableID.m_strTableID;
+                objTableIDFilter.Operator = Operator.Equals;
+                m_objStorageManager.Update(m_objCommon.CurrentFileID, m_objCommon.CurrentCaseID, TableType.TablesItemsInfoLLevel,
+                    new string[] { "RecordCount", "DeletedCount", "Secured_Deleted_Count" },
+                    new string[] { objTable.m_uiNo_of_TotalRecords.ToString(), objTable.m_uiNO_of_DeletedRecords.ToString(), objTable.m_uiNO_of_SecuredDelRecords.ToString() },
+                    new Filter[] { objTableIDFilter }, Forensic.StorageFramework.Logical_Operator.And);
                 switch (m_RecordContext)
                 {
                     case RecordContext.Tabuler:
@@ -1907,7 +1916,7 @@ namespace SQLiteForensicExplorer.Presenter
                 objFilter.Operator = Operator.Equals;
 
                 Filter[] fs = { objFilter };
-                m_objStorageManager.Update(m_objCommon.CurrentFileID, m_objCommon.CurrentCaseID,
+                m_objStorageManager.Update(null, m_objCommon.CurrentCaseID,
                                            TableType.SourceFiles, strCoumnNames, strValues, fs,Forensic.StorageFramework.Logical_Operator.Or);
             }
             catch (Exception exception)
