@@ -83,7 +83,7 @@ namespace SQLiteForensicExplorer.Tests
                 Application.Idle -= l_objFill;
                 Assert.True(l_objDialog.IsDisposed);
 
-                Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer (0)", "shop;Tables;orders (0)", "shop;Journal", "shop;Journal;orders (2)", "shop;Deleted Records" }, Tree());
+                Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer (0)", "shop;Tables;orders (0)", "shop;Journal", "shop;Journal;orders (1)", "shop;Deleted Records" }, Tree());
                 Assert.True(new SysAddFileViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmAddFileView(m_objViewDTO, m_objNavigator)).IsFileRead(m_strDb));
                 StatusInfo l_objStatus = NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(m_objManager.m_objCommon.CurrentFileID);
                 Assert.Equal("4096", l_objStatus.m_objDataBaseInfo.Page_Size);
@@ -539,7 +539,7 @@ namespace SQLiteForensicExplorer.Tests
 
                 new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).initReading(m_objViewDTO.m_objSysAddFileViewDTO.m_strFileName);
 
-                Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;Table1 (2)", "shop;Deleted Records" }, Tree());
+                Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;Table1 (1)", "shop;Deleted Records" }, Tree());
             }
         }
     }

@@ -645,7 +645,6 @@ namespace SQLite_JournalFileReader
                     {
                         objPageParams.m_PageNo = Convert.ToInt32(iPageNo);
                         objSQLiteJournalRecord.readRecord(objPageParams);
-                        objTbl.m_uiNo_of_TotalRecords = objTbl.m_uiNo_of_TotalRecords + 1;
                         objSQLiteJournalRecord.m_iRecordStartOffset = iStartOffset1 + iStartOffset;
                         objSQLiteJournalRecord.m_iRecordEndOffset = objPageParams.m_intRecordEndIndex;
                         objSQLiteJournalRecord.m_RecordType = FileItems.RECORD_TYPE.TABLE_RECORD;
