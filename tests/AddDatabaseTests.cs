@@ -17,9 +17,9 @@ namespace SQLiteForensicExplorer.Tests
     /// </summary>
     public class AddDatabaseTests
     {
-        private readonly Manager m_objManager = TestDatabase.FreshManager();
-        private readonly ViewDTO m_objViewDTO = new ViewDTO();
-        private readonly Navigator m_objNavigator = new Navigator();
+        private Manager m_objManager = TestDatabase.FreshManager();
+        private ViewDTO m_objViewDTO = new ViewDTO();
+        private Navigator m_objNavigator = new Navigator();
         private readonly string m_strDb = Path.Combine(TestDatabase.NewFolder(), "shop.db");
 
         public AddDatabaseTests()
@@ -61,27 +61,56 @@ namespace SQLiteForensicExplorer.Tests
             return l_objWindow;
         }
 
+        /// <summary>
+        /// Creates a case and adds the test database to it through the main window's menu. The
+        /// dialog is filled in as it shows; the main window then scans the database while the
+        /// scan window shows, which is closed after 30 seconds so that a scan that never ends
+        /// fails the test instead of hanging it.
+        /// </summary>
+        private SysFrmAddFileView AddToNewCase(SysFrmMainView p_objWindow, string p_strCase, string p_strJournal)
+        {
+            new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB(p_strCase, "");
+            SysFrmAddFileView l_objDialog = null;
+            EventHandler l_objFill = (sender, e) =>
+            {
+                if (l_objDialog != null || (l_objDialog = Application.OpenForms.OfType<SysFrmAddFileView>().FirstOrDefault()) == null)
+                    return;
+                l_objDialog.txtFileName.Text = m_strDb;
+                l_objDialog.txtJournalFileName.Text = p_strJournal;
+                TestDatabase.Click(l_objDialog, "btnOK_Click");
+            };
+            using (Timer l_objGuard = new Timer { Interval = 30000 })
+            {
+                l_objGuard.Tick += (sender, e) => Application.OpenForms.OfType<SysScanProgressView>().ToList().ForEach(f => f.Close());
+                l_objGuard.Start();
+                Application.Idle += l_objFill;
+                TestDatabase.Click(p_objWindow, "mnuAddFileToCase_Click");
+                Application.Idle -= l_objFill;
+            }
+            return l_objDialog;
+        }
+
+        /// <summary> Opens a stored case as Case > Open Case does. </summary>
+        private void OpenCase(string p_strCase)
+        {
+            using (var l_objOpenView = new SysFrmOpenCaseView(m_objViewDTO, m_objNavigator, m_objManager))
+            {
+                l_objOpenView.Show();
+                var l_objOpen = new SysFrmOpenCasePresenter(m_objViewDTO, m_objNavigator, l_objOpenView);
+                l_objOpen.GetAllCases();
+                l_objOpen.GetFiles(l_objOpenView.dgvCaseDetails.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["CaseName"].Value) == p_strCase));
+                l_objOpenView.OpenCase();
+                Application.DoEvents();
+            }
+        }
+
         [Fact]
         public void ADatabaseWithItsJournalIsAddedToTheOpenCaseAndScanned()
         {
             using (SysFrmMainView l_objWindow = ShowMainWindow())
             {
                 string l_strCase = "case-" + Guid.NewGuid().ToString("N");
-                new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB(l_strCase, "");
-                // The dialog is filled in as it shows; the main window then scans the database while the scan window shows.
-                SysFrmAddFileView l_objDialog = null;
-                EventHandler l_objFill = (sender, e) =>
-                {
-                    if (l_objDialog != null || (l_objDialog = Application.OpenForms.OfType<SysFrmAddFileView>().FirstOrDefault()) == null)
-                        return;
-                    l_objDialog.txtFileName.Text = m_strDb;
-                    l_objDialog.txtJournalFileName.Text = m_strDb + "-journal";
-                    TestDatabase.Click(l_objDialog, "btnOK_Click");
-                };
-                Application.Idle += l_objFill;
-                TestDatabase.Click(l_objWindow, "mnuAddFileToCase_Click");
-                Application.Idle -= l_objFill;
-                Assert.True(l_objDialog.IsDisposed);
+                Assert.True(AddToNewCase(l_objWindow, l_strCase, m_strDb + "-journal").IsDisposed);
 
                 Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer (0)", "shop;Tables;orders (0)", "shop;Journal", "shop;Journal;orders (1)", "shop;Deleted Records" }, Tree());
                 Assert.True(new SysAddFileViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmAddFileView(m_objViewDTO, m_objNavigator)).IsFileRead(m_strDb));
@@ -91,17 +120,49 @@ namespace SQLiteForensicExplorer.Tests
                 // Another case starts from an empty tree; the first, opened again, shows its database alone, with its Journal node.
                 new SysFrmCreateCaseViewPresenter(m_objViewDTO, m_objNavigator, m_objManager).InitializeCaseDB("other-" + Guid.NewGuid().ToString("N"), "");
                 Assert.Empty(Tree());
-                using (var l_objOpenView = new SysFrmOpenCaseView(m_objViewDTO, m_objNavigator, m_objManager))
-                {
-                    l_objOpenView.Show();
-                    var l_objOpen = new SysFrmOpenCasePresenter(m_objViewDTO, m_objNavigator, l_objOpenView);
-                    l_objOpen.GetAllCases();
-                    l_objOpen.GetFiles(l_objOpenView.dgvCaseDetails.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["CaseName"].Value) == l_strCase));
-                    l_objOpenView.OpenCase();
-                    Application.DoEvents();
-                }
+                OpenCase(l_strCase);
                 Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer", "shop;Tables;orders", "shop;Journal", "shop;Journal;orders", "shop;Deleted Records" },
                     Tree().Select(p => System.Text.RegularExpressions.Regex.Replace(p, " \\(\\d+\\)$", "")));
+            }
+        }
+
+        [Fact]
+        public void ACaseOpenedInALaterRunReadsItsDatabaseThroughANewReader()
+        {
+            string l_strCase = "case-" + Guid.NewGuid().ToString("N");
+            using (SysFrmMainView l_objWindow = ShowMainWindow())
+                AddToNewCase(l_objWindow, l_strCase, m_strDb + "-journal");
+
+            // A later run: a new Manager with no reader, new windows, and no node status kept.
+            m_objManager = TestDatabase.FreshManager();
+            typeof(NodeStatusInfo).GetField("m_objNodeStatusInfo", c_Private | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            m_objViewDTO = new ViewDTO();
+            m_objNavigator = new Navigator();
+            using (ShowMainWindow())
+            {
+                OpenCase(l_strCase);
+                // The journal, not scanned in this run, shows none of its tables.
+                Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer (0)", "shop;Tables;orders (0)", "shop;Deleted Records" }, Tree());
+                Assert.Equal("4096", NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(m_objManager.m_objCommon.CurrentFileID).m_objDataBaseInfo.Page_Size);
+
+                SysTreeView l_objTree = (SysTreeView)m_objNavigator.GetViewObject(ViewNames.SysTreeView);
+                SysTabView l_objTabs = (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
+                ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]);
+                ClickTab(l_objTabs, l_objTabs.TabularTabItem);
+                WaitFor(() => l_objTabs.sysDotNetBarDataGridView1.RowCount == 2);
+                DataGridView l_objGrid = l_objTabs.sysDotNetBarDataGridView1;
+                Assert.Equal(new[] { "Alice", "Carol" }, Enumerable.Range(0, l_objGrid.RowCount).Select(r => Convert.ToString(l_objGrid.Rows[r].Cells[l_objGrid.Columns["name"].Index].Value)).ToArray());
+            }
+        }
+
+        [Fact]
+        public void ADatabaseScannedInThisRunIsScannedAgainIntoAnotherCase()
+        {
+            using (SysFrmMainView l_objWindow = ShowMainWindow())
+            {
+                AddToNewCase(l_objWindow, "first-" + Guid.NewGuid().ToString("N"), "");
+                AddToNewCase(l_objWindow, "second-" + Guid.NewGuid().ToString("N"), "");
+                Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer (0)", "shop;Tables;orders (0)", "shop;Deleted Records" }, Tree());
             }
         }
 

@@ -92,8 +92,10 @@ namespace SQLiteForensicExplorer
             {
                 DatabaseTable l_objTable = (DatabaseTable)p_objTable;
                 bool l_blIsJournal = l_objTable.m_objTableType == DatabaseTable.DatabaseTableTypes.JOURNAL_TABLES
-                    && m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType == Common.Enumerators.ReaderType.SQLITE
-                    && m_objSysTreeViewPresenter.m_objJournalNode != null;
+                    && m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType == Common.Enumerators.ReaderType.SQLITE;
+                // A journal's table, stored with a case, whose journal this run has not scanned.
+                if (l_blIsJournal && m_objSysTreeViewPresenter.m_objJournalNode == null)
+                    return;
                 Node l_objParent = l_blIsJournal ? m_objSysTreeViewPresenter.m_objJournalNode : m_objSysTreeViewPresenter.objSubParentNode;
                 NodeInfo l_objParentInfo = (NodeInfo)l_objParent.Tag;
 

@@ -92,8 +92,7 @@ namespace SQLiteForensicExplorer.Model
                 if (!string.IsNullOrEmpty(p_strFilePath))
                 {
                     // setReader changes the shared current reader, so any later call that relies
-                    // on it uses the reader for this path. An unknown path leaves the previous
-                    // reader selected.
+                    // on it uses the reader for this path. An unknown path leaves none selected.
                     setReader(p_strFilePath);
                     l_objPageInfo = m_objReader.getPageInfo(p_objPageInfo);
                 }
@@ -117,20 +116,7 @@ namespace SQLiteForensicExplorer.Model
                     m_strJournalFilePath = "";
 
                 CreateReaderFile(p_ReaderType, p_strFilePath, p_FilePropertyParams);
-                // Handlers are removed before they are added so that calling Scan again with the
-                // same reader instance does not subscribe twice and raise every event twice.
-                // Removing a handler that is not subscribed does nothing.
-                m_objReader.eGetTable -= new IDatabaseFile.TableFound(objSQLiteReader_eGetTable);
-                m_objReader.eRecordFound -= new IDatabaseFile.RecordFound(objSQLiteReader_eGetRecordFound);
-                m_objReader.eScanCompleted -= new Forensic.FileReader.ScanCompleted(objSQLiteReader_eScanCompleted);
-                m_objReader.eScanProgress -= new Forensic.FileReader.ScanProgress(objSQLiteReader_eScanProgress);
-                m_objReader.eTableComplete -= new TableCompletion(m_objReader_eTableComplete);
-
-                m_objReader.eGetTable += new IDatabaseFile.TableFound(objSQLiteReader_eGetTable);
-                m_objReader.eRecordFound += new IDatabaseFile.RecordFound(objSQLiteReader_eGetRecordFound);
-                m_objReader.eScanCompleted += new Forensic.FileReader.ScanCompleted(objSQLiteReader_eScanCompleted);
-                m_objReader.eScanProgress += new Forensic.FileReader.ScanProgress(objSQLiteReader_eScanProgress);
-                m_objReader.eTableComplete += new TableCompletion(m_objReader_eTableComplete);
+                RegisterReaderEvents();
 
                 // Dictionary.Add throws if this path was already scanned, and the catch below then
                 // logs it and skips starting the scan worker. Callers can check CheckScanFileExist
@@ -160,9 +146,54 @@ namespace SQLiteForensicExplorer.Model
             }
         }
 
+        private void RegisterReaderEvents()
+        {
+            // Handlers are removed before they are added so that calling Scan again with the
+            // same reader instance does not subscribe twice and raise every event twice.
+            // Removing a handler that is not subscribed does nothing.
+            m_objReader.eGetTable -= new IDatabaseFile.TableFound(objSQLiteReader_eGetTable);
+            m_objReader.eRecordFound -= new IDatabaseFile.RecordFound(objSQLiteReader_eGetRecordFound);
+            m_objReader.eScanCompleted -= new Forensic.FileReader.ScanCompleted(objSQLiteReader_eScanCompleted);
+            m_objReader.eScanProgress -= new Forensic.FileReader.ScanProgress(objSQLiteReader_eScanProgress);
+            m_objReader.eTableComplete -= new TableCompletion(m_objReader_eTableComplete);
+
+            m_objReader.eGetTable += new IDatabaseFile.TableFound(objSQLiteReader_eGetTable);
+            m_objReader.eRecordFound += new IDatabaseFile.RecordFound(objSQLiteReader_eGetRecordFound);
+            m_objReader.eScanCompleted += new Forensic.FileReader.ScanCompleted(objSQLiteReader_eScanCompleted);
+            m_objReader.eScanProgress += new Forensic.FileReader.ScanProgress(objSQLiteReader_eScanProgress);
+            m_objReader.eTableComplete += new TableCompletion(m_objReader_eTableComplete);
+        }
+
+        /// <summary>
+        /// Gives a database of a case stored in an earlier run its reader, made and registered
+        /// as Scan makes it. The reader learns the file's structure through its own scan, run
+        /// here; the tables that scan raises are dropped, because the case stores them already.
+        /// </summary>
+        internal void OpenReader(string p_strFilePath)
+        {
+            try
+            {
+                m_blIsOpening = true;
+                if (CreateReaderFile(SQLiteForensicExplorer.Common.Enumerators.ReaderType.SQLITE, p_strFilePath, new SQLiteForensicExplorer.Common.FilePropertyParams()))
+                {
+                    RegisterReaderEvents();
+                    m_objReaderDict.Add(p_strFilePath, m_objReader);
+                    m_objReader.Scan(new ScanParams { m_ObjScanType = ScanType.NORMAL, m_strFilePath = p_strFilePath });
+                }
+            }
+            catch (System.Exception ex)
+            {
+                SQLiteForensicExplorer.Common.LogClass.Instance.LogError("ReadingManager", "OpenReader", ex);
+            }
+            finally
+            {
+                m_blIsOpening = false;
+            }
+        }
+
         private void m_objReader_eTableComplete(object p_objTable)
         {
-            if (onTableComplete != null)
+            if (onTableComplete != null && !m_blIsOpening)
             {
                 onTableComplete(p_objTable);
             }
@@ -569,20 +600,22 @@ namespace SQLiteForensicExplorer.Model
 
         /// <summary>
         /// Selects the reader registered for the exact path, compared case-sensitively as a string.
-        /// When no entry matches, the current reader is left unchanged.
+        /// When no entry matches, there is no current reader, so no file is read through another's.
         /// </summary>
         private void setReader(String p_strFilePath)
         {
             try
             {
+                IDatabaseReader l_objReader = null;
                 foreach (KeyValuePair<String, IDatabaseReader> l_valPair in m_objReaderDict)
                 {
                     if (p_strFilePath == l_valPair.Key)
                     {
-                        m_objReader = l_valPair.Value;
+                        l_objReader = l_valPair.Value;
                         break;
                     }
                 }
+                m_objReader = l_objReader;
             }
             catch (Exception ex)
             {
@@ -618,6 +651,7 @@ namespace SQLiteForensicExplorer.Model
 
         private object m_objScanCompletedParams = null;
         private bool m_blIsReadData = false;
+        private bool m_blIsOpening = false;
         private readonly List<DatabaseTable> m_objScannedTables = new List<DatabaseTable>();
 
         private void objWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -669,7 +703,7 @@ namespace SQLiteForensicExplorer.Model
             try
             {
                 // Null tables and records from the reader are dropped and not forwarded.
-                if (p_objTable != null && OnTableFound != null)
+                if (p_objTable != null && OnTableFound != null && !m_blIsOpening)
                 {
                     if (m_blIsReadData)
                         m_objScannedTables.Add((DatabaseTable)p_objTable);

@@ -930,6 +930,8 @@ namespace SQLiteForensicExplorer.Presenter
         {
             try
             {
+                // A file this run scanned already, added to another case, gets a new reader.
+                removeReader(p_strFileName);
                 if (OnStartReadingFile != null)
                     OnStartReadingFile(p_strFileName);
             }
@@ -2428,6 +2430,28 @@ namespace SQLiteForensicExplorer.Presenter
         internal string GetJournalFilePath(string p_strFilePath)
         {
             return m_objReadingManager.GetJournalFilePath(p_strFilePath);
+        }
+
+        /// <summary>
+        /// Gives a database of the opened case that has no reader in this run its reader, and its
+        /// node the database header stored with the case, as a scan in this run would.
+        /// </summary>
+        internal void OpenReader(string p_strFilePath, string p_strFileID)
+        {
+            try
+            {
+                if (m_objReadingManager.CheckScanFileExist(p_strFilePath))
+                    return;
+                StatusInfo objStatusInfo = new StatusInfo();
+                objStatusInfo.m_objDataBaseInfo = (DataBaseInfo)GetObjectFromByte((byte[])GetDataBaseInfoObject(p_strFileID).Tables[0].Rows[0]["DataBaseInfo_Object"]);
+                NodeStatusInfo.NodeStatusInfoInstance.AddNodeStatusInfo(m_objCommon.CurrentFileID);
+                NodeStatusInfo.NodeStatusInfoInstance.UpdateNodeStatusInfo(m_objCommon.CurrentFileID, objStatusInfo);
+                m_objReadingManager.OpenReader(p_strFilePath);
+            }
+            catch (Exception exception)
+            {
+                LogClass.Instance.LogError("Manager", "OpenReader", exception);
+            }
         }
 
         internal void removeReader(string p_strFilePath)

@@ -806,6 +806,7 @@ namespace SQLiteForensicExplorer.Presenter
                 objDeletedNode.Tag = objDeleteTableInfo;
 
                 string strJournalFile = m_objViewDTO.m_objSysAddFileViewDTO.m_strJournalFileName;
+                m_objJournalNode = null;
                 if ((m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType == ReaderType.SQLITE)
                     && (!string.IsNullOrEmpty(strJournalFile)))
                 {

@@ -58,7 +58,8 @@ namespace SQLiteForensicExplorer.View
 
         /// <summary>
         /// Makes the chosen case the current one, and loads each of its databases, with the
-        /// tables stored for it, back into the tree.
+        /// tables stored for it, back into the tree; a database read in an earlier run gets its
+        /// reader again.
         /// </summary>
         internal void OpenCase()
         {
@@ -83,6 +84,7 @@ namespace SQLiteForensicExplorer.View
                     m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType = Common.Enumerators.ReaderType.SQLITE;
                     m_objViewDTO.m_objSysAddFileViewDTO.m_strJournalFileName = m_objManager.GetJournalFilePath(l_objFileInfo.m_strFilePath);
                     m_objManager.SetCurrentFilePath(l_objFileInfo, l_strMD5);
+                    m_objManager.OpenReader(l_objFileInfo.m_strFilePath, l_objFileInfo.m_strFileID);
                     m_objManager.SetTableObjDataSet(m_objManager.GetTables(l_strMD5));
                     string l_strIndexDir = Path.Combine(Path.Combine(m_objManager.m_objStorageManager.m_strCasePath, l_strMD5), "Index");
                     if (Directory.Exists(l_strIndexDir))
