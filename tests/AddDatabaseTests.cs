@@ -45,12 +45,13 @@ namespace SQLiteForensicExplorer.Tests
                     yield return l_strPath;
         }
 
-        /// <summary> Clicks a tree node as the mouse does. </summary>
-        internal static void ClickNode(TreeView p_objTree, TreeNode p_objNode)
+        /// <summary> Clicks a tree node as the mouse does, and lets the window handle what it started unless told not to. </summary>
+        internal static void ClickNode(TreeView p_objTree, TreeNode p_objNode, bool p_blHandleEvents = true)
         {
             typeof(TreeView).GetMethod("OnNodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(p_objTree, new object[] { new TreeNodeMouseClickEventArgs(p_objNode, MouseButtons.Left, 1, 0, 0) });
-            Application.DoEvents();
+            if (p_blHandleEvents)
+                Application.DoEvents();
         }
 
         private SysFrmMainView ShowMainWindow()
@@ -62,10 +63,21 @@ namespace SQLiteForensicExplorer.Tests
         }
 
         /// <summary>
+        /// Closes the windows besides the main one that are still open after 30 seconds, so that
+        /// one that never closes fails the test instead of hanging it.
+        /// </summary>
+        private static Timer CloseDialogsLater()
+        {
+            Timer l_objGuard = new Timer { Interval = 30000 };
+            l_objGuard.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => !(f is SysFrmMainView)).ToList().ForEach(f => f.Close());
+            l_objGuard.Start();
+            return l_objGuard;
+        }
+
+        /// <summary>
         /// Creates a case and adds the test database to it through the main window's menu. The
         /// dialog is filled in as it shows; the main window then scans the database while the
-        /// scan window shows, which is closed after 30 seconds so that a scan that never ends
-        /// fails the test instead of hanging it.
+        /// scan window shows.
         /// </summary>
         private SysFrmAddFileView AddToNewCase(SysFrmMainView p_objWindow, string p_strCase, string p_strJournal)
         {
@@ -79,10 +91,8 @@ namespace SQLiteForensicExplorer.Tests
                 l_objDialog.txtJournalFileName.Text = p_strJournal;
                 TestDatabase.Click(l_objDialog, "btnOK_Click");
             };
-            using (Timer l_objGuard = new Timer { Interval = 30000 })
+            using (CloseDialogsLater())
             {
-                l_objGuard.Tick += (sender, e) => Application.OpenForms.OfType<SysScanProgressView>().ToList().ForEach(f => f.Close());
-                l_objGuard.Start();
                 Application.Idle += l_objFill;
                 TestDatabase.Click(p_objWindow, "mnuAddFileToCase_Click");
                 Application.Idle -= l_objFill;
@@ -295,9 +305,15 @@ namespace SQLiteForensicExplorer.Tests
                 // Bob, deleted, is read with the page too.
                 Assert.Equal(1, ((System.Collections.ICollection)l_objOffsets["DELETED"]).Count);
 
-                // A click on a byte of a record lists that record in the record panel.
+                // A click on a byte of a record lists that record in the record panel; a click outside any record empties it.
                 ulong l_iInPage = (ulong)((System.Collections.IList)l_objOffsets["NORMAL"])[0];
-                typeof(SysTabView).GetMethod("sysHexViewer1_OnGetPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l_objTabs, new object[] { (long)(4096 + l_iInPage + 2) });
+                System.Reflection.MethodInfo l_objClick = typeof(SysTabView).GetMethod("sysHexViewer1_OnGetPosition", c_Private);
+                foreach (long l_iPosition in new[] { (long)(4096 + l_iInPage + 2), 4096 + 100, (long)(4096 + l_iInPage + 2) })
+                {
+                    l_objClick.Invoke(l_objTabs, new object[] { l_iPosition });
+                    Application.DoEvents();
+                    Assert.Equal(l_iPosition == 4096 + 100 ? 0 : 2, ((SysGridView)m_objNavigator.GetViewObject(ViewNames.SysGridView)).dgvGrid.ColumnCount);
+                }
                 System.Data.DataRow l_objRow = Assert.Single(m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Cast<System.Data.DataRow>());
                 Assert.Contains(((FileItems.Column)l_objRow["name"]).m_strColumnValue, new[] { "Alice", "Carol" });
 
@@ -380,15 +396,18 @@ namespace SQLiteForensicExplorer.Tests
         }
 
         /// <summary>
-        /// Checks both tables in the tree and exports them as the export menu does, after the
-        /// options dialog; p_objOnProgress sees each progress report.
+        /// Checks the tables in the tree, the last with a click that reads it into the Tabular
+        /// tab, and exports them as the export menu does after the options dialog, on a worker
+        /// of its own; p_objOnProgress sees each progress report.
         /// </summary>
         private string ExportCheckedTables(Action<Forensic.FileCommon.ExportParams> p_objOnProgress)
         {
             SysTreeView l_objTree;
-            OpenAndSelect(n => n, out l_objTree);
+            SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
+            ClickTab(l_objTabs, l_objTabs.TabularTabItem);
             foreach (TreeNode l_objTable in l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes)
                 l_objTable.Checked = true;
+            ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].LastNode, false);
             m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Clear();
             m_objManager.GetSelectedTablesFormTree();
             string l_strFolder = TestDatabase.NewFolder();
@@ -398,7 +417,12 @@ namespace SQLiteForensicExplorer.Tests
             m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport = true;
             Manager.ExportPercentage l_objHandler = p => p_objOnProgress(p);
             m_objManager.OnExportPercentage += l_objHandler;
-            new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).ExportSelectedTables(new System.Collections.ArrayList(m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList));
+            SysFrmMainViewPresenter l_objPresenter = new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView());
+            System.Threading.Thread l_objWorker = new System.Threading.Thread(() => l_objPresenter.ExportSelectedTables(new System.Collections.ArrayList(m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList))) { IsBackground = true };
+            l_objWorker.Start();
+            using (CloseDialogsLater())
+                for (DateTime l_dtEnd = DateTime.Now.AddSeconds(60); l_objWorker.IsAlive && DateTime.Now < l_dtEnd; )
+                    Application.DoEvents();
             m_objManager.OnExportPercentage -= l_objHandler;
             return Path.Combine(l_strFolder, "shop");
         }
@@ -406,9 +430,14 @@ namespace SQLiteForensicExplorer.Tests
         [Fact]
         public void CheckedTablesAreExportedAFileATableWithTheirDeletedRecordsApart()
         {
+            // A table long to read, still read into the Tabular tab when the export starts: its file holds each record once.
+            TestDatabase.Run(m_strDb, "CREATE TABLE big(id INTEGER PRIMARY KEY, name TEXT); WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 5000) INSERT INTO big SELECT i, 'row ' || i FROM n;");
             using (ShowMainWindow())
             {
                 string l_strFolder = ExportCheckedTables(p => { });
+                string[] l_arrBig = File.ReadAllLines(Path.Combine(l_strFolder, "big.csv"));
+                Assert.Equal(5001, l_arrBig.Length);
+                Assert.Equal(5000, l_arrBig.Skip(1).Distinct().Count());
                 Assert.Equal(new[] { "id,name", "1,Alice", "3,Carol" }, File.ReadAllLines(Path.Combine(l_strFolder, "customer.csv")));
                 Assert.Equal(new[] { "id,item", "1,pear" }, File.ReadAllLines(Path.Combine(l_strFolder, "orders.csv")));
                 Assert.Contains(File.ReadAllLines(Path.Combine(l_strFolder, "Deleted", "customer.csv")), l => l.Contains("Bob"));

@@ -85,6 +85,7 @@ namespace SQLiteForensicExplorer
                     case ViewNames.SysGridView:
                         // The records at a clicked hex position, in the record panel.
                         Place(splitContainerForTabs.Panel2, (Control)p_objViewObject);
+                        ((SysGridView)p_objViewObject).ShowRecords();
                         splitContainerForTabs.Panel2Collapsed = false;
                         break;
                     case ViewNames.ExportProgressView:

@@ -86,9 +86,11 @@ namespace SQLiteForensicExplorer
                         break;
 
                     // In reader mode a position maps to a single record, so exactly one row is
-                    // built and added.
+                    // built and added; a position outside any record adds none.
                     case Enumerators.StorageMode.ReaderBase:
                         f_objSQLiteRecord = m_objManager.GetRecordOfHexPosition(p_iPosition);
+                        if (f_objSQLiteRecord == null)
+                            break;
                         objRow = m_objViewDTO.m_objSysGridViewDTO.m_objGridData.NewRow();
                         addRecordinRecordGrid(objRow, f_objSQLiteRecord);
                         m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(objRow);

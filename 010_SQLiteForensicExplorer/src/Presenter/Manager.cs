@@ -1499,8 +1499,12 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 string strFilterExp = "RecordItem_StartOffset<=" + p_iPosition.ToString() + " and RecordItem_EndOffset>=" + p_iPosition.ToString();
                 DataRow[] dataRows = m_objRecordInfoPropertyTable.Select(strFilterExp);
-                DataRow row = dataRows[0];
-                objRecord = (Record)row["RecordItem_Object"];
+                // A position outside any record has none.
+                if (dataRows.Length > 0)
+                {
+                    DataRow row = dataRows[0];
+                    objRecord = (Record)row["RecordItem_Object"];
+                }
             }
             catch (Exception ex)
             {

@@ -400,6 +400,12 @@ namespace SQLiteForensicExplorer.Presenter
             string strDestPath = string.Empty;
             int intExportPercent = 0;
             int intItemsExported = 0;
+            // A tab's read still running on the shared reader is ended first, as a new read ends
+            // it, so that none of its records is taken for the export's.
+            if (m_objManager.CheckTableRecordsProcessing())
+                m_objManager.StopProcess();
+            while (m_objManager.CheckTableRecordsProcessing())
+                System.Threading.Thread.Sleep(100);
             // Resets the cancel flag so a cancel from an earlier run does not stop this one.
             this.m_IsExportProcessCancel = false;
             m_objManager.m_RecordContext = RecordContext.Export;

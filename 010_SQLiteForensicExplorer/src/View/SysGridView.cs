@@ -10,12 +10,23 @@ namespace SQLiteForensicExplorer.View
     public partial class SysGridView : UserControl
     {
         private readonly SysGridViewPresenter m_objPresenter = new SysGridViewPresenter();
+        private readonly ViewDTO m_objViewDTO = null;
 
         public SysGridView(ViewDTO p_objViewDTO, Navigator p_objNavigator)
         {
             InitializeComponent();
-            dgvGrid.DataSource = p_objViewDTO.m_objSysGridViewDTO.m_objGridData;
+            m_objViewDTO = p_objViewDTO;
             dgvGrid.CellFormatting += new DataGridViewCellFormattingEventHandler(dgvGrid_CellFormatting);
+        }
+
+        /// <summary>
+        /// Binds the grid DTO's table anew each time the view is shown, because its columns
+        /// change with the records of each position.
+        /// </summary>
+        internal void ShowRecords()
+        {
+            dgvGrid.DataSource = null;
+            dgvGrid.DataSource = m_objViewDTO.m_objSysGridViewDTO.m_objGridData;
         }
 
         /// <summary> The grid's cells hold the records' columns; each shows its value. </summary>
