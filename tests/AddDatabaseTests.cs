@@ -176,13 +176,19 @@ namespace SQLiteForensicExplorer.Tests
             }
         }
 
+        /// <summary> Opens a database without a case, as Database > Open Database does. </summary>
+        private void OpenDatabase(string p_strDb)
+        {
+            var l_objDialog = new SysAddFileDirectView(m_objViewDTO, m_objNavigator);
+            l_objDialog.txtFileName.Text = p_strDb;
+            TestDatabase.Click(l_objDialog, "btnOK_Click");
+            new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).initReading(p_strDb);
+        }
+
         /// <summary> Opens the test database without a case and clicks one of its tree nodes. </summary>
         private SysTabView OpenAndSelect(Func<TreeNode, TreeNode> p_objChoose, out SysTreeView p_objTree)
         {
-            var l_objDialog = new SysAddFileDirectView(m_objViewDTO, m_objNavigator);
-            l_objDialog.txtFileName.Text = m_strDb;
-            TestDatabase.Click(l_objDialog, "btnOK_Click");
-            new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).initReading(m_strDb);
+            OpenDatabase(m_strDb);
             p_objTree = (SysTreeView)m_objNavigator.GetViewObject(ViewNames.SysTreeView);
             ClickNode(p_objTree.TreeOfNodes, p_objChoose(p_objTree.TreeOfNodes.Nodes[0]));
             return (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
@@ -330,10 +336,7 @@ namespace SQLiteForensicExplorer.Tests
         {
             using (ShowMainWindow())
             {
-                var l_objDialog = new SysAddFileDirectView(m_objViewDTO, m_objNavigator);
-                l_objDialog.txtFileName.Text = m_strDb;
-                TestDatabase.Click(l_objDialog, "btnOK_Click");
-                new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).initReading(m_strDb);
+                OpenDatabase(m_strDb);
                 SysTreeView l_objTree = (SysTreeView)m_objNavigator.GetViewObject(ViewNames.SysTreeView);
                 SysTabView l_objTabs = (SysTabView)m_objNavigator.GetViewObject(ViewNames.SysTabView);
 
@@ -410,10 +413,7 @@ namespace SQLiteForensicExplorer.Tests
             ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].LastNode, false);
             m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Clear();
             m_objManager.GetSelectedTablesFormTree();
-            string l_strFolder = TestDatabase.NewFolder();
-            m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
-            m_objViewDTO.m_objExportViewDTO.m_objExportType = ExportType.CSV;
-            m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport = true;
+            string l_strFolder = TestDatabase.ChooseCsvExport(m_objViewDTO);
             m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport = true;
             Manager.ExportPercentage l_objHandler = p => p_objOnProgress(p);
             m_objManager.OnExportPercentage += l_objHandler;
@@ -479,15 +479,19 @@ namespace SQLiteForensicExplorer.Tests
             using (SysFrmMainView l_objWindow = ShowMainWindow())
             {
                 SysTreeView l_objTree;
-                // The customer table's records read in the Tabular tab give the counts stored for it.
-                SysTabView l_objTabs = OpenAndSelect(n => n.Nodes[0].Nodes[0], out l_objTree);
+                // The customer table's records read in the Tabular tab give the counts stored for it, after another database was opened.
+                SysTabView l_objTabs = OpenAndSelect(n => n, out l_objTree);
+                string l_strOther = Path.Combine(TestDatabase.NewFolder(), "other.db");
+                TestDatabase.Run(l_strOther, "CREATE TABLE note(id INTEGER PRIMARY KEY);");
+                OpenDatabase(l_strOther);
+                ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]);
                 ClickTab(l_objTabs, l_objTabs.TabularTabItem);
                 WaitFor(() => l_objTabs.sysDotNetBarDataGridView1.RowCount == 2);
                 TestDatabase.Click(l_objWindow, "mnuOverview_Click");
                 SysHomeOverView l_objOverview = (SysHomeOverView)m_objNavigator.GetViewObject(ViewNames.SysHomeOverView);
                 var l_objDatabases = ((AdvTree)typeof(SysHomeOverView).GetField("treeOfDBOverview", c_Private).GetValue(l_objOverview)).Nodes.Cast<Node>().ToArray();
 
-                Assert.Equal(new[] { m_strDb }, l_objDatabases.Select(n => n.Text));
+                Assert.Equal(new[] { m_strDb, l_strOther }, l_objDatabases.Select(n => n.Text));
                 Assert.Equal(new[] { "customer", "orders" }, l_objDatabases[0].Nodes.Cast<Node>().Select(n => n.Text).OrderBy(t => t));
                 string l_strFolder = TestDatabase.NewFolder();
                 m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
@@ -607,12 +611,7 @@ namespace SQLiteForensicExplorer.Tests
         {
             using (ShowMainWindow())
             {
-                var l_objDialog = new SysAddFileDirectView(m_objViewDTO, m_objNavigator);
-                l_objDialog.txtFileName.Text = m_strDb;
-                TestDatabase.Click(l_objDialog, "btnOK_Click");
-
-                new SysFrmMainViewPresenter(m_objViewDTO, m_objNavigator, new SysFrmMainView()).initReading(m_strDb);
-
+                OpenDatabase(m_strDb);
                 Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer (0)", "shop;Tables;orders (0)", "shop;Deleted Records" }, Tree());
             }
         }

@@ -32,6 +32,16 @@ namespace SQLiteForensicExplorer.Tests
             return SQLiteForensicExplorer.Presenter.Manager.Instance;
         }
 
+        /// <summary> A new folder chosen as an export's destination, with CSV and the live records ticked. </summary>
+        internal static string ChooseCsvExport(SQLiteForensicExplorer.Common.ViewDTO p_objViewDTO)
+        {
+            string l_strFolder = NewFolder();
+            p_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder;
+            p_objViewDTO.m_objExportViewDTO.m_objExportType = SQLiteForensicExplorer.Common.Enumerators.ExportType.CSV;
+            p_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport = true;
+            return l_strFolder;
+        }
+
         /// <summary> Presses a dialog's button as a click would, without showing the dialog. </summary>
         internal static void Click(object p_objView, string p_strHandler)
         {

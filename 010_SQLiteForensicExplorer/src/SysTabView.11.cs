@@ -198,13 +198,10 @@ namespace SQLiteForensicExplorer
             {
                 if (e.ColumnIndex == 0 && e.RowIndex >= 0)
                 {
-
-
-
-                    if (dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null || !(bool)dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
+                    // The grid's own click has toggled the box already; the record list follows
+                    // the box.
+                    if (Convert.ToBoolean(dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue))
                     {
-                        dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = true;
-
                         iColumns = dataGridViewForSearch.Columns.Count;
 
                         item = (RecordLengInfo)dataGridViewForSearch.Rows[e.RowIndex].Cells[iColumns - 1].Value;
@@ -224,7 +221,6 @@ namespace SQLiteForensicExplorer
                         iColumns = dataGridViewForSearch.Columns.Count;
                         item = (RecordLengInfo)dataGridViewForSearch.Rows[e.RowIndex].Cells[iColumns - 1].Value;
                         row = item.m_objSQLiteRecord;
-                        dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
                         chBoxSearch.Checked = false;
                         m_objViewDTO.m_objRecordList.m_objRecordList.Remove(row);
                     }

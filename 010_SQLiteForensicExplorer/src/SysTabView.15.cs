@@ -409,7 +409,8 @@ namespace SQLiteForensicExplorer
             // The tick column comes first; the result's columns follow it when bound.
             this.chbxColumnSearch.Width = 30;
             this.dataGridViewForSearch.Columns.Add(this.chbxColumnSearch);
-            this.dataGridViewForSearch.CellClick += new DataGridViewCellEventHandler(this.dataGridViewForSearch_CellClick);
+            // After the box has toggled, as a click on its content does.
+            this.dataGridViewForSearch.CellContentClick += new DataGridViewCellEventHandler(this.dataGridViewForSearch_CellClick);
             // 
             // SQL editor tab
             // 

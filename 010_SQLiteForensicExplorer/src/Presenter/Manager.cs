@@ -516,14 +516,19 @@ namespace SQLiteForensicExplorer.Presenter
         void m_objReadingManager_onTableComplete(object p_objTable)
         {
             DatabaseTable objTable = (DatabaseTable)p_objTable;
+            string strFilePath;
             try
             {
-                // The counts stored when the table was found follow those its records gave since.
+                // The counts stored when the table was found follow those its records gave since,
+                // in the storage of the table's own database, found from the file ID its reader
+                // gave it; a journal's table, whose reader the case does not know, in the current one.
+                string strFileMD5 = m_objSrcFileInfoDict.TryGetValue(objTable.m_ObjTableID.m_objFileID.m_strFileID, out strFilePath)
+                    ? m_objHashCalulator.ComputeMD5HashForString(strFilePath) : m_objCommon.CurrentFileID;
                 Filter objTableIDFilter = new Filter();
                 objTableIDFilter.FieldName = "TableID";
                 objTableIDFilter.Value = objTable.m_ObjTableID.m_strTableID;
                 objTableIDFilter.Operator = Operator.Equals;
-                m_objStorageManager.Update(m_objCommon.CurrentFileID, m_objCommon.CurrentCaseID, TableType.TablesItemsInfoLLevel,
+                m_objStorageManager.Update(strFileMD5, m_objCommon.CurrentCaseID, TableType.TablesItemsInfoLLevel,
                     new string[] { "RecordCount", "DeletedCount", "Secured_Deleted_Count" },
                     new string[] { objTable.m_uiNo_of_TotalRecords.ToString(), objTable.m_uiNO_of_DeletedRecords.ToString(), objTable.m_uiNO_of_SecuredDelRecords.ToString() },
                     new Filter[] { objTableIDFilter }, Forensic.StorageFramework.Logical_Operator.And);

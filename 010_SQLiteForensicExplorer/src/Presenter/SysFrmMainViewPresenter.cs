@@ -679,6 +679,8 @@ namespace SQLiteForensicExplorer.Presenter
                 strTableName = m_objManager.RemoveInvalidCharsFromFileName(strTableName);
                 strDestPath = this.m_objViewDTO.m_objExportViewDTO.m_strDestPath + Constants.BACK_SLASH + strTableName + Constants.DOT
                 + objExportType.ToString().ToLower();
+                // Two tables of one name, a database's and its journal's, get a file each.
+                strDestPath = m_objManager.getNewFileSequence(strDestPath);
                 this.m_objViewDTO.m_objExportViewDTO.m_ExportParams.m_strDestPath = strDestPath;
                 m_objManager.InitializeWriterObject(strDestPath, objExportType);
 
