@@ -342,7 +342,7 @@ namespace SQLiteForensicExplorer.Tests
 
                 ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]);
                 ClickTab(l_objTabs, l_objTabs.TabularTabItem);
-                for (int l_iWait = 0; l_iWait < 50 && (l_objTabs.sysDotNetBarDataGridView1.RowCount == 0 || !((TreeNode)l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]).Text.EndsWith("(2)")); l_iWait++)
+                for (int l_iWait = 0; l_iWait < 50 && (l_objTabs.sysDotNetBarDataGridView1.RowCount < 2 || !((TreeNode)l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]).Text.EndsWith("(2)")); l_iWait++)
                 {
                     System.Threading.Thread.Sleep(100);
                     Application.DoEvents();

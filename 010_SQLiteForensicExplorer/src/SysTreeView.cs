@@ -93,7 +93,8 @@ namespace SQLiteForensicExplorer
                 DatabaseTable l_objTable = (DatabaseTable)p_objTable;
                 bool l_blIsJournal = l_objTable.m_objTableType == DatabaseTable.DatabaseTableTypes.JOURNAL_TABLES
                     && m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType == Common.Enumerators.ReaderType.SQLITE;
-                // A journal's table, stored with a case, whose journal this run has not scanned.
+                // A journal's table stored with a case is left out when this run has not scanned
+                // its journal.
                 if (l_blIsJournal && m_objSysTreeViewPresenter.m_objJournalNode == null)
                     return;
                 Node l_objParent = l_blIsJournal ? m_objSysTreeViewPresenter.m_objJournalNode : m_objSysTreeViewPresenter.objSubParentNode;
