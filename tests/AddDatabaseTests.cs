@@ -395,6 +395,11 @@ namespace SQLiteForensicExplorer.Tests
                 string l_strPdf = TestDatabase.PdfText(Path.Combine(l_strFolder, "customer.pdf"));
                 Assert.Contains("Alice", l_strPdf);
                 Assert.Contains("Carol", l_strPdf);
+
+                // Another table starts with nothing ticked: its CSV warns and opens no export dialog.
+                ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[1]);
+                WaitFor(() => l_objGrid.RowCount == 1);
+                Assert.IsType<SysWarningBox>(TestDatabase.DialogOf(l_objTabs, "btnExportTableCSV_Click"));
             }
         }
 
@@ -609,10 +614,18 @@ namespace SQLiteForensicExplorer.Tests
         [Fact]
         public void ADatabaseIsOpenedWithoutACase()
         {
-            using (ShowMainWindow())
+            using (SysFrmMainView l_objWindow = ShowMainWindow())
             {
-                OpenDatabase(m_strDb);
-                Assert.Equal(new[] { "shop", "shop;Tables", "shop;Tables;customer (0)", "shop;Tables;orders (0)", "shop;Deleted Records" }, Tree());
+                // The case shown is left; databases opened one after another show together.
+                AddToNewCase(l_objWindow, "case-" + Guid.NewGuid().ToString("N"), "");
+                string l_strFolder = TestDatabase.NewFolder();
+                foreach (string l_strName in new[] { "first", "second" })
+                {
+                    File.Copy(m_strDb, Path.Combine(l_strFolder, l_strName + ".db"));
+                    OpenDatabase(Path.Combine(l_strFolder, l_strName + ".db"));
+                }
+                Assert.Equal(new[] { "first", "first;Tables", "first;Tables;customer (0)", "first;Tables;orders (0)", "first;Deleted Records",
+                    "second", "second;Tables", "second;Tables;customer (0)", "second;Tables;orders (0)", "second;Deleted Records" }, Tree());
             }
         }
 

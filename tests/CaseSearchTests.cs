@@ -108,12 +108,15 @@ namespace SQLiteForensicExplorer.Tests
                 m_objViewDTO.m_objExportViewDTO.m_strDestPath = l_strFolder = TestDatabase.NewFolder();
                 l_objTabs.GetType().GetMethod("ExportSearchRecords", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l_objTabs, null);
                 Assert.Equal(new[] { "id,name", "3,alice brown" }, File.ReadAllLines(Directory.GetFiles(l_strFolder).Single()));
-                Assert.Empty(Search(l_objWindow, "purple"));
-                Assert.Equal(0, l_objTabs.dataGridViewForSearch.Rows.Count);
 
+                // Back leaves none of the search's ticks to the Tabular tab's CSV.
                 TestDatabase.Click(l_objTabs, "btnBack_Click");
                 Assert.False(m_objNavigator.GetViewObject(ViewNames.SysSearchTreeView) is Control l_objSearch && l_objSearch.Visible);
                 Assert.True(((Control)m_objNavigator.GetViewObject(ViewNames.SysTreeView)).Visible);
+                Assert.IsType<SysWarningBox>(TestDatabase.DialogOf(l_objTabs, "btnExportTableCSV_Click"));
+
+                Assert.Empty(Search(l_objWindow, "purple"));
+                Assert.Equal(0, l_objTabs.dataGridViewForSearch.Rows.Count);
             }
         }
     }

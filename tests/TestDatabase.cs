@@ -48,6 +48,21 @@ namespace SQLiteForensicExplorer.Tests
             p_objView.GetType().GetMethod(p_strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_objView, new object[] { null, EventArgs.Empty });
         }
 
+        /// <summary> Presses a button whose handler shows a dialog, closes the dialog at once and gives it. </summary>
+        internal static System.Windows.Forms.Form DialogOf(object p_objView, string p_strHandler)
+        {
+            System.Windows.Forms.Form l_objDialog = null;
+            EventHandler l_objClose = (sender, e) =>
+            {
+                if (l_objDialog == null && (l_objDialog = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms), f => !(f is SQLiteForensicExplorer.SysFrmMainView))) != null)
+                    l_objDialog.Close();
+            };
+            System.Windows.Forms.Application.Idle += l_objClose;
+            Click(p_objView, p_strHandler);
+            System.Windows.Forms.Application.Idle -= l_objClose;
+            return l_objDialog;
+        }
+
         /// <summary> The text drawing operators of each page of a PDF, decompressed. </summary>
         internal static string PdfText(string p_strPdfPath)
         {

@@ -552,9 +552,8 @@ namespace SQLiteForensicExplorer
                     {
                         case TabNames.HexTab:
                             {
-                                // Ticked records are cleared when moving to the hex or deleted tab
-                                // but kept for the tabular tab, so ticks can survive a return to
-                                // the table.
+                                // Ticked records are cleared when moving to the hex or deleted tab;
+                                // the tabular tab clears them as it loads its table.
                                 m_objViewDTO.m_objRecordList.m_objRecordList.Clear();
                                 m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = TabNames.HexTab;
                                 HexViewTabItem.RaiseClick();

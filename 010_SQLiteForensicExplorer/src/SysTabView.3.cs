@@ -399,6 +399,9 @@ namespace SQLiteForensicExplorer
                             break;
                         case SQLiteForensicExplorer.Common.Enumerators.StorageMode.ReaderBase:
                             {
+                                // The table starts with no ticked records, as the DataBase mode's load does.
+                                m_objViewDTO.m_objRecordList.m_objRecordList.Clear();
+                                chBoxTabuler.Checked = false;
                                 // The record context is set before the call, so the manager knows
                                 // the records are meant for the tabular view.
                                 m_objManager.m_RecordContext = Common.Enumerators.RecordContext.Tabuler;

@@ -304,6 +304,11 @@ namespace SQLiteForensicExplorer.Presenter
                 string strCaseName = LiteVersionVariables.CASE_NAME;
                 string tmpPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
                     "\\" + LiteVersionVariables.TEMP_FOLDER;
+                // Another case that is shown is left, as Create Case and Open Case leave it; files
+                // opened one after another stay together in the fixed case.
+                SysTreeView l_objTreeView = m_objNavigator.GetViewObject(ViewNames.SysTreeView) as SysTreeView;
+                if (l_objTreeView != null && m_objManager.m_objCommon.CurrentCaseID != m_objManager.m_objHashCalulator.ComputeMD5HashForString(strCaseName))
+                    l_objTreeView.m_objSysTreeViewPresenter.ClearCase();
                 // The case must be stored before the reader is set so that the reader has a case
                 // to attach the file to.
                 m_objManager.AddCaseInfoToStorage(strCaseName, tmpPath);

@@ -397,7 +397,8 @@ namespace SQLiteForensicExplorer.Presenter
             m_objSysTabView.setTabVisibility(true);
             m_objSysTabView.SearchTabItem.Visible = false;
             m_objViewDTO.m_objSysTabViewDTO.IsSearchTabSelected = false;
-
+            // The search tab's ticked records are not carried to the tabs shown again.
+            m_objViewDTO.m_objRecordList.m_objRecordList.Clear();
         }
 
         /// <summary>
