@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Forensic.FileCommon;
 using IDatabaseFile;
 
@@ -49,17 +51,17 @@ namespace SQLiteForensicExplorer.Tests
         }
 
         /// <summary> Presses a button whose handler shows a dialog, closes the dialog at once and gives it. </summary>
-        internal static System.Windows.Forms.Form DialogOf(object p_objView, string p_strHandler)
+        internal static Form DialogOf(object p_objView, string p_strHandler)
         {
-            System.Windows.Forms.Form l_objDialog = null;
+            Form l_objDialog = null;
             EventHandler l_objClose = (sender, e) =>
             {
-                if (l_objDialog == null && (l_objDialog = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms), f => !(f is SQLiteForensicExplorer.SysFrmMainView))) != null)
+                if (l_objDialog == null && (l_objDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is SysFrmMainView))) != null)
                     l_objDialog.Close();
             };
-            System.Windows.Forms.Application.Idle += l_objClose;
+            Application.Idle += l_objClose;
             Click(p_objView, p_strHandler);
-            System.Windows.Forms.Application.Idle -= l_objClose;
+            Application.Idle -= l_objClose;
             return l_objDialog;
         }
 

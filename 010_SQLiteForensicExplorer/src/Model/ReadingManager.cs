@@ -146,6 +146,9 @@ namespace SQLiteForensicExplorer.Model
             }
         }
 
+        /// <summary>
+        /// Subscribes to the current reader's scan, table and record events.
+        /// </summary>
         private void RegisterReaderEvents()
         {
             // Handlers are removed before they are added so that calling Scan again with the

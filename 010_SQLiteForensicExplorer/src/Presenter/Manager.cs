@@ -2436,6 +2436,9 @@ namespace SQLiteForensicExplorer.Presenter
 
         }
 
+        /// <summary>
+        /// The journal scanned with the database in this run; empty when there is none.
+        /// </summary>
         internal string GetJournalFilePath(string p_strFilePath)
         {
             return m_objReadingManager.GetJournalFilePath(p_strFilePath);
