@@ -41,9 +41,8 @@ namespace FileItems
         /// <param name="p_objFolderID"> reference to Holder the folder information</param>
         public FolderID(FolderID p_objFolderID)
         {
-            // The copy constructor resets the type to TABLE and does not copy m_FolderType from
-            // the source.
-            m_FolderType = (int)FolderType.TABLE;
+            // The copy constructor copies m_FolderType from the source.
+            m_FolderType = p_objFolderID.m_FolderType;
             // Deep-copies the mailbox id so the copy never shares a FileID with the source; throws
             // if the source mailbox id is null.
             m_objMailboxId = new FileID(p_objFolderID.m_objMailboxId);
