@@ -118,8 +118,13 @@ namespace Forensic.StorageFramework
                 if (m_TransactionCommited != null)
                     m_TransactionCommited();
             }
-            catch (Exception)
+            catch (Exception Exc)
             {
+                if (TransactionGlobal != null)
+                {
+                    m_objLogFile.Error(DateTime.Now.ToString() + " DataAccessLayer -> ForceFullyCommitTransaction() ->  " + Exc.StackTrace + Environment.NewLine + Exc.Message);
+                    throw;
+                }
             }
 
 
@@ -1352,7 +1357,6 @@ namespace Forensic.StorageFramework
                                             byte[] content = (byte[])filt.Value;
                                             strdata = BitConverter.ToString(content);
                                             strdata = EscapeLiteral(Encoding.ASCII.GetString(content));
-                                            strdata = "'" + strdata + "'";
                                         }
                                         else
                                             strdata = EscapeLiteral(filt.Value.ToString());
@@ -2321,7 +2325,7 @@ namespace Forensic.StorageFramework
                 p_objCmd = getCommand(query.ToString(), p_objConn);
                
                 p_objConn.Open();
-                if (p_objCmd.ExecuteNonQuery() > 0)
+                if (p_objCmd.ExecuteNonQuery() > 0 || query.ToString().TrimStart().StartsWith("CREATE", StringComparison.OrdinalIgnoreCase))
                     result = true;
                 else
                     result = false;
@@ -2552,7 +2556,7 @@ namespace Forensic.StorageFramework
                     p_objConn.Open();
                     p_objCmd = getCommand(p_strQuery.ToString(), p_objConn); ;
                     m_objadapter = getDataAdapter(p_objCmd);
-                    m_objadapter.Fill(ds, m_currentIndex - m_pagesize, m_pagesize, "Table");
+                    m_objadapter.Fill(ds, Math.Max(0, m_currentIndex - 2 * m_pagesize), m_pagesize, "Table");
                     p_intRowCountInSet = ds.Tables[0].Rows.Count;
                     if (ds.Tables[0].Rows.Count > 0)
                         m_currentIndex -= p_intRowCountInSet;
@@ -2560,6 +2564,13 @@ namespace Forensic.StorageFramework
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (p_objCmd != null)
+                    p_objCmd.Dispose();
+                if (p_objConn != null)
+                    p_objConn.Dispose();
             }
             return ds;
         }
@@ -2592,14 +2603,21 @@ namespace Forensic.StorageFramework
                 p_intTempCount = m_currentIndex;
                 m_objadapter.Fill(ds, m_currentIndex, m_pagesize, "Table");
                 p_intRowCountInSet = ds.Tables[0].Rows.Count;
-                if (p_intRowCountInSet > 0 && p_intRowCountInSet == 500) 
-                    m_currentIndex += p_intRowCountInSet;
+                if (p_intRowCountInSet > 0)
+                    m_currentIndex += m_pagesize;
                 else
                     m_currentIndex = p_intTempCount;
 
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (p_objCmd != null)
+                    p_objCmd.Dispose();
+                if (p_objConn != null)
+                    p_objConn.Dispose();
             }
             return ds;
         }
@@ -3517,12 +3535,12 @@ namespace Forensic.StorageFramework
                     {
 
                         sb.Append(fields[i] + " = " + fields[i] + " || '" + data[i].Replace("'", "''").Replace("\0","\\0") + "' ,");
-                        p_strWhereExpr = p_strWhereExpr + " and " + fields[i] + " NOT LIKE '%" + data[i] + "%'";
+                        p_strWhereExpr = p_strWhereExpr + " and " + fields[i] + " NOT LIKE '%" + data[i].Replace("'", "''") + "%'";
 
                     }
                     else if (IsReplace)
                     {
-                        sb.Append(fields[i] + " = replace( " + fields[i] + ",'," + data[i].Substring(1) + "','') ");
+                        sb.Append(fields[i] + " = replace( " + fields[i] + ",'," + data[i].Substring(1).Replace("'", "''") + "','') ");
                     }
                     else
                     {
