@@ -22,6 +22,7 @@ namespace Forensic.StorageFramework
         internal List<string> m_MD5AppointmentInsertQueryList = null;
         public event TranscationCommited eventTransactionCommited;
         private DataAccessLayer m_objDAL = null;
+        private DataAccessLayer m_objReadDAL = null;
         internal List<ParamProperties> m_MailInsertQuery = null;
 
 
@@ -1538,7 +1539,9 @@ namespace Forensic.StorageFramework
             ID = 0;
             try
             {
-                _paraColumns = Create_Fields_Data((object)p_objRecord, out strFields, out strData);
+                _paraColumns = new List<string>();
+                strFields = p_objRecord.Keys.ToArray();
+                strData = p_objRecord.Values.ToArray();
                 if (_paraColumns.Count > 0)
                 {
 
@@ -2697,9 +2700,9 @@ namespace Forensic.StorageFramework
             DataAccessLayer objDAL = null;
             try
             {
-                // This pages through the shared m_objDAL that the last ReadEntriesFromDB or
+                // This pages through the shared m_objReadDAL that the last ReadEntriesFromDB or
                 // ExecuteQuery call set up. DBPath is not used here.
-                p_retDs = m_objDAL.PrevDataSet(p_strQuery);
+                p_retDs = m_objReadDAL.PrevDataSet(p_strQuery);
             }
             catch (Exception exp)
             {
@@ -2721,7 +2724,7 @@ namespace Forensic.StorageFramework
             DataAccessLayer objDAL = null;
             try
             {
-                p_retDs = m_objDAL.NextDataSet(p_strQuery);
+                p_retDs = m_objReadDAL.NextDataSet(p_strQuery);
             }
             catch (Exception exp)
             {
@@ -2746,9 +2749,9 @@ namespace Forensic.StorageFramework
             {
                 // The DAL is stored in the field, so GetPrevPageData and GetNextPageData can page
                 // through this same query afterwards.
-                m_objDAL = ConnectToDataBase(DBPath, "C#NET");
+                m_objReadDAL = ConnectToDataBase(DBPath, "C#NET");
                 StringBuilder selectionQuery = new StringBuilder(p_strSelectQuery);
-                retDataSet = m_objDAL.ExecuteRead(selectionQuery, false, out strError);
+                retDataSet = m_objReadDAL.ExecuteRead(selectionQuery, false, out strError);
             }
             catch (Exception exp)
             {
@@ -3432,8 +3435,8 @@ namespace Forensic.StorageFramework
                 try
                 {
                     strBuilder = new StringBuilder(Query);
-                    m_objDAL = ConnectToDataBase(DBPath, "C#NET");
-                    flag = m_objDAL.ExecuteQuery(strBuilder);
+                    m_objReadDAL = ConnectToDataBase(DBPath, "C#NET");
+                    flag = m_objReadDAL.ExecuteQuery(strBuilder);
                 }
                 catch (Exception exp)
                 {
