@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Forensic.StorageFramework.Table_Column
 {
@@ -9,38 +10,38 @@ namespace Forensic.StorageFramework.Table_Column
     [System.Runtime.Serialization.DataContract]
     public class MD5Values
     {
-        internal int m_MD5ID;
-        internal string m_Select_All;
-        internal string m_IsBookmark;
-        internal string m_IsAttachment;
-        internal string m_IsDuplicate;
-        internal string m_IsPrivilege;
-        internal string m_IsCommitBook;
-        internal string m_IsCommitPriv;
-        internal string m_Subject;
-        internal string m_From;
-        internal string m_To;
-        internal string m_Sent;
-        internal string m_Received;
-        internal string m_Size;
-        internal string m_MD5Text;
-        internal string m_Review_Status;
-        internal string m_Comments;
-        internal string m_CompmailId;
-        internal string m_FolderId;
-        internal string m_ReaderID;
-        internal string m_IsUnread;
-        internal string m_IsDeleted;
-        internal string m_Conv_Subject;
-        internal string m_Conv_Date;
-        internal string m_FolderPath;
-        internal string m_FilePath;
-        internal string m_ReaderMD5;
-        internal string m_ItemDate;
-        internal string m_TagList;
-        internal string m_CaseID;
-        internal string m_CC;
-        internal string m_BCC;
+        [DataMember] internal int m_MD5ID;
+        [DataMember] internal string m_Select_All;
+        [DataMember] internal string m_IsBookmark;
+        [DataMember] internal string m_IsAttachment;
+        [DataMember] internal string m_IsDuplicate;
+        [DataMember] internal string m_IsPrivilege;
+        [DataMember] internal string m_IsCommitBook;
+        [DataMember] internal string m_IsCommitPriv;
+        [DataMember] internal string m_Subject;
+        [DataMember] internal string m_From;
+        [DataMember] internal string m_To;
+        [DataMember] internal string m_Sent;
+        [DataMember] internal string m_Received;
+        [DataMember] internal string m_Size;
+        [DataMember] internal string m_MD5Text;
+        [DataMember] internal string m_Review_Status;
+        [DataMember] internal string m_Comments;
+        [DataMember] internal string m_CompmailId;
+        [DataMember] internal string m_FolderId;
+        [DataMember] internal string m_ReaderID;
+        [DataMember] internal string m_IsUnread;
+        [DataMember] internal string m_IsDeleted;
+        [DataMember] internal string m_Conv_Subject;
+        [DataMember] internal string m_Conv_Date;
+        [DataMember] internal string m_FolderPath;
+        [DataMember] internal string m_FilePath;
+        [DataMember] internal string m_ReaderMD5;
+        [DataMember] internal string m_ItemDate;
+        [DataMember] internal string m_TagList;
+        [DataMember] internal string m_CaseID;
+        [DataMember] internal string m_CC;
+        [DataMember] internal string m_BCC;
 
         /// <summary>
         /// The key is read-only here and nothing in this class assigns it, so it stays 0 unless
