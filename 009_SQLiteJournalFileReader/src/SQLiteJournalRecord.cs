@@ -425,10 +425,10 @@ namespace SQLite_JournalFileReader
                         }
                         break;
                     case 1:                        
-                        // The single byte goes through hex text and back, so it comes out unsigned
-                        // in 0..255.
+                        // The single byte goes through hex text and back and is then taken as a
+                        // signed 8-bit value, so it comes out in -128..127.
                         data = BitConverter.ToString(f_objData).Replace("-", string.Empty);                        
-                        data = System.Int32.Parse(data, System.Globalization.NumberStyles.AllowHexSpecifier).ToString();
+                        data = unchecked((sbyte)System.Int32.Parse(data, System.Globalization.NumberStyles.AllowHexSpecifier)).ToString();
                         break;
                     case 2:                       
                         // Multi-byte integers and floats are big-endian on disk. The bytes are
@@ -462,7 +462,7 @@ namespace SQLite_JournalFileReader
                         {
                             SQLiteLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
                         }
-                        data = Convert.ToInt32(bitString, 2).ToString();
+                        data = ((Convert.ToInt32(bitString, 2) << 8) >> 8).ToString();
                         break;
                     case 4:                        
                         Array.Reverse(f_objData);
@@ -490,7 +490,7 @@ namespace SQLite_JournalFileReader
                         {
                             SQLiteLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", ex);
                         }
-                        data = Convert.ToInt64(bitString, 2).ToString();
+                        data = ((Convert.ToInt64(bitString, 2) << 16) >> 16).ToString();
                         break;
                     case 6:
 
@@ -510,13 +510,12 @@ namespace SQLite_JournalFileReader
                     case 9:
                         data = "1";
                         break;
-                    // Serial types 12 and 13 are a zero-length blob and zero-length text, and both
-                    // are shown as <Null>.
+                    // Serial types 12 and 13 are a zero-length blob and zero-length text.
                     case 12:
-                        data = "<Null>";
+                        data = "<Blob Data>";
                         break;
                     case 13:
-                        data = "<Null>";
+                        data = string.Empty;
                         break;
                 }
 
@@ -902,10 +901,13 @@ namespace SQLite_JournalFileReader
                             //Match with the Header Colum Length
                             if (intField > 128)
                             {
+                                p_objPageParams.m_intPageStartIndex = p_OverFlowPageStartIndex;
                                 getVarintValue(objGetVarinatParams, p_objPageParams);
+                                p_OverFlowPageStartIndex = (ushort)p_objPageParams.m_intPageStartIndex;
                                 //Get the VarInt value..                                
-                                intPayloadHeaderSize -= (intOverFlowVarIntReadbytes - 1);
-                                payLoadStore = payLoadStore - (intOverFlowVarIntReadbytes - 1);
+                                // Two of the varint's bytes are counted by the decrements below.
+                                intPayloadHeaderSize -= (objGetVarinatParams.m_intCount - 2);
+                                payLoadStore = payLoadStore - (objGetVarinatParams.m_intCount - 2);
                                 intOverFlowVarIntReadbytes = 0;
                                 //Update Header Bytes and Store Header
                                 intPayloadHeaderSize--;
@@ -1064,7 +1066,8 @@ namespace SQLite_JournalFileReader
 
                             if (intReadColumnLength == columnLength)
                             {
-                                byteArray = GetRange(currindex, intCurrIndex - 1, p_objData);
+                                byteArray = GetRange(currindex, intCurrIndex, p_objData);
+                                p_intPaylodeStore = p_intPaylodeStore + (p_objData.Length - (intCurrIndex + 1));
                                 intRecordPayloadEndOffset = intOverFlowPageStartOffset + intCurrIndex;
 
                                 objOverFlowPageDataInfo.m_iOverFlowPageStartOffset = (ulong)currindex;
@@ -1081,7 +1084,7 @@ namespace SQLite_JournalFileReader
                                     objOverFlowPageDataInfo = new OverFlowPageDataInfo();
                                     // The rest fits on this overflow page, so it is joined to the
                                     // bytes gathered so far and the loop ends.
-                                    if (intReadColumnLength < p_objData.Length)
+                                    if (intReadColumnLength <= p_objData.Length - currindex)
                                     {
                                         intSmall = currindex + intReadColumnLength;
                                         byteArray = GetRange(currindex, intSmall - 1, p_objData);
