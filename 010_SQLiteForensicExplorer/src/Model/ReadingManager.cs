@@ -115,7 +115,8 @@ namespace SQLiteForensicExplorer.Model
                 else
                     m_strJournalFilePath = "";
 
-                CreateReaderFile(p_ReaderType, p_strFilePath, p_FilePropertyParams);
+                if (!CreateReaderFile(p_ReaderType, p_strFilePath, p_FilePropertyParams))
+                    return;
                 RegisterReaderEvents();
 
                 // Dictionary.Add throws if this path was already scanned, and the catch below then
@@ -230,8 +231,8 @@ namespace SQLiteForensicExplorer.Model
                             else
                             {
                                 // The current reader is replaced only on success. On failure the
-                                // previous reader stays current, and Scan then subscribes and
-                                // registers that old reader under the new path.
+                                // previous reader stays current, and Scan then returns without
+                                // subscribing or registering any reader for the new path.
                                 m_objReader = l_objReaderObj;
                                 l_blnRetVal = true;
                             }
