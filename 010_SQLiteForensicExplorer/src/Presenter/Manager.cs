@@ -1381,12 +1381,12 @@ namespace SQLiteForensicExplorer.Presenter
                 objStartOffsetFilter =new Filter();
                 objStartOffsetFilter.FieldName = "RecordItem_StartOffset";
                 objStartOffsetFilter.Value = p_iPageStartOffest;
-                objStartOffsetFilter.Operator = Operator.EqualsOrLessThan;
+                objStartOffsetFilter.Operator = Operator.EqualsOrGreaterThan;
                 Filter objEndOffsetFilter;
                 objEndOffsetFilter =new Filter();
                 objEndOffsetFilter.FieldName = "RecordItem_StartOffset";
                 objEndOffsetFilter.Value = p_iPageEndOffest;
-                objEndOffsetFilter.Operator = Operator.EqualsOrGreaterThan;
+                objEndOffsetFilter.Operator = Operator.EqualsOrLessThan;
                 Filter objRecordDBType;
                 objRecordDBType =new Filter();
                 objRecordDBType.FieldName = "RecordDataBase_Type";
@@ -1448,12 +1448,14 @@ namespace SQLiteForensicExplorer.Presenter
             try
             {
                 strcolumnNames = new string[1] { "Table_UnAllocatedRegionOffsetList" };
+                objStartOffsetFilter.FieldName = "Table_StartOffset";
                 objStartOffsetFilter.Value = p_iPageStartOffest;
-                objStartOffsetFilter.Operator = Operator.EqualsOrLessThan;
+                objStartOffsetFilter.Operator = Operator.EqualsOrGreaterThan;
                 Filter objEndOffsetFilter;
                 objEndOffsetFilter = new Filter();
+                objEndOffsetFilter.FieldName = "Table_StartOffset";
                 objEndOffsetFilter.Value = p_iPageEndOffest;
-                objEndOffsetFilter.Operator = Operator.EqualsOrGreaterThan;
+                objEndOffsetFilter.Operator = Operator.EqualsOrLessThan;
                 objFilter = new Filter[2] { objStartOffsetFilter, objEndOffsetFilter };
                 p_objDataSet = m_objStorageManager.GetRecords(m_objCommon.CurrentFileID, m_objCommon.CurrentCaseID,
                                                            TableType.TablesItemsInfoLLevel, null,
