@@ -263,6 +263,7 @@ namespace SQLiteForensicExplorer.Presenter
             catch (Exception exception)
             {
                 LogClass.Instance.LogError("Manager", "AddCaseInfoToStorage", exception);
+                throw;
             }
         }
         /// <summary>

@@ -77,13 +77,14 @@ namespace SQLiteForensicExplorer.Presenter
                 SysTreeView l_objTreeView = m_objNavigator.GetViewObject(Enumerators.ViewNames.SysTreeView) as SysTreeView;
                 if (l_objTreeView != null)
                     l_objTreeView.m_objSysTreeViewPresenter.ClearCase();
-                // A failure is only logged and the caller is not told, so it may go on to open the
+                // A failure is logged and passed on to the caller, so it does not go on to open the
                 // tree view for a case that was never stored.
                 this.m_objManager.AddCaseInfoToStorage(p_strCaseName, p_strCaseDirectory);
             }
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("SysFrmCreateCaseViewPresenter", "InitializeCaseDB", ex);
+                throw;
             }
 
         }
