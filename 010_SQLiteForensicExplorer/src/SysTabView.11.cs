@@ -120,7 +120,7 @@ namespace SQLiteForensicExplorer
 
                 DevComponents.DotNetBar.Controls.DataGridViewX dgView = (DevComponents.DotNetBar.Controls.DataGridViewX)sender;
 
-                RecordLengInfo item = (RecordLengInfo)dgView.Rows[dgView.CurrentCell.RowIndex].Cells[dgView.ColumnCount - 1].Value;
+                RecordLengInfo item = (RecordLengInfo)dgView.Rows[dgView.CurrentCell.RowIndex].Cells["RecordInfo"].Value;
                 if (dl != null)
                     dl(item);
 

@@ -295,7 +295,6 @@ namespace SQLiteForensicExplorer
 
         private void chBoxSearch_CheckedChanged(object sender, EventArgs e)
         {
-            int Totalcolumn = 0;
             
             try
             {
@@ -303,10 +302,7 @@ namespace SQLiteForensicExplorer
                 foreach (DataGridViewRow dataGridviewrow in dataGridViewForSearch.Rows)
                 {
                     dataGridviewrow.Cells[0].Value = chBoxSearch.Checked;
-
-                    Totalcolumn = dataGridViewForSearch.Columns.Count;
-
-                    RecordLengInfo objRecLeng = ((RecordLengInfo)dataGridviewrow.Cells[Totalcolumn - 1].Value);
+                    RecordLengInfo objRecLeng = ((RecordLengInfo)dataGridviewrow.Cells["RecordInfo"].Value);
 
                     Record f_objSQLiteRecord = objRecLeng.m_objSQLiteRecord;
 

@@ -249,10 +249,10 @@ namespace SQLiteForensicExplorer.Presenter
                 else
                     m_objSysTabView.dataGridViewForSearch.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                 
-                // The last column is taken to be RecordInfo, which getRecordDataset adds after the
-                // record's own columns. It is hidden only when at least one other column exists.
-                if(m_objSysTabView.dataGridViewForSearch.ColumnCount>1)
-                m_objSysTabView.dataGridViewForSearch.Columns[m_objSysTabView.dataGridViewForSearch.ColumnCount-1].Visible = false;
+                // The RecordInfo column, which getRecordDataset adds, is found by name. It is
+                // hidden only when at least one other column exists.
+                if(m_objSysTabView.dataGridViewForSearch.ColumnCount>1 && m_objSysTabView.dataGridViewForSearch.Columns.Contains("RecordInfo"))
+                m_objSysTabView.dataGridViewForSearch.Columns["RecordInfo"].Visible = false;
 
                 m_objSysTabView.dataGridViewForSearch.Update();
                 m_objSysTabView.dataGridViewForSearch.Refresh();
@@ -409,8 +409,7 @@ namespace SQLiteForensicExplorer.Presenter
         private DataTable getRecordDataset(DataSet p_objDataSet)
         {
             // Rows from every input table are merged into one table, and that merged table is
-            // returned. Adding the same table again on a second pass would throw, which is logged
-            // and ends the loop early.
+            // returned. The merged table is added to the data set only once.
             DataSet dsData = new DataSet();
             DataTable dtRecordList = new DataTable();
             FileItems.Record objSQLiteRecord = null;
@@ -453,7 +452,8 @@ namespace SQLiteForensicExplorer.Presenter
                         dtRecordList.Rows.Add(drNewRow);
                     }
                    
-                    dsData.Tables.Add(dtRecordList);
+                    if (dtRecordList.DataSet == null)
+                        dsData.Tables.Add(dtRecordList);
                 }
 
             }
