@@ -385,6 +385,7 @@ namespace SQLiteForensicExplorer.Presenter
 
             // The dataset is passed as the worker argument and read back in DoWork through
             // e.Argument.
+            this.IsStopReading = false;
             objBackgroundWorker.RunWorkerAsync(p_dataset);
 
             // ShowDialog blocks here until objBackgroundWorker_RunWorkerCompleted closes the
