@@ -20,6 +20,9 @@ namespace SQLiteForensicExplorer
 {
     public partial class SysTabView : UserControl
     {
+        /// <summary> Set when the last properties, tabular or deleted-record export failed. </summary>
+        private bool m_blnExportFailed;
+
         #region Events
 
         /// <summary>
@@ -583,7 +586,8 @@ namespace SQLiteForensicExplorer
                 {
                     ExportProperties();
                     strMessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
-                    ShowMessage(strMessage);
+                    if (!m_blnExportFailed)
+                        ShowMessage(strMessage);
                 }
             }
             catch (Exception Ex)
@@ -594,12 +598,14 @@ namespace SQLiteForensicExplorer
 
         internal void ExportProperties()
         {
+            m_blnExportFailed = false;
             try
             {
                 ExportPropertyView(propertyGrid1.SelectedObject);
             }
             catch (Exception Ex)
             {
+                m_blnExportFailed = true;
                 LogClass.Instance.LogError("SysTabView", "ExportProperties", Ex);
             }
         }
@@ -682,7 +688,8 @@ namespace SQLiteForensicExplorer
                 m_objSysWaitProgressView.Close();
             }
             string strMessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
-            ShowMessage(strMessage);
+            if (!m_blnExportFailed)
+                ShowMessage(strMessage);
         }
 
         /// <summary>
@@ -692,6 +699,7 @@ namespace SQLiteForensicExplorer
         {
             Record objRecord = null;
             
+            m_blnExportFailed = false;
             try
             {
                 Enumerators.ExportType objExportType;
@@ -762,6 +770,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception Ex)
             {
+                m_blnExportFailed = true;
                 LogClass.Instance.LogError("SysTabView", "ExportActiveRecords", Ex);
             }
         }
@@ -820,7 +829,8 @@ namespace SQLiteForensicExplorer
                 // appears after it returns.
                 ExportDeletedRecords();
                 strMessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
-                ShowMessage(strMessage);
+                if (!m_blnExportFailed)
+                    ShowMessage(strMessage);
             }
         }
 
@@ -835,6 +845,7 @@ namespace SQLiteForensicExplorer
             try
             {
                 Enumerators.ExportType objExportType = m_objViewDTO.m_objExportViewDTO.m_objExportType;
+                m_blnExportFailed = false;
                 objQueue = new Queue();
                 // In database and dataset modes every group of deleted records goes into this
                 // single GUID-named file.
@@ -882,6 +893,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception Ex)
             {
+                m_blnExportFailed = true;
                 LogClass.Instance.LogError("SysTabView", "btnExportDelete_Click", Ex);
             }
         }
