@@ -234,6 +234,9 @@ namespace SQLiteForensicExplorer
             }
         }
 
+        /// <summary> Set by ExportSearchRecords once its file is written. </summary>
+        private bool m_bSearchExportSucceeded;
+
         /// <summary>
         /// The export type is stored on the DTO only after the user accepts the dialog, because
         /// ExportSearchRecords reads it from there. If the dialog is cancelled, nothing is written.
@@ -248,10 +251,13 @@ namespace SQLiteForensicExplorer
                 m_objViewDTO.m_objExportViewDTO.m_objExportType = p_ExportType;
                 ExportSearchRecords();
                 // The success message shows once the export returns. ExportSearchRecords logs its
-                // own failures and does not rethrow them, so this message shows even when the
-                // export failed.
-                strMessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
-                ShowMessage(strMessage);
+                // own failures and does not rethrow them, so the message shows only when the
+                // export completed.
+                if (m_bSearchExportSucceeded)
+                {
+                    strMessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
+                    ShowMessage(strMessage);
+                }
             }
         }
 
@@ -297,6 +303,7 @@ namespace SQLiteForensicExplorer
         void ExportSearchRecords()
         {
             SQLiteRecords row = null;
+            m_bSearchExportSucceeded = false;
             try
             {
                 ExportType objExportType = m_objViewDTO.m_objExportViewDTO.m_objExportType;
@@ -312,6 +319,7 @@ namespace SQLiteForensicExplorer
                     m_objManager.SaveItem(row, objExportType);
                 }
                 m_objManager.CommitWriterObject();
+                m_bSearchExportSucceeded = true;
             }
             catch (Exception ex)
             {
