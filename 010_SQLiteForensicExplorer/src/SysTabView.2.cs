@@ -50,8 +50,8 @@ namespace SQLiteForensicExplorer
                 DataRow objRow = null;
 
                 // Enum.Parse throws if MessageClass.StorageMode is not a StorageMode name; that
-                // lands in the catch, leaving the viewer disabled as described above. A mode
-                // matching no case leaves the grid empty but still navigates.
+                // lands in the catch. A mode matching no case leaves the grid empty but still
+                // navigates.
                 Enumerators.StorageMode l_enumStorageMode =
                     (Enumerators.StorageMode)Enum.Parse(typeof(Enumerators.StorageMode), MessageClass.StorageMode);
                 switch (l_enumStorageMode)
@@ -59,11 +59,9 @@ namespace SQLiteForensicExplorer
                     case Enumerators.StorageMode.DataBase:
                     case Enumerators.StorageMode.Dataset:
                         DataSet m_DataSet = m_objManager.GetRecordsOfHexPosition(p_iPosition);
-                        // Each data row builds a fresh grid row, but the row is added only once
-                        // per table, after the inner loop, so only the last record of each table
-                        // becomes a visible row. All records still go into the selected-position
-                        // record list. For a table with no rows, objRow keeps the previous table's
-                        // row, or null for the first table.
+                        // Each data row builds a fresh grid row and adds it, so every record of
+                        // every table becomes a visible row. All records also go into the
+                        // selected-position record list.
                         foreach (DataTable dataTable in m_DataSet.Tables)
                         {
                             foreach (DataRow dataRow in dataTable.Rows)
@@ -77,9 +75,8 @@ namespace SQLiteForensicExplorer
 
                                 addRecordinRecordGrid(objRow, f_objSQLiteRecord);
 
+                                m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(objRow);
                             }
-
-                            m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(objRow);
                         }
 
 
@@ -99,16 +96,16 @@ namespace SQLiteForensicExplorer
                 //Move to Record View.
                 m_objNavigator.NavigateTo(Enumerators.ViewNames.SysGridView, m_objManager, m_objViewDTO);
 
-                // Re-subscribing and re-enabling happen only on the success path; if anything
-                // above throws, the catch logs it and the hex viewer stays disabled with this
-                // handler detached.
-                hexView1.sysHexViewer1.OnGetPosition += sysHexViewer1_OnGetPosition;
-                hexView1.sysHexViewer1.Enabled = true;
-
             }
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("SysTabView", "sysHexViewer1_OnGetPosition", ex);
+            }
+            finally
+            {
+                // Re-subscribing and re-enabling happen whether or not the rebuild succeeded.
+                hexView1.sysHexViewer1.OnGetPosition += sysHexViewer1_OnGetPosition;
+                hexView1.sysHexViewer1.Enabled = true;
             }
         }
 
@@ -125,11 +122,9 @@ namespace SQLiteForensicExplorer
 
                 foreach (Column col in f_objSQLiteRecord.m_ColumnList)
                 {
-                    // DataColumnCollection.Add throws DuplicateNameException when the name already
-                    // exists, so a second record with the same column names stops the loop at its
-                    // first column. The catch below logs it, which leaves that row only partly
-                    // filled.
-                    m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Columns.Add(col.m_strColumnName, typeof(Column));
+                    // A column already added by an earlier record at this position is reused.
+                    if (!m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Columns.Contains(col.m_strColumnName))
+                        m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Columns.Add(col.m_strColumnName, typeof(Column));
 
                     objRow[col.m_strColumnName] = col;
                 }
@@ -338,14 +333,14 @@ namespace SQLiteForensicExplorer
 
         private void f_objBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            CheckboxTabularCheckChanged();
+            this.Invoke(new MethodInvoker(CheckboxTabularCheckChanged));
         }
 
         /// <summary>
         /// Row index i is passed to UpdateDataTable on the assumption that grid rows line up
-        /// one-to-one, in order, with the manager's data table rows. This also runs from the
-        /// background worker's DoWork, which is a worker thread, while it writes grid cells
-        /// directly.
+        /// one-to-one, in order, with the manager's data table rows. When started from the
+        /// background worker's DoWork, it is marshalled to the UI thread before it writes grid
+        /// cells.
         /// </summary>
         private void CheckboxTabularCheckChanged()
         {
