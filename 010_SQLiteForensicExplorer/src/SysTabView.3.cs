@@ -242,11 +242,12 @@ namespace SQLiteForensicExplorer
                             string strNodeID = m_objViewDTO.m_objSysTreeViewDTO.m_strNodeID;
                             IDInfo objTblIDInfo = m_objViewDTO.m_objSysTreeViewDTO.m_objIdInfo;
                             DataSet objPageNoDataSet = m_objManager.GetTablePageNoList(strNodeID, objTblIDInfo, m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType);
+                            m_CurrentTablePageList = new ArrayList();
                             if (objPageNoDataSet != null)
                             {
                                 // Every row of every table overwrites the page list and start
                                 // offset, so the last row wins. If no rows come back, the page
-                                // list keeps the value it held from an earlier call.
+                                // list stays empty.
                                 foreach (DataTable dt in objPageNoDataSet.Tables)
                                 {
                                     foreach (DataRow dr in dt.Rows)
