@@ -176,7 +176,7 @@ namespace SQLiteForensicExplorer
                                                 // already held, possibly null.
                                                 if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset >= 516)
                                                 {
-                                                    DataSet objds = m_objManager.GetTables(m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeId);
+                                                    DataSet objds = m_objManager.GetTables(m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_objIDInfo.DataBaseID);
                                                     objHexViewLoadThreadParams.m_objDatabaseTable = m_objManager.getTableObjectFromPageNo(objHexViewLoadThreadParams.m_iPageNo, objds);
                                                     if (objHexViewLoadThreadParams.m_objDatabaseTable != null)
                                                     {
@@ -195,7 +195,7 @@ namespace SQLiteForensicExplorer
                                             }
                                             else
                                             {
-                                                DataSet objds = m_objManager.GetTables(m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeId);
+                                                DataSet objds = m_objManager.GetTables(m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_objIDInfo.DataBaseID);
                                                 objHexViewLoadThreadParams.m_objDatabaseTable = m_objManager.getTableObjectFromPageNo(objHexViewLoadThreadParams.m_iPageNo, objds);
                                                 if (objHexViewLoadThreadParams.m_objDatabaseTable != null)
                                                 {

@@ -348,7 +348,7 @@ namespace SQLiteForensicExplorer
                             if (objTable==null)
                             {
                                 ///3.0 Changes in GetTables()
-                                DataSet objDT = m_objManager.GetTables(m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeId);
+                                DataSet objDT = m_objManager.GetTables(m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_objIDInfo.DataBaseID);
                                 objTable = m_objManager.getTableObjectFromPageNo(pageNo, objDT);
                                 if (objTable != null)
                                 {
