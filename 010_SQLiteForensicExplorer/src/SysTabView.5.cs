@@ -130,7 +130,7 @@ namespace SQLiteForensicExplorer
                                     // while other types give 2 * 4096 = 8192. The arithmetic is
                                     // done in int before the cast to ulong.
                                     if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.Temporary)
-                                        offsetof = (ulong)((intPageNo * intPageSize) - (516 - (2 * (intPageNo * 4))));
+                                        offsetof = (ulong)Math.Max(0, (intPageNo * intPageSize) - (516 - (2 * (intPageNo * 4))));
                                     else
                                         offsetof = (ulong)(intPageNo * intPageSize);
                                     // Old highlights are cleared before the new page is loaded, so
