@@ -59,9 +59,9 @@ namespace SQLiteForensicExplorer
                 m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (UInt64)(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
                 // The table page index is updated only when the page belongs to the current table.
                 // Otherwise the old index is left unchanged.
-                if (this.m_CurrentTablePageList.Contains(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo))
+                if (this.m_CurrentTablePageList.Contains(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo + 1))
                 {
-                    m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex = this.m_CurrentTablePageList.IndexOf(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo);
+                    m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex = this.m_CurrentTablePageList.IndexOf(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo + 1);
                 }
             }
         }
@@ -248,7 +248,7 @@ namespace SQLiteForensicExplorer
                                     }
                                 }
                                 DataTable objTablecontent = m_objSysTabViewPresenter.GetRecordsFromPage(objTable, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath, pageno);
-                                btnNextRecords.Enabled = true;
+                                EnabledNextRecordButton(true);
                                 break;
                         }
                         // The search for matching records runs on each page reached. An empty
