@@ -291,7 +291,7 @@ namespace SQLiteForensicExplorer
                                     objWorkerForReadprevData.RunWorkerAsync(objReadHexThreadParams);
                                     m_objSysWaitProgressView.ShowDialog();
 
-                                    PrevSelecctedRecord = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                    PrevSelecctedRecord = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
 
                                     bool isFirstRecord = false;
                                     int PageNo = 0;
