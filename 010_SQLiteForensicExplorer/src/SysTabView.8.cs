@@ -99,12 +99,12 @@ namespace SQLiteForensicExplorer
                             iPageStartOffest = (ulong)((iPageNo - 1) * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
 
                             // If stepping back lands on the first page in the table's page list,
-                            // the index is moved forward again by one and Previous is disabled.
+                            // the index stays at the first entry and Previous is disabled.
                             // The page still loads, but no further step back is offered.
                             int iCmpPageNo = (int)m_CurrentTablePageList[0];
                             if (iPageNo == iCmpPageNo)
                             {
-                                m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex +=1;
+                                m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex = 0;
                                 EnabledPreviousButton(false);
                             }
                         }
@@ -237,6 +237,7 @@ namespace SQLiteForensicExplorer
                             // not from the start of the file. Index tables get the extra 516-byte
                             // shift that the other paths also use.
                             int iFirstPageNo = (int)m_CurrentTablePageList[0];
+                            m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex = 0;
                             if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.Index)
                                 iPageStartOffest = (ulong)(iPageSize * (iFirstPageNo - 1)) + 516;
                             else
