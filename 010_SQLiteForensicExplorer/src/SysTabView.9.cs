@@ -444,9 +444,9 @@ namespace SQLiteForensicExplorer
                     {
                         break;
                     }
-                    // The Next button's state is read even when searching backwards, so a disabled
-                    // Next button also ends a "Prev" search.
-                    if (!this.PageNaviagatorHexView.btnNext.Enabled)
+                    // The Next button's state is read only when searching forwards, so a disabled
+                    // Next button ends a "Next" search.
+                    if (argument.m_strIteratorType.Equals("Next") && !this.PageNaviagatorHexView.btnNext.Enabled)
                     {
                         break;
                     }
@@ -454,9 +454,9 @@ namespace SQLiteForensicExplorer
                     {
                         if (!argument.m_strIteratorType.Equals("Next"))
                         {
-                            // The search stops only once the page number has gone below 0, so one
+                            // The search stops once the page number reaches 0, so one
                             // pass can query page 0 after decrementing from 1.
-                            if (this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo < 0)
+                            if (this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo <= 0)
                             {
                                 this.EnabledNextRecordButton(true);
                                 this.EnabledPreviousRecordButton(false);
