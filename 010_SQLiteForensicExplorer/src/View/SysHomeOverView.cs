@@ -210,9 +210,9 @@ namespace SQLiteForensicExplorer.View
 
             try
             {
+                l_objRecordList = new ViewDTO.RecordList();
                 foreach (DataTable dt in p_objDataSet.Tables)
                 { 
-                    l_objRecordList = new ViewDTO.RecordList();
                    
                     foreach (DataRow drRow in dt.Rows)
                     {
@@ -262,12 +262,12 @@ namespace SQLiteForensicExplorer.View
                         l_objRecordList.m_objRecordList.Add(l_objRecord);
                         p_objNode.Nodes.Add(l_objTableNode);
                     }
-
-                    // The dictionary key is the parent node's text, so every table in the data set
-                    // is added under the same key; a second table throws on the duplicate key and
-                    // is logged. Reopening a database already listed throws here too.
-                    m_objViewDTO.m_objSysTreeListViewDTO.m_objDicRecords.Add(p_objNode.Text, l_objRecordList);
                 }
+
+                // The dictionary key is the parent node's text, so the records of every table in
+                // the data set are stored under that one key; reopening a database already listed
+                // replaces its entry.
+                m_objViewDTO.m_objSysTreeListViewDTO.m_objDicRecords[p_objNode.Text] = l_objRecordList;
             }
             catch (Exception exc)
             {
