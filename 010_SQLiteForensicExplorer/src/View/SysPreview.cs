@@ -58,6 +58,11 @@ namespace SQLiteForensicExplorer.View
         /// WaitProgresView.
         /// </summary>
         private SysWaitProgressView m_objWaitProgressView = null;
+
+        /// <summary>
+        /// Error raised during the last export, or null if it succeeded.
+        /// </summary>
+        private System.Exception m_objSaveError = null;
         #endregion
 
         #region Designer members
@@ -296,6 +301,7 @@ namespace SQLiteForensicExplorer.View
                     m_objWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_SAVING", ResourceMapper.APP_LANGUAGE);
                     // The worker is started before the modal wait dialog opens, because ShowDialog
                     // blocks here. The completion handler closes the dialog.
+                    m_objSaveError = null;
                     objWorkerForExport.RunWorkerAsync(objParam);
                     m_objWaitProgressView.ShowDialog();
                 }
@@ -310,14 +316,18 @@ namespace SQLiteForensicExplorer.View
         }
 
         /// <summary>
-        /// Runs on the UI thread after the export. The success message is shown even when the
-        /// worker logged an error, because DoWork catches its own exceptions.
+        /// Runs on the UI thread after the export. The success message is shown only when no
+        /// error was recorded during the export.
         /// </summary>
         private void objWorkerForExport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
                 string strMessage = MessageClass.f_ClassResourceManager.GetString("SAVE_SCCESSFULLY", ResourceMapper.APP_LANGUAGE);
+                if (e.Error != null)
+                    strMessage = e.Error.Message;
+                else if (m_objSaveError != null)
+                    strMessage = m_objSaveError.Message;
                
 
                 SysWarningBox objWarningBox = new SysWarningBox(false);
@@ -346,6 +356,7 @@ namespace SQLiteForensicExplorer.View
             }
             catch (System.Exception ex)
             {
+                m_objSaveError = ex;
                 LogClass.Instance.LogError("SysPreview", "objWorkerForExport_DoWork", ex);
             }
         }
@@ -489,6 +500,7 @@ namespace SQLiteForensicExplorer.View
             }
             catch (System.Exception ex)
             {
+                m_objSaveError = ex;
                 LogClass.Instance.LogError("SysPreview", "HexViewTabItem_Click", ex);
             }
         }
@@ -579,6 +591,7 @@ namespace SQLiteForensicExplorer.View
             }
             catch (System.Exception ex)
             {
+                m_objSaveError = ex;
                 LogClass.Instance.LogError("SysPreview", "ParseData", ex);
             }
         }
@@ -624,6 +637,7 @@ namespace SQLiteForensicExplorer.View
             }
             catch (System.Exception ex)
             {
+                m_objSaveError = ex;
                 LogClass.Instance.LogError("SysPreview", "Merge", ex.Message);
                 LogClass.Instance.LogError("SysPreview", "Merge", ex.StackTrace);
             }
@@ -671,6 +685,7 @@ namespace SQLiteForensicExplorer.View
             }
             catch (System.Exception ex)
             {
+                m_objSaveError = ex;
                 LogClass.Instance.LogError("SysPreview", "CreatePDF", ex);
             }
 
