@@ -225,7 +225,7 @@ namespace SysDataGridSQLite
                         return;
                     // Filters the full cache on this column alone.
                     DataRow[] filteredRows = m_dtCacheSource.Select(strFilterExpression);
-                    if (filteredRows != null && filteredRows.Length > 0)
+                    if (filteredRows != null)
                     {
                         m_dtFilteredSource.Rows.Clear();
                         foreach (DataRow row in filteredRows)
@@ -790,6 +790,8 @@ namespace SysDataGridSQLite
                 else
                 {
                     // Clear previous rows
+                    if (ReferenceEquals(m_dtCacheSource, p_objDataTable))
+                        m_dtCacheSource = null;
                     this.ClearSysGridView();
                     // Set Full DataTable
                     m_dtCacheSource = p_objDataTable;
