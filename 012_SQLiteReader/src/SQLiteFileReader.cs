@@ -730,7 +730,7 @@ namespace SQLiteReader
 
                                                             l_objTable.m_ObjTableID = new FileItems.TableID(Guid.NewGuid().ToString(), m_objFileID);
 
-                                                            if (!l_strTableName.Equals(null))
+                                                            if (l_strTableName != null)
                                                             {
                                                                 HashSet<int> l_objVisitedDataPages = new HashSet<int>();
                                                                 l_objVisitedDataPages.Add(l_intRootPageNo);
@@ -1288,7 +1288,7 @@ namespace SQLiteReader
                                 dataType = l_objClmnData[1] as String;
                                 dataType = dataType.Trim();
 
-                                if ((l_objDatatypeList.Contains(dataType.ToUpper())) || (dataType.ToLower().Contains("varchar")) || (l_objDatatypeList.Contains(dataType.Substring(0, dataType.IndexOf("("))))) //to avoid expression identifed as datatypes
+                                if ((l_objDatatypeList.Contains(dataType.ToUpper())) || (dataType.ToLower().Contains("varchar")) || (dataType.IndexOf("(") >= 0 && l_objDatatypeList.Contains(dataType.Substring(0, dataType.IndexOf("("))))) //to avoid expression identifed as datatypes
                                 {
                                     p_objColumnList.Add(columnName);
                                     if (l_strSubString.ToUpper().Contains("PRIMARY KEY"))
@@ -2509,6 +2509,7 @@ namespace SQLiteReader
             {
                 objVarRecordDataInfo.IsOverFlowPage = true;
                 objVarRecordDataInfo.m_intOverFlowPageNo = (ulong)l_intOverFlowPageNo;
+                blnverFlowpage = true;
             }
             else
             {
@@ -2661,7 +2662,7 @@ namespace SQLiteReader
                             break;
                         }
 
-                        p_objSQLiteRecord.m_ColumnList[j++] = new FileItems.Column();
+                        p_objSQLiteRecord.m_ColumnList[++j] = new FileItems.Column();
 
                         int l_Key = Convert.ToInt32(objVarRecordDataInfo.m_ColumnLengthList[l_intIndex]);
                         int l_length = p_objSQLiteRecord.getColumnLength(l_Key);
@@ -2677,7 +2678,7 @@ namespace SQLiteReader
                             System.IO.MemoryStream l_objMemStream;
                             l_objMemStream = new System.IO.MemoryStream();
 
-                            p_objSQLiteRecord.m_ColumnList[j++].m_iColumnStartIndex = (ulong)l_intNxtOffset;
+                            p_objSQLiteRecord.m_ColumnList[j].m_iColumnStartIndex = (ulong)l_intNxtOffset;
                             data = p_objSQLiteRecord.GetRange(l_intNxtOffset, l_intChkOffSetVar,
                                                 p_objPageParams.m_objPageData);
                             if (data != null)
@@ -2875,7 +2876,7 @@ namespace SQLiteReader
                             break;
                         case 1:
                             l_strRetData = BitConverter.ToString(f_objData).Replace("-", string.Empty);
-                            l_strRetData = Int32.Parse(l_strRetData, System.Globalization.NumberStyles.AllowHexSpecifier).ToString();
+                            l_strRetData = ((sbyte)f_objData[0]).ToString();
                             break;
                         case 2:
                             Array.Reverse(f_objData);
@@ -2904,7 +2905,7 @@ namespace SQLiteReader
                             {
                                 SQLiteLog.Instance.LogError(CLASS_NAME, "ReadDataBasedOnSerialtype()", p_err);
                             }
-                            l_strRetData = Convert.ToInt32(binValue, 2).ToString();
+                            l_strRetData = ((Convert.ToInt32(binValue, 2) << 8) >> 8).ToString();
                             break;
                         case 4:
                             Array.Reverse(f_objData);
@@ -2934,7 +2935,7 @@ namespace SQLiteReader
                             {
                                 SQLiteLog.Instance.LogError(CLASS_NAME, "ReadDataBasedOnSerialtype()", p_err);
                             }
-                            l_strRetData = Convert.ToInt64(binValue1, 2).ToString();
+                            l_strRetData = ((Convert.ToInt64(binValue1, 2) << 16) >> 16).ToString();
                             break;
                         case 6:
                             Array.Reverse(f_objData);
@@ -2946,17 +2947,17 @@ namespace SQLiteReader
                             break;
                         case 8:
                             Array.Reverse(f_objData);
-                            l_strRetData = BitConverter.ToDouble(f_objData, 0).ToString();
+                            l_strRetData = "0";
                             break;
                         case 9:
                             Array.Reverse(f_objData);
-                            l_strRetData = BitConverter.ToDouble(f_objData, 0).ToString();
+                            l_strRetData = "1";
                             break;
                         case 12:
-                            l_strRetData = "<Null>";
+                            l_strRetData = "''";
                             break;
                         case 13:
-                            l_strRetData = "<Null>";
+                            l_strRetData = string.Empty;
                             break;
                     }
                 }
@@ -3071,7 +3072,7 @@ namespace SQLiteReader
                         }
 
                         //starting from next int val
-                        int l_intRecStartindex = (int)p_objPageParams.m_intPageStartIndex + l_intReducedPayload + objVarRecordDataInfo.m_intNOOFColumnsLength;
+                        int l_intRecStartindex = l_intReducedPayload + objVarRecordDataInfo.m_intNOOFColumnsLength;
                         p_objPageParams.m_intPageStartIndex = (ulong)l_intRecStartindex;
 
                         l_blStatus = ReadColumnMetaData(p_objPageParams, objVarRecordDataInfo);
