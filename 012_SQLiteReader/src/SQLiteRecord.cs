@@ -72,13 +72,14 @@ namespace SQLiteReader
                     m_left_child_pointer = BitConverter.ToInt32(left_child_pointer, 0);
                     m_integer_key = Convert.ToInt64(p_objPageParams.m_objPageData[p_objPageParams.m_intPageStartIndex]);
                     
-                    if (m_integer_key > 128)
+                    if (m_integer_key >= 128)
                     {
                         objGetVariantParams.m_intFirstVarint = m_integer_key;
                         objGetVariantParams.VarintValue = m_integer_key;
                         objGetVariantParams.m_strBitString = null;
                         objGetVariantParams.m_intCount = 0;
                         getVarintValue(objGetVariantParams, p_objPageParams);
+                        m_integer_key = objGetVariantParams.VarintValue;
                     }
                     
                 }
@@ -336,7 +337,7 @@ namespace SQLiteReader
                         case 1:
                         //Convert 8 bit to integer
                             strVal = BitConverter.ToString(f_objData).Replace("-", string.Empty);
-                            strVal = int.Parse(strVal, System.Globalization.NumberStyles.AllowHexSpecifier).ToString();
+                            strVal = ((sbyte)f_objData[0]).ToString();
                             break;
 
                         case 2:
@@ -369,7 +370,7 @@ namespace SQLiteReader
                         {
                             SQLiteLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", e);
                         }
-                        strVal = Convert.ToInt32(bitString, 2).ToString();
+                        strVal = ((Convert.ToInt32(bitString, 2) << 8) >> 8).ToString();
                         break;
 
                     case 4:
@@ -402,7 +403,7 @@ namespace SQLiteReader
                         {
                             SQLiteLog.Instance.LogError("SQLiteRecord", "ReadDataBasedOnSerialtype()", e);
                         }
-                        strVal = Convert.ToInt64(bitStr, 2).ToString();
+                        strVal = ((Convert.ToInt64(bitStr, 2) << 16) >> 16).ToString();
                         break;
 
                     case 6:
@@ -424,13 +425,13 @@ namespace SQLiteReader
                         strVal = "1";
                         break;
 
-                    //Always Null
+                    //Empty blob
                     case 12:
-                        strVal = "<Null>";
+                        strVal = "<Blob Data>";
                         break;
-                    //Always NULL
+                    //Empty text
                     case 13:
-                        strVal = "<Null>";
+                        strVal = string.Empty;
                         break;
                     }
                 }
@@ -699,7 +700,7 @@ namespace SQLiteReader
                     {
                         if (p_objPageParams.m_IsStopScan)
                             break; 
-                        if (!IsOverFlowPageRead && p_objPageParams.m_intPageStartIndex < (ulong)p_objPageParams.m_objPageData.Length)
+                        if (!IsOverFlowPageRead && payLoadStore > 0 && p_objPageParams.m_intPageStartIndex < (ulong)p_objPageParams.m_objPageData.Length)
                         {//Normal Page read
                             long serialType = Convert.ToInt64(p_objPageParams.m_objPageData[p_objPageParams.m_intPageStartIndex = p_objPageParams.m_intPageStartIndex + 1]);
                             objGetVariantParams.m_intFirstVarint = serialType;
@@ -738,7 +739,7 @@ namespace SQLiteReader
                                 overFlowPageStartIndex = 0;
 
                                 p_objRecordMetaDataParams.m_intOverFlowPagePtr = (long)getOverFlowPageData((ulong)p_objRecordMetaDataParams.m_intOverFlowPagePtr, p_objPageParams.m_intPageSize, ref p_objPageParams.m_objPageData);
-                                overFlowPageStartIndex += 4;
+                                overFlowPageStartIndex += 3;
                             }
 
                             IsOverFlowPageRead = true;
@@ -750,7 +751,10 @@ namespace SQLiteReader
                             objGetVariantParams.m_intCount = 0;
                             if (serialType > 128)
                             {
+                                p_objPageParams.m_intPageStartIndex = overFlowPageStartIndex;
                                 getVarintValue(objGetVariantParams, p_objPageParams);
+                                overFlowPageStartIndex = (ushort)p_objPageParams.m_intPageStartIndex;
+                                overFLowDataLength = objGetVariantParams.m_intCount - 1;
                                 payloadHeaderSize -= (overFLowDataLength - 1);
                                 payLoadStore = payLoadStore - (overFLowDataLength - 1);
                                 overFLowDataLength = 0;
@@ -769,6 +773,9 @@ namespace SQLiteReader
                         }
                     }
                     PayloadReadBytes = PayloadReadBytes + byteRead;
+                    // The columns start on the overflow page that holds the header's end.
+                    if (IsOverFlowPageRead)
+                        payLoadStore = p_objPageParams.m_objPageData.Length - (overFlowPageStartIndex + 1);
                 }
             }
             catch (Exception e)
@@ -901,15 +908,15 @@ namespace SQLiteReader
                             if (skipLength == clmnLength)
                             {
 
-                                objPageData = GetRange((int)intColStartIndex, (int)pageStartIndex - 1, p_objPageData);
+                                objPageData = GetRange((int)intColStartIndex, (int)pageStartIndex, p_objPageData);
                                 tempReadOffset = offsetStart + pageStartIndex;
 
                                 objOverFlowPageDataInfo.m_iOverFlowPageStartOffset = intColStartIndex;
                                 objOverFlowPageDataInfo.m_iOverFlowPageEndOffset = pageStartIndex;
                                 nameOfOverFlowColumn = (int)(objOverFlowPageDataInfo.m_iOverFlowPageStartOffset / (ulong)toSkim);
                                 m_ColumnList[recordClumnIndex].m_ListOfOverFlowPageData.Add(nameOfOverFlowColumn, objOverFlowPageDataInfo);
-                                //as we are processing complete page, we store complete pageSize
-                                p_intPaylodeStore = toSkim - 4;
+                                //the rest of this overflow page is left for the next columns
+                                p_intPaylodeStore = p_objPageData.Length - ((long)pageStartIndex + 1);
                             }
                             else
                             { int skipDataSize = 0;
