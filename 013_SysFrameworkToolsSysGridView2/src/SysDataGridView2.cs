@@ -36,6 +36,8 @@ namespace SysFramework.Tools.SysGridView2
 
         private string mTableName;
 
+        private Exception mInitError;
+
         #endregion
 
         #region Public_Methods_N_Properties
@@ -102,9 +104,10 @@ namespace SysFramework.Tools.SysGridView2
 
             connectionString = ConnectionString;
             mTableName = TableName;
+            mInitError = null;
             m_backGroundWorker_InitialProgress.RunWorkerAsync();
             Show_SysSuperGridProgresEvent();
-            return true;
+            return mInitError == null;
         }
         #endregion
 
@@ -162,16 +165,21 @@ namespace SysFramework.Tools.SysGridView2
                 m_objFilterParams.TableName = mTableName;
                 m_retriever = new DataRetriever(connectionString, m_objFilterParams);
                 memoryCache = new Cache(m_retriever, 16);
-                panel = this.PrimaryGrid;
-                panel.VirtualMode = true;
+                var columns = m_retriever.Columns;
+                var rowCount = m_retriever.RowCount;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    panel = this.PrimaryGrid;
+                    panel.VirtualMode = true;
 
-                SetColumnsOfGrid(m_retriever.Columns);
-                //Setting Row Count
-                this.BeginUpdate();
-                this.PrimaryGrid.VirtualRowCount = m_retriever.RowCount;
-                this.EndUpdate();
+                    SetColumnsOfGrid(columns);
+                    //Setting Row Count
+                    this.BeginUpdate();
+                    this.PrimaryGrid.VirtualRowCount = rowCount;
+                    this.EndUpdate();
+                });
             }
-            catch (Exception) { }
+            catch (Exception ex) { mInitError = ex; }
 
         }
 
@@ -278,7 +286,7 @@ namespace SysFramework.Tools.SysGridView2
                 if (e.MouseEventArgs.Button == MouseButtons.Right)
                 {
                     ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
-                    contextMenuStrip.Items.Add(this.PrimaryGrid.Columns[2].Name);
+                    contextMenuStrip.Items.Add(e.GridColumn.Name);
                     contextMenuStrip.Items.Add("More...");
                     contextMenuStrip.ItemClicked += ConntextMenu_ItemClicked;
                     contextMenuStrip.Show(this, e.MouseEventArgs.Location);
@@ -608,19 +616,25 @@ namespace SysFramework.Tools.SysGridView2
             try
             {
 
+                Cache objCache;
                 if (m_retriever != null)
                 {
-                    memoryCache = new Cache(m_retriever, 16, m_objFilterParams);
+                    objCache = new Cache(m_retriever, 16, m_objFilterParams);
                 }
                 else
                 {
                     m_retriever = new DataRetriever(connectionString, m_objFilterParams);
-                    memoryCache = new Cache(m_retriever, 16, m_objFilterParams);
+                    objCache = new Cache(m_retriever, 16, m_objFilterParams);
                 }
 
-                this.BeginUpdate();
-                this.PrimaryGrid.VirtualRowCount = m_retriever.RowCount;
-                this.EndUpdate();
+                var rowCount = m_retriever.RowCount;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    memoryCache = objCache;
+                    this.BeginUpdate();
+                    this.PrimaryGrid.VirtualRowCount = rowCount;
+                    this.EndUpdate();
+                });
             }
             catch (Exception ex)
             {
