@@ -78,7 +78,7 @@ namespace SysFramework.Tools.SysGridView2
                     // box.
                     if (comboBox1_Operator.SelectedItem.ToString() == "BETWEEN")
                     {
-                        if (textBox_RangeFirstNumber.Text != "" || textBox_RangeSecondNumber.Text != "")
+                        if (textBox_RangeFirstNumber.Text != "" && textBox_RangeSecondNumber.Text != "")
                         {
                             m_FirstNumberValue = textBox_RangeFirstNumber.Text; ;
                             m_SecondNumberValue = textBox_RangeSecondNumber.Text;
