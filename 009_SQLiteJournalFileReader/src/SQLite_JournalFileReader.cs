@@ -1669,8 +1669,7 @@ namespace SQLite_JournalFileReader
                         }
                     case 1:
                         {
-                            actualValue = BitConverter.ToString(f_objData).Replace("-", string.Empty);
-                            actualValue = Int32.Parse(actualValue, NumberStyles.AllowHexSpecifier).ToString();
+                            actualValue = ((sbyte)f_objData[0]).ToString();
                             break;
                         }
                     case 2:
@@ -1702,7 +1701,7 @@ namespace SQLite_JournalFileReader
                             {
                                 SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
                             }
-                            actualValue = Convert.ToInt32(valerr, 2).ToString();
+                            actualValue = ((Convert.ToInt32(valerr, 2) << 8) >> 8).ToString();
                             break;
                         }
                     case 4:
@@ -1734,7 +1733,7 @@ namespace SQLite_JournalFileReader
                             {
                                 SQLiteLog.Instance.LogError(this.CLASS_NAME, "ReadDataBasedOnSerialtype()", ex);
                             }
-                            actualValue = Convert.ToInt64(valerr, 2).ToString();
+                            actualValue = ((Convert.ToInt64(valerr, 2) << 16) >> 16).ToString();
                             break;
                         }
                     case 6:
@@ -1751,24 +1750,22 @@ namespace SQLite_JournalFileReader
                         }
                     case 8:
                         {
-                            Array.Reverse(f_objData);
-                            actualValue = BitConverter.ToDouble(f_objData, 0).ToString();
+                            actualValue = "0";
                             break;
                         }
                     case 9:
                         {
-                            Array.Reverse(f_objData);
-                            actualValue = BitConverter.ToDouble(f_objData, 0).ToString();
+                            actualValue = "1";
                             break;
                         }
                     case 12:
                         {
-                            actualValue = "<Null>";
+                            actualValue = "''";
                             break;
                         }
                     case 13:
                         {
-                            actualValue = "<Null>";
+                            actualValue = string.Empty;
                             break;
                         }
 
