@@ -72,14 +72,17 @@ namespace SQLiteForensicExplorer.Tests
             l_objSql.Append("INSERT INTO t VALUES(1099511627776,'" + new string('x', 5000) + "',-9000000000000000000,-2.5,NULL,'end');");
             l_objSql.Append("INSERT INTO t VALUES(1099511627777,'w',0,1,NULL,NULL); INSERT INTO t VALUES(1099511627778,'w',200,1,NULL,NULL);");
             l_objSql.Append("INSERT INTO t VALUES(1099511627779,'w',40000,1,NULL,NULL); INSERT INTO t VALUES(1099511627780,'w',8000000,1,NULL,NULL);");
-            l_objSql.Append("INSERT INTO t VALUES(1099511627781,'w',2000000000,1,NULL,NULL); INSERT INTO t VALUES(1099511627782,'w',200000000000,1,NULL,NULL); COMMIT;");
+            l_objSql.Append("INSERT INTO t VALUES(1099511627781,'w',2000000000,1,NULL,NULL); INSERT INTO t VALUES(1099511627782,'w',200000000000,1,NULL,NULL);");
+            // Negative integers of one, three and six bytes, and empty text.
+            l_objSql.Append("INSERT INTO t VALUES(1099511627783,'neg',-1,1,NULL,''); INSERT INTO t VALUES(1099511627784,'neg',-300000,1,NULL,'');");
+            l_objSql.Append("INSERT INTO t VALUES(1099511627785,'neg',-100000000000,1,NULL,''); COMMIT;");
             TestDatabase.Run(l_strDb, l_objSql.ToString());
             IDatabaseReader l_objReader = Open("SQLiteReader.dll", l_strDb);
             l_objReader.Scan(new ScanParams { m_strFilePath = l_strDb, m_ObjScanType = ScanType.NORMAL });
 
             l_objReader.GetTableRecord(m_objTables.Single(), new RecordParams { m_RecordType = RecordParams.RECORD_TYPE.DATABASE_RECORD });
 
-            Assert.Equal(307, m_objRecords.Count);
+            Assert.Equal(310, m_objRecords.Count);
             Assert.All(m_objRecords, r => Assert.Equal(RECORD_TYPE.NORMAL, r.m_RecordType));
             FileItems.Record l_objRow = m_objRecords.Single(r => Value(r, "id") == "250");
             Assert.Equal("row250", Value(l_objRow, "v"));
@@ -93,6 +96,8 @@ namespace SQLiteForensicExplorer.Tests
             Assert.Equal("end", Value(l_objLong, "z"));
             Assert.Equal(new[] { "0", "200", "40000", "8000000", "2000000000", "200000000000" },
                 m_objRecords.Where(r => Value(r, "v") == "w").Select(r => Value(r, "n")).ToArray());
+            Assert.Equal(new[] { "-1:", "-300000:", "-100000000000:" },
+                m_objRecords.Where(r => Value(r, "v") == "neg").Select(r => Value(r, "n") + ":" + Value(r, "z")).ToArray());
         }
 
         [Fact]
@@ -100,8 +105,8 @@ namespace SQLiteForensicExplorer.Tests
         {
             string l_strDb = Path.Combine(TestDatabase.NewFolder(), "deleted.db");
             TestDatabase.Run(l_strDb, "PRAGMA secure_delete=OFF; CREATE TABLE pet(name TEXT, age INTEGER);"
-                + "INSERT INTO pet VALUES('rex',3); INSERT INTO pet VALUES('tom',5); INSERT INTO pet VALUES('max',9);"
-                + "INSERT INTO pet VALUES('zed',7); INSERT INTO pet VALUES('ann',1); DELETE FROM pet WHERE name IN ('tom','max','ann');");
+                + "INSERT INTO pet VALUES('rex',3); INSERT INTO pet VALUES('tom',5); INSERT INTO pet VALUES('max',9); INSERT INTO pet VALUES('kim',-300000);"
+                + "INSERT INTO pet VALUES('zed',7); INSERT INTO pet VALUES('ann',1); DELETE FROM pet WHERE name IN ('tom','max','kim','ann');");
             IDatabaseReader l_objReader = Open("SQLiteReader.dll", l_strDb);
             l_objReader.Scan(new ScanParams { m_strFilePath = l_strDb, m_ObjScanType = ScanType.NORMAL });
 
@@ -110,7 +115,7 @@ namespace SQLiteForensicExplorer.Tests
             l_objReader.GetTableRecord(m_objTables.Single(), new RecordParams { m_RecordType = RecordParams.RECORD_TYPE.DELETED_RECORD });
 
             Assert.All(m_objRecords, r => Assert.Equal(RECORD_TYPE.DELETED, r.m_RecordType));
-            Assert.Equal(new[] { "max:9", "tom:5" }, m_objRecords.Select(r => Value(r, "name") + ":" + Value(r, "age")).OrderBy(s => s).ToArray());
+            Assert.Equal(new[] { "kim:-300000", "max:9", "tom:5" }, m_objRecords.Select(r => Value(r, "name") + ":" + Value(r, "age")).OrderBy(s => s).ToArray());
             // The table's page (the second) has free space between its cell pointers and cells.
             PageInfo l_objPage = l_objReader.getPageInfo(new PageInfo { m_iPageNo = 1, m_PageType = ReaderType.SQLITE });
             Assert.True(l_objPage.m_PageUnAllocatedStartOffset > 4096 && l_objPage.m_PageUnAllocatedStartOffset < l_objPage.m_PageUnAllocatedEndOffset);
@@ -123,7 +128,7 @@ namespace SQLiteForensicExplorer.Tests
             string l_strDb = Path.Combine(TestDatabase.NewFolder(), "journal.db");
             string l_strJournal = l_strDb + "-journal";
             TestDatabase.Run(l_strDb, "PRAGMA journal_mode=PERSIST; CREATE TABLE pet(name TEXT, age INTEGER);"
-                + "INSERT INTO pet VALUES('rex',3); INSERT INTO pet VALUES('tom',5); UPDATE pet SET name='changed';");
+                + "INSERT INTO pet VALUES('rex',3); INSERT INTO pet VALUES('tom',5); INSERT INTO pet VALUES('neg',-1); UPDATE pet SET name='changed';");
             IDatabaseReader l_objReader = Open("SQLiteReader.dll", l_strDb);
             l_objReader.Scan(new ScanParams { m_strFilePath = l_strDb, m_strAssociateFilePath = l_strJournal, m_ObjScanType = ScanType.NORMAL });
             DatabaseTable l_objJournalTable = m_objTables.Single(t => t.m_objTableType == DatabaseTable.DatabaseTableTypes.Journal);
@@ -131,14 +136,14 @@ namespace SQLiteForensicExplorer.Tests
 
             l_objReader.GetTableRecord(l_objJournalTable, new RecordParams { m_RecordType = RecordParams.RECORD_TYPE.ALL });
 
-            Assert.Equal(new[] { "rex:3", "tom:5" }, m_objRecords.Select(r => Value(r, "name") + ":" + Value(r, "age")).OrderBy(s => s).ToArray());
+            Assert.Equal(new[] { "neg:-1", "rex:3", "tom:5" }, m_objRecords.Select(r => Value(r, "name") + ":" + Value(r, "age")).OrderBy(s => s).ToArray());
 
             m_objTables.Clear();
             m_objRecords.Clear();
             IDatabaseReader l_objJournalReader = Open("SQLite_JournalFileReader.dll", l_strJournal);
             l_objJournalReader.Scan(new ScanParams { m_strFilePath = l_strJournal, m_ObjScanType = ScanType.NORMAL });
             Assert.Single(m_objTables);
-            Assert.Equal(new[] { "rex", "tom" }, m_objRecords.Select(r => r.m_ColumnList[0].m_strColumnValue).OrderBy(s => s).ToArray());
+            Assert.Equal(new[] { "neg", "rex", "tom" }, m_objRecords.Select(r => r.m_ColumnList[0].m_strColumnValue).OrderBy(s => s).ToArray());
         }
     }
 }

@@ -79,6 +79,8 @@ namespace SQLiteForensicExplorer.Tests
             string l_strQuery = "SELECT n FROM t ORDER BY n";
             Assert.Equal(500, m_objStorage.ReadEntriesFromDB(l_strRows, l_strQuery, out l_strError).Tables[0].Rows.Count);
             Assert.Equal(501L, m_objStorage.GetNextPageData(l_strRows, l_strQuery).Tables[0].Rows[0][0]);
+            Assert.Equal(1L, m_objStorage.GetPrevPageData(l_strRows, l_strQuery).Tables[0].Rows[0][0]);
+            Assert.Equal(501L, m_objStorage.GetNextPageData(l_strRows, l_strQuery).Tables[0].Rows[0][0]);
             Assert.Equal(1001L, m_objStorage.GetNextPageData(l_strRows, l_strQuery).Tables[0].Rows[0][0]);
             Assert.Equal(501L, m_objStorage.GetPrevPageData(l_strRows, l_strQuery).Tables[0].Rows[0][0]);
         }
