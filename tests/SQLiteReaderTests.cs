@@ -98,6 +98,18 @@ namespace SQLiteForensicExplorer.Tests
                 m_objRecords.Where(r => Value(r, "v") == "w").Select(r => Value(r, "n")).ToArray());
             Assert.Equal(new[] { "-1:", "-300000:", "-100000000000:" },
                 m_objRecords.Where(r => Value(r, "v") == "neg").Select(r => Value(r, "n") + ":" + Value(r, "z")).ToArray());
+
+            // A table so wide that its record header runs on into the overflow pages.
+            string l_strWide = Path.Combine(TestDatabase.NewFolder(), "wide.db");
+            string[] l_arrValues = Enumerable.Range(0, 260).Select(i => i == 0 ? "changed" : "v0_" + i + "_" + new string('x', 60)).ToArray();
+            TestDatabase.Run(l_strWide, "PRAGMA page_size=512; CREATE TABLE w(" + string.Join(",", Enumerable.Range(0, 260).Select(i => "c" + i + " TEXT"))
+                + "); INSERT INTO w VALUES('" + string.Join("','", l_arrValues) + "');");
+            m_objTables.Clear();
+            m_objRecords.Clear();
+            IDatabaseReader l_objWide = Open("SQLiteReader.dll", l_strWide);
+            l_objWide.Scan(new ScanParams { m_strFilePath = l_strWide, m_ObjScanType = ScanType.NORMAL });
+            l_objWide.GetTableRecord(m_objTables.Single(), new RecordParams { m_RecordType = RecordParams.RECORD_TYPE.DATABASE_RECORD });
+            Assert.Equal(l_arrValues, Assert.Single(m_objRecords).m_ColumnList.Select(c => c.m_strColumnValue).ToArray());
         }
 
         [Fact]
