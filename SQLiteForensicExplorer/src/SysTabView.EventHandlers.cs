@@ -193,7 +193,6 @@ namespace SQLiteForensicExplorer
         {
             SQLiteRecords row = null;
             RecordLengInfo item = null;
-            int iColumns = 0;
             try
             {
                 if (e.ColumnIndex == 0 && e.RowIndex >= 0)
@@ -202,9 +201,7 @@ namespace SQLiteForensicExplorer
                     // the box.
                     if (Convert.ToBoolean(dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue))
                     {
-                        iColumns = dataGridViewForSearch.Columns.Count;
-
-                        item = (RecordLengInfo)dataGridViewForSearch.Rows[e.RowIndex].Cells[iColumns - 1].Value;
+                        item = (RecordLengInfo)dataGridViewForSearch.Rows[e.RowIndex].Cells["RecordInfo"].Value;
 
                         row = item.m_objSQLiteRecord;
 
@@ -218,8 +215,7 @@ namespace SQLiteForensicExplorer
                     }
                     else
                     {
-                        iColumns = dataGridViewForSearch.Columns.Count;
-                        item = (RecordLengInfo)dataGridViewForSearch.Rows[e.RowIndex].Cells[iColumns - 1].Value;
+                        item = (RecordLengInfo)dataGridViewForSearch.Rows[e.RowIndex].Cells["RecordInfo"].Value;
                         row = item.m_objSQLiteRecord;
                         chBoxSearch.Checked = false;
                         m_objViewDTO.m_objRecordList.m_objRecordList.Remove(row);
