@@ -282,6 +282,13 @@ namespace SQLiteForensicExplorer.Tests
                 TableProperties l_objTable = Assert.IsType<TableProperties>(l_objTabs.propertyGrid1.SelectedObject);
                 Assert.Equal("customer", l_objTable.TABLE_NAME);
                 Assert.StartsWith("CREATE TABLE customer", l_objTable.TABLE_SCHEMA);
+                // Another database's table of the same name shows its own schema.
+                string l_strOther = Path.Combine(TestDatabase.NewFolder(), "other.db");
+                TestDatabase.Run(l_strOther, "CREATE TABLE customer(code TEXT);");
+                OpenDatabase(l_strOther);
+                ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[1].Nodes[0].Nodes[0]);
+                Assert.Equal("CREATE TABLE customer(code TEXT)", ((TableProperties)l_objTabs.propertyGrid1.SelectedObject).TABLE_SCHEMA);
+                ClickNode(l_objTree.TreeOfNodes, l_objTree.TreeOfNodes.Nodes[0].Nodes[0].Nodes[0]);
 
                 // The property tab's export writes what it shows.
                 string l_strFolder = TestDatabase.NewFolder();
@@ -322,6 +329,16 @@ namespace SQLiteForensicExplorer.Tests
                 }
                 System.Data.DataRow l_objRow = Assert.Single(m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Cast<System.Data.DataRow>());
                 Assert.Contains(((FileItems.Column)l_objRow["name"]).m_strColumnValue, new[] { "Alice", "Carol" });
+
+                // Its export options: with all ticked, unticking hex leaves the records view alone ticked.
+                using (ContextExport l_objExport = new ContextExport(m_objViewDTO))
+                {
+                    Control l_objOptions = l_objExport.Controls.Find("pnlOptions", true)[0].Controls[0];
+                    Func<string, DevComponents.DotNetBar.Controls.CheckBoxX> l_objBox = n => (DevComponents.DotNetBar.Controls.CheckBoxX)typeof(ExportHexTab).GetField(n, c_Private).GetValue(l_objOptions);
+                    l_objBox("chbxSelectAll").Checked = true;
+                    l_objBox("chbxHex").Checked = false;
+                    Assert.Equal(new[] { false, true }, new[] { m_objViewDTO.m_objExportViewDTO.IsHexExport, m_objViewDTO.m_objExportViewDTO.IsRecordsViewExport });
+                }
 
                 // The hex export writes the page shown to a PDF.
                 string l_strFolder = TestDatabase.NewFolder();
@@ -539,6 +556,14 @@ namespace SQLiteForensicExplorer.Tests
 
                 Assert.Equal(new[] { "Alice", "Carol" }, RunQuery(l_objTabs, "select name from [customer] order by name", 2));
                 Assert.Equal("customer", m_objViewDTO.m_objAddQueryViewDTO.m_strQueryTableName);
+                // Only the table after FROM is quoted, not an alias that holds its name.
+                using (CloseDialogsLater())
+                    Assert.Equal(new[] { "Carol" }, RunQuery(l_objTabs, "select name as customer_name from customer where id = 3", 1));
+                // 1024 rows: back from the short last page, Next is offered again.
+                RunQuery(l_objTabs, "select a.name from customer a, customer b, customer c, customer d, customer e, customer f, customer g, customer h, customer i, customer j", 500);
+                foreach (string l_strButton in new[] { "btnNextPageRecord_Click", "btnNextPageRecord_Click", "btnPrevPageRecords_Click" })
+                    TestDatabase.Click(l_objTabs, l_strButton);
+                Assert.True(((Control)typeof(SysTabView).GetField("btnNextPageRecord", c_Private).GetValue(l_objTabs)).Enabled);
                 string l_strError;
                 Assert.Null(m_objManager.GetQueryResult(m_strDb, "select * from nosuch", out l_strError));
                 Assert.Contains("no such table", l_strError);

@@ -153,7 +153,11 @@ namespace SQLiteForensicExplorer.Tests
             m_objTables.Clear();
             m_objRecords.Clear();
             IDatabaseReader l_objJournalReader = Open("SQLite_JournalFileReader.dll", l_strJournal);
+            // The page size is found by trying 512, 1024 and so on; the scan ends once.
+            int l_iCompleted = 0;
+            ((Forensic.FileReader.ISysFileReader)l_objJournalReader).eScanCompleted += p_objParams => l_iCompleted++;
             l_objJournalReader.Scan(new ScanParams { m_strFilePath = l_strJournal, m_ObjScanType = ScanType.NORMAL });
+            Assert.Equal(1, l_iCompleted);
             Assert.Single(m_objTables);
             Assert.Equal(new[] { "neg", "rex", "tom" }, m_objRecords.Select(r => r.m_ColumnList[0].m_strColumnValue).OrderBy(s => s).ToArray());
         }

@@ -51,5 +51,19 @@ namespace SQLiteForensicExplorer.Tests
             Assert.All(l_objHits, r => Assert.Equal(SearchManager.IndexPropeties.TABLENAME.ToString(), r.m_ColumnList[1].m_strColumnName));
             Assert.Equal(0, l_objSearcher.Search(new SearchParams { m_strIndexFilePath = l_strIndex, m_strSearchItem = "purple" }));
         }
+
+        [Fact]
+        public void AnIndexLockedWhenIndexingStartsIsOpenedForTheNextRecord()
+        {
+            string l_strIndex = Path.Combine(TestDatabase.NewFolder(), "Index");
+            Directory.CreateDirectory(l_strIndex);
+            SQLiteForensicExplorer.Presenter.Manager l_objManager = TestDatabase.FreshManager();
+            var l_objConfig = new Lucene.Net.Index.IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, new Lucene.Net.Analysis.Standard.StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_48));
+            using (new Lucene.Net.Index.IndexWriter(Lucene.Net.Store.FSDirectory.Open(new DirectoryInfo(l_strIndex)), l_objConfig))
+                l_objManager.IndexItem(NewRecord("1", "alice", "green"), l_strIndex);
+            l_objManager.IndexItem(NewRecord("2", "bob", "green door"), l_strIndex);
+
+            Assert.Equal(1, new SearchManager().Search(new SearchParams { m_strIndexFilePath = l_strIndex, m_strSearchItem = "green" }));
+        }
     }
 }

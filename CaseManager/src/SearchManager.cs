@@ -70,6 +70,7 @@ namespace CaseManager
             {
                 m_objLogFile.Fatal("CaseManager -> InitializeIndexWriter() :: " + ex.Message);
                 m_objLogFile.Fatal(ex.StackTrace);
+                throw;
             }
         }
 

@@ -23,10 +23,9 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                // The FreeSpaceTab is passed to dk, yet SelectedTabName below records
-                // SecuredDeleteTab. The flags are kept so that exactly one of them is true.
+                // The flags are kept so that exactly one of them is true.
                 if (dk != null)
-                    dk((int)Common.Enumerators.TabNames.FreeSpaceTab);
+                    dk((int)Common.Enumerators.TabNames.SecuredDeleteTab);
                 m_objViewDTO.m_objSysTabViewDTO.IsHexTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsDeletedTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsPropertyTabSelected = false;

@@ -428,7 +428,7 @@ namespace SQLiteForensicExplorer
 
                     case Enumerators.NodeTypes.TABLENODE:
                         TableProperties l_objTableProperties = new TableProperties();
-                        l_objTreePresenter.SetTableProperties(m_objViewDTO.m_objSysTreeViewDTO.m_strNodeName, ref l_objTableProperties);
+                        l_objTreePresenter.SetTableProperties(m_objViewDTO.m_objSysTreeViewDTO.m_strNodeID, ref l_objTableProperties);
                         m_objManager.UpdateView(l_objTableProperties);
                         break;
                 }

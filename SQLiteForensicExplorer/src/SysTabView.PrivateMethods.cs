@@ -560,7 +560,9 @@ namespace SQLiteForensicExplorer
                         if (!string.IsNullOrEmpty(l_strQry) && !l_IsSquareBracketExists)
                         {
                             string l_strQuotedTableName = "'" + l_strQry + "'";
-                            l_strSqlQuery = l_strSqlQuery.Replace(l_strQry, l_strQuotedTableName);
+                            // Only the name after FROM is quoted; a column or alias that holds the
+                            // name stays as typed.
+                            l_strSqlQuery = Regex.Replace(l_strSqlQuery, @"((?i:\bfrom)\s+)" + Regex.Escape(l_strQry) + @"(?!\w)", m => m.Groups[1].Value + l_strQuotedTableName);
                         }
 
                         if (!string.IsNullOrEmpty(l_strDBFilePath))

@@ -460,12 +460,13 @@ namespace SQLiteForensicExplorer
                     this.m_objSysWaitProgressView.Close();
                     this.m_objSysWaitProgressView = null;
                 }
-                // A full 500-row page leaves both buttons as they were. A page under 500 rows
-                // disables both. An empty or null result, which is also how a failed fetch
-                // arrives, disables Prev and enables Next.
+                // A full 500-row page enables Next, as moving back always leaves a page ahead, and
+                // leaves Prev as it was. A page under 500 rows disables both. An empty or null
+                // result, which is also how a failed fetch arrives, disables Prev and enables Next.
                 if (objDataTable != null && objDataTable.Rows.Count > 0)
                 {
                     this.loadSysGridView(objDataTable);
+                    this.btnNextPageRecord.Enabled = true;
                     if (objDataTable.Rows.Count < 500)
                     {
                         this.btnPrevPageRecords.Enabled = false;

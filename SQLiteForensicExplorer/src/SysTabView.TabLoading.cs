@@ -253,7 +253,7 @@ namespace SQLiteForensicExplorer
                                     foreach (DataRow dr in dt.Rows)
                                     {
                                         m_CurrentTablePageList = (ArrayList)m_objManager.GetObjectFromByte((byte[])(dr["Table_DataPageNoList"]));
-                                        iTOffset = (ulong)System.Convert.ToInt32(dr["Table_StartOffset"]);
+                                        iTOffset = System.Convert.ToUInt64(dr["Table_StartOffset"]);
                                     }
                                 }
                             }

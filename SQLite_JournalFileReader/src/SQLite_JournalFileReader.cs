@@ -487,15 +487,15 @@ namespace SQLite_JournalFileReader
                         iNoOfPageSizes++;
                         this.m_iPageSize = Convert.ToInt32(this.getNextPageSize(ref iNoOfPageSizes));
                     }
-                    p_objScanCompleted.m_objDatabaseInfo.Page_Size = this.m_iPageSize.ToString();
-                    p_objScanCompleted.m_objDatabaseInfo.Database_Size = this.m_iFileSize.ToString();
-                    p_objScanCompleted.m_objDatabaseInfo.No_Of_Pages = Convert.ToString((this.m_iFileSize - 512) / (ulong)m_iPageSize);
-                    p_objScanCompleted.m_strSrcFileID = this.m_objCurrentFileID.m_strFileID;
+                }
+                p_objScanCompleted.m_objDatabaseInfo.Page_Size = this.m_iPageSize.ToString();
+                p_objScanCompleted.m_objDatabaseInfo.Database_Size = this.m_iFileSize.ToString();
+                p_objScanCompleted.m_objDatabaseInfo.No_Of_Pages = Convert.ToString((this.m_iFileSize - 512) / (ulong)m_iPageSize);
+                p_objScanCompleted.m_strSrcFileID = this.m_objCurrentFileID.m_strFileID;
 
-                    if (this.eScanCompleted != null)
-                    {
-                        this.eScanCompleted(p_objScanCompleted);
-                    }
+                if (this.eScanCompleted != null)
+                {
+                    this.eScanCompleted(p_objScanCompleted);
                 }
             }
             catch (Exception ex)
@@ -1515,7 +1515,7 @@ namespace SQLite_JournalFileReader
 				{
 					if (!(this.m_objStopScanFlag))
 					{
-                        p_objSQLiteRecord.m_ColumnList[x++] = new FileItems.Column();
+                        p_objSQLiteRecord.m_ColumnList[++x] = new FileItems.Column();
 						int iColumnLen = Convert.ToInt32(objVarRecordDataInfo.m_ColumnLengthList[i]);
                         int iColumnDataLen = p_objSQLiteRecord.getColumnLength(iColumnLen);                        
 						int intStartOffset = intStartIndex + 1;
@@ -1528,7 +1528,7 @@ namespace SQLite_JournalFileReader
 							intEndIndex = (length3 + intStartOffset) - 1;
 							MemoryStream objMemoryStream = new MemoryStream();
 							
-							p_objSQLiteRecord.m_ColumnList[x++].m_iColumnStartIndex =Convert.ToUInt64( intStartOffset);
+							p_objSQLiteRecord.m_ColumnList[x].m_iColumnStartIndex =Convert.ToUInt64( intStartOffset);
 							byte[] p_objReadUserData = p_objSQLiteRecord.GetRange(intStartOffset, intEndIndex, p_objPageParams.m_objPageData);
 							if (p_objReadUserData != null)
                             {
@@ -1788,6 +1788,8 @@ namespace SQLite_JournalFileReader
                         {
                             switch (p_objEncodingType)
                             {
+                                // -1: no database header was read; SQLite's default, UTF-8, is taken.
+                                case -1:
                                 case 1:
                                     {
                                         actualValue = Encoding.UTF8.GetString(f_objData);
@@ -1842,6 +1844,7 @@ namespace SQLite_JournalFileReader
             {
                 objVarRecordDataInfo.IsOverFlowPage = true;
                 objVarRecordDataInfo.m_intOverFlowPageNo = pageno;
+                flag = true;
             }
             else return false;
             return (flag);

@@ -117,8 +117,8 @@ namespace FileItems
         }
 
         /// <summary>
-        /// Parses the string made by GetUniqueFolderID; returns null on null, empty or any part
-        /// count other than four.
+        /// Parses the string made by GetUniqueFolderID; returns null on null, empty or fewer than
+        /// four parts.
         /// </summary>
         public static FolderID GetFolderObject(string p_str)
         {
@@ -135,13 +135,13 @@ namespace FileItems
             }
             l_arrValues = (p_str).Split(l_Const);
 
-            // Any underscore inside a reader, mailbox or folder name adds parts, so such ids fail
-            // to parse and yield null.
-            if (l_arrValues.Length == 4)
+            // Reader and file ids are GUIDs or MD5 values, with no underscore, so any more parts
+            // belong to the folder name, as in "R_sms.db_my_table_0".
+            if (l_arrValues.Length >= 4)
             {
-                l_folderID = new FolderID(l_arrValues[0], l_arrValues[1], l_arrValues[2]);
+                l_folderID = new FolderID(l_arrValues[0], l_arrValues[1], string.Join("_", l_arrValues, 2, l_arrValues.Length - 3));
                 // Throws FormatException if the last part is not an integer.
-                l_iFolderType = Convert.ToInt32(l_arrValues[3]);
+                l_iFolderType = Convert.ToInt32(l_arrValues[l_arrValues.Length - 1]);
 
                 // An unlisted number leaves the type at the constructor default TABLE.
                 switch (l_iFolderType)

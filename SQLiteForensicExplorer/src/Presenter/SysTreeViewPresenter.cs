@@ -490,9 +490,9 @@ namespace SQLiteForensicExplorer.Presenter
         }
 
         /// <summary>
-        /// Tables are keyed by name within their type. A second table with the same name is
-        /// ignored, so the first one added wins. Types other than SQLite and journal are not
-        /// stored.
+        /// Tables are keyed by their table ID within their type, as their tree nodes are, so
+        /// same-named tables of two databases are kept apart. Types other than SQLite and journal
+        /// are not stored.
         /// </summary>
         public void AddTableObject(DatabaseTable p_objTable)
         {
@@ -503,15 +503,15 @@ namespace SQLiteForensicExplorer.Presenter
                     switch (p_objTable.m_objTableType)
                     {
                         case DatabaseTable.DatabaseTableTypes.SQLITE_TABLES:
-                            if (!m_objSqliteTableList.ContainsKey(p_objTable.m_strTableName))
+                            if (!m_objSqliteTableList.ContainsKey(p_objTable.m_ObjTableID.m_strTableID))
                             {
-                                m_objSqliteTableList.Add(p_objTable.m_strTableName, p_objTable);
+                                m_objSqliteTableList.Add(p_objTable.m_ObjTableID.m_strTableID, p_objTable);
                             }
                             break;
                         case DatabaseTable.DatabaseTableTypes.JOURNAL_TABLES:
-                            if (!m_objJournalTableList.ContainsKey(p_objTable.m_strTableName))
+                            if (!m_objJournalTableList.ContainsKey(p_objTable.m_ObjTableID.m_strTableID))
                             {
-                                m_objJournalTableList.Add(p_objTable.m_strTableName, p_objTable);
+                                m_objJournalTableList.Add(p_objTable.m_ObjTableID.m_strTableID, p_objTable);
                             }
                             break;
                     }
@@ -525,14 +525,14 @@ namespace SQLiteForensicExplorer.Presenter
         }
 
         /// <summary>
-        /// Only SQLite tables are looked up. An unknown name returns null, which throws here, is
-        /// logged, and leaves the properties unchanged.
+        /// Only SQLite tables are looked up, by table ID. An unknown ID returns null, which throws
+        /// here, is logged, and leaves the properties unchanged.
         /// </summary>
-        public void SetTableProperties(string p_strTableName, ref TableProperties p_objTableProp)
+        public void SetTableProperties(string p_strTableID, ref TableProperties p_objTableProp)
         {
             try
             {
-                DatabaseTable objTable = getTableObject(p_strTableName);
+                DatabaseTable objTable = getTableObject(p_strTableID);
                 p_objTableProp.TABLE_NAME = objTable.m_strTableName;
                 p_objTableProp.TABLE_SCHEMA = objTable.m_strTableSchema;
             }
@@ -602,10 +602,10 @@ namespace SQLiteForensicExplorer.Presenter
         }
 
         /// <summary>
-        /// The name is compared exactly and case-sensitively. Journal tables are never searched.
+        /// The table ID is compared exactly and case-sensitively. Journal tables are never searched.
         /// The result is null when the name is not found.
         /// </summary>
-        private DatabaseTable getTableObject(string p_StrTableName)
+        private DatabaseTable getTableObject(string p_StrTableID)
         {
             DatabaseTable myTable = null;
 
@@ -613,7 +613,7 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 foreach (KeyValuePair<string, DatabaseTable> eachTable in m_objSqliteTableList)
                 {
-                    if (eachTable.Key.Equals(p_StrTableName))
+                    if (eachTable.Key.Equals(p_StrTableID))
                     {
                         myTable = eachTable.Value;
                         break;

@@ -57,13 +57,13 @@ namespace SQLiteForensicExplorer.View
                     {
                         case "chbxHex":
                             {
-                                chbxHex.Checked = true;
+                                chbxRows.Checked = true;
                                 break;
                             }
 
                         case "chbxRows":
                             {
-                                chbxRows.Checked = true;
+                                chbxHex.Checked = true;
                                 break;
                             }
 
