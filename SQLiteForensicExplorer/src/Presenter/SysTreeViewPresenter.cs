@@ -603,7 +603,7 @@ namespace SQLiteForensicExplorer.Presenter
 
         /// <summary>
         /// The table ID is compared exactly and case-sensitively. Journal tables are never searched.
-        /// The result is null when the name is not found.
+        /// The result is null when the ID is not found.
         /// </summary>
         private DatabaseTable getTableObject(string p_StrTableID)
         {
